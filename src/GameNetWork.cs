@@ -1,0 +1,325 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using System.Net.Sockets;
+using System.Text;
+using System.Net;
+using UnityEngine.UI;
+using System.Threading;
+
+public class GameNetWork : MonoBehaviour
+{
+
+    static Socket tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+    static Thread threadclient = null;
+    static Thread threadclient1 = null;
+
+    public static Thread ThreadClient { get => threadclient; set => threadclient = value; }
+
+
+    static ArrayList myMessage = new ArrayList { "1" };
+    public static ArrayList MyMessage
+    {
+        get { return myMessage; }
+        set
+        {
+            if (myMessage.Count < 10)
+                myMessage = value;
+        }
+    }
+    public static ArrayList MyTextMessage
+    {
+        get { return myMessage; }
+        set
+        {
+            if (myMessage.Count < 20)
+                myMessage = value;
+        }
+    }
+    static ArrayList mess = new ArrayList { "XyKs" };
+    public static ArrayList Mess { get => mess; set => mess = value; }
+
+    static Dictionary<string, string> playerData = new Dictionary<string, string>();
+    public static Dictionary<string, string> PlayerData { get => playerData; set => playerData = value; }
+
+    public static void GameNetWorkAbort()
+    //解除游戏联机网络
+    {
+        try
+        {
+            tcpClient.Send(System.Text.Encoding.UTF8.GetBytes("EN" + "\r\n"));
+            ThreadClient.Abort();
+            PlayerData.Clear();
+            Mess.Clear();
+            MyMessage.Clear();
+        }
+        catch (System.Exception ex)
+        {
+            Debug.Log("释放当前连接" + ex);
+        }
+
+
+
+    }
+
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        if (GameObject.Find("Players") && DataSet.NetState == "Y")//如果游戏中有"Players"物体则启动连接检测
+        {
+            Mess.Add("XYKS");//路过初始化
+            IPAddress ip;//检测服务端IP 
+            try
+            {
+                ip = IPAddress.Parse(DataSet.IP);
+            }
+            catch
+            {
+                ip = IPAddress.Parse("127.0.0.1");
+            }
+            IPEndPoint ipEndPoint = new IPEndPoint(ip, DataSet.Port);
+            try
+            {
+                tcpClient.Connect(ipEndPoint);//连接服务端
+            }
+            catch
+            {
+                Debug.Log("连接失败\r\n");
+            }
+            threadclient = new Thread(recv);//启动线程侦听
+            threadclient.IsBackground = true;//关闭游戏时设置线程自关闭,防止游戏无法关闭
+            threadclient.Start();
+            try
+            {
+                string S = DataSet.LoginMethod + "X" + (DataSet.UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13) + "XY" + (DataSet.Password + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18) + "KS" +(DataSet.Account+90000000000).ToString().Substring(1, 10) ?? "";
+
+                MyTextMessage.Add(S);
+            
+
+                threadclient1 = new Thread(ClientSendMsg);
+                threadclient1.IsBackground = true;
+                threadclient1.Start();
+
+            }
+            catch
+            {
+
+                threadclient.Abort();
+                Debug.Log("发送信息失败");
+                GameNetLose();
+
+            }
+        }
+    }
+
+    static ArrayList messageBox = new ArrayList { "Xyks" };
+    public static ArrayList MessageBox { get => messageBox; set => messageBox = value; }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (MessageBox.Count > 1)
+        {
+            GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(MessageBox[1].ToString());
+            MessageBox.RemoveRange(1, 1);
+        }
+    }
+
+    private void recv()
+    {
+        for (; ; )
+        {
+            if (DataSet.NetState != "Y")
+            {
+                try
+                {
+                    threadclient.Abort();
+                    threadclient1.Abort();
+                    GameNetLose();
+                    break;
+                }
+                catch
+                {
+
+                }
+            }
+
+            try
+            {
+                StringBuilder sb = new StringBuilder();
+                byte[] buffer = new byte[128];
+                int num = tcpClient.Receive(buffer);
+                string DateServer = Encoding.UTF8.GetString(buffer, 0, num);
+                for (int i = 0; i < DateServer.Length;)
+                {
+                    if (DateServer.Substring(i, 1) != "\r")
+                    {
+                        if (i > 1024)
+                        {
+                            break;
+                        }
+                        sb.Append(DateServer.Substring(i, 1));
+                        i++;
+                    }
+                    else
+                    {
+                        if (sb.Length > 128)
+                        {
+                            break;
+                        }
+                        string StringRec = sb.ToString();
+                        sb.Clear();
+
+                        if (StringRec.Substring(0, 2) == "Hi")//截取到Hi信息
+                        {
+                            string StringRec2 = StringRec.Substring(2).Replace(" ", "");
+                            Debug.Log("截取到Hi信息");
+                            if (Mess.Count < 1)
+                            {
+                                Mess.Add("连接成功XyKs");
+                            }
+                            Mess.Add(StringRec2);
+
+                        }
+                        else
+                        {
+                            if (StringRec.Substring(0, 2) == "PS")
+                            {
+                                try
+                                {
+                                    if (PlayerData.ContainsKey(StringRec.Substring(2, 13)))
+                                    {
+                                        PlayerData[StringRec.Substring(2, 13)] = StringRec.Substring(16);
+                                    }
+                                    else
+                                    {
+                                        PlayerData.Add(StringRec.Substring(2, 13), StringRec.Substring(16));
+                                    }
+                                    string a = StringRec.Substring(2, 13) + StringRec.Substring(16);
+                                }
+                                catch
+                                {
+
+                                }
+                            }
+                            else if (StringRec.Substring(0, 2) == "TF")
+                            {
+                                try
+                                {
+                                    DataSet.MaxSendMessageICount = int.Parse(StringRec.Substring(2));
+                                }
+                                catch
+                                {
+                                    Debug.Log("发送频率设置失败");
+                                }
+                            }
+                            else if (StringRec.Substring(0, 2) == "MS")
+                            {
+                                try
+                                {
+                                    MessageBox.Add(StringRec.Substring(2));//传入系统伤害信息
+                                }
+                                catch
+                                {
+
+                                }
+                            }
+                            else if (StringRec.Substring(0, 2) == "EN")
+                            {
+                                Players.EndPlayer.Add(StringRec.Substring(2));
+                            }
+
+
+                        }
+                        i++;
+                        i++;
+
+                    }
+                }
+            }
+            catch
+            {
+
+                threadclient.Abort();
+                threadclient1.Abort();
+                GameNetLose();
+                break;
+            }
+        }
+
+    }
+
+    public void ClientSendMsg(string sendMsg)
+    {
+
+        //将输入的内容字符串转换为机器可以识别的字节数组
+        byte[] bs = Encoding.UTF8.GetBytes(sendMsg);
+        //调用客户端套接字发送字节数组
+        tcpClient.Send(bs);
+    }
+    private void ClientSendMsg()
+    {
+
+        for (; ; )
+        {
+
+            if (MyMessage.Count > 1)
+            {
+
+                string indata = MyMessage[1].ToString();
+                
+                
+                try
+                {
+
+                    myMessage.RemoveRange(1, 1);
+
+                }
+                catch
+                {
+
+                }
+               
+               
+
+
+
+                try
+                {
+                  
+                    byte[] bs = Encoding.UTF8.GetBytes(indata + "\r\n");
+                    tcpClient.Send(bs);
+
+
+                }
+                catch
+                {
+
+                }
+            }
+
+
+        }
+    }
+
+    void GameToStartScene()
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StartScene");
+    }
+
+    static void GameNetLose()
+    {
+        try
+        {
+            GameObject.Find("TextMessage1").GetComponent<TextMessage>().MessageUpdate("掉出连接");
+            MessageBox.Add("您已掉出连接!");
+            GameObject.Find("GameObject").GetComponent<Data>().GameNetLose();
+        }
+        catch
+        {
+
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TextMessage : Languages
+{
+	/// <summary>
+	/// Four shared lines of history; each new message pushes the oldest out.
+	/// </summary>
+	static string Mess = "";
+	static string Mess1 = "";
+	static string Mess2 = "";
+	static string Mess3 = "";
+
+    // Start is called before the first frame update
+    void Start()
+    {
+		Mess = "";
+		Mess1 = "";
+		Mess2 = "";
+		Mess3 = "";
+
+		switch(DataSet.LanguageC)
+		{
+			default:break;
+			case 0:gameObject.GetComponent<Text>().text = "Welcome to Sword is World!";break;
+			case 1:gameObject.GetComponent<Text>().text = LanguagesTest("M0x0");break;
+			case 2:gameObject.GetComponent<Text>().text = "欢迎来到剑与世界";break;
+		}
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        try{
+	        if (GameNetWork.Mess.Count > 1)
+	        {
+	            // Index 0 of each queue is never shown; items from index 2 onward are read while
+	            // index 1 is removed.
+	            for(int mess = 1; mess < GameNetWork.Mess.Count;mess++)
+	            {
+	            	MessageUpdate(GameNetWork.Mess[mess+1].ToString());
+	                GameNetWork.Mess.RemoveRange(1,1);
+	            }
+	        }
+	    	if (GameLocalNet.LocalMess.Count > 1)
+	        {
+	            for(int mess = 1; mess < GameLocalNet.LocalMess.Count; mess++)
+	            {
+	            	MessageUpdate(GameLocalNet.LocalMess[mess+1].ToString());
+	                GameLocalNet.LocalMess.RemoveRange(1,1);
+	            } 
+	        }
+    	}
+    	catch{}
+    }
+
+    public void MessageUpdate(string mess)
+    {
+		// The new message goes on top followed by the three previous ones; the fourth stored line
+		// is kept but not shown.
+		GameObject.Find ("TextMessage1").GetComponent<Text> ().text = mess + "\n" + Mess+ "\n"+ Mess1+ "\n"+ Mess2 ;
+		Mess3 = Mess2 ;
+		Mess2 = Mess1 ;
+		Mess1 = Mess ;
+		Mess = mess ;
+    }
+
+    public void Get(int mess, int x)
+    {
+    	string Me = " ";
+    	switch(mess)
+    	{
+    	    case 1:  Me = LanguagesTest("MB0001");break;
+    	    case 2:  Me = LanguagesTest("MB0002");break;
+    	    case 3:  Me = LanguagesTest("MB0003");break;
+    	    case 4:  Me = LanguagesTest("MB0004");break;
+    	    case 5:  Me = LanguagesTest("MB0005");break;
+    	}
+    	// Builds a four-digit key, for example 7 gives "MB0007" and 42 gives "MB0042"; 1000 or
+    	// more gives an empty name.
+    	if(mess<10)
+    	{
+    		Me = LanguagesTest("MB000" + mess.ToString());
+    	}
+    	else if(mess<100)
+    	{
+    		Me = LanguagesTest("MB00" + mess.ToString());
+    	}
+    	else if(mess<1000)
+    	{
+    		Me = LanguagesTest("MB0" + mess.ToString());
+    	}
+    	else
+    	{
+    		Me = "";
+    	}
+		MessageUpdate(("Get " + Me + "*"+x ).ToString());      //LanguagesTest()不能够放在switch里面，switch要求参数为常量
+    }
+    
+    public void TextMessageSubmit(string mess)
+    {
+    	MessageUpdate(mess);
+    }
+
+    /// <summary>
+    /// 0 reports a win, 1 a death; other values do nothing.
+    /// </summary>
+    public void GameOver(int a)
+    {
+    	switch(a){
+    		case 0:  MessageUpdate(LanguagesTest("YouWin"));
+    				GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesTest("YouWin"));break;
+			case 1:  MessageUpdate(LanguagesTest("YouDead"));
+					GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesTest("YouDead"));break;
+    	}
+    }
+}
