@@ -2840,9 +2840,9 @@ public class Data : MonoBehaviour
 
         //数据初始化赋值
         TextData = Read("TextData.txt");
-        // TextData is only reset when its first five characters differ from the version and the
-        // text also starts with "19". Any other mismatch is parsed as it is.
-        if (TextData.Substring(0, 5) != VersionNumber.ToString() && TextData.Substring(0, 2) == "19")
+        // TextData is reset when its first five characters differ from the version and the
+        // text does not start with "10" (a missing file reads "00000"). A "10" record is parsed as it is.
+        if (TextData.Substring(0, 5) != VersionNumber.ToString() && TextData.Substring(0, 2) != "10")
         {
             ResetGameData();//恢复出厂设置
             // It is read again after the reset so the parsing below works on the text just

@@ -20,6 +20,6 @@ public class TextPlayer : Data
         GetComponent<Text>().text += "\n" + (Data.LifeLimit).ToString();
 
         TextPlayer1.GetComponent<Text>().text =  Data.Armor.ToString() +"\n"+ Data.CriticalHitRate.ToString()+
-        "\n" + Data.CriticalDamage.ToString() + "\n" +(EN).ToString() + "\n"+ (Data.Experience).ToString();
+        "\n" + Data.CriticalDamage.ToString() + "\n" +(EN).ToString() + "\n"+ (Experience).ToString();
     }
 }
