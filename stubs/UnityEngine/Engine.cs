@@ -25,6 +25,8 @@ namespace UnityEngine
         internal static string sceneName = "", pendingScene;
         internal static AsyncOperation pendingLoad;
 
+        /// <summary>The loaded objects, in the order they were made.</summary>
+        public static GameObject[] Objects { get { lock (objects) return objects.ToArray(); } }
         /// <summary>True once Application.Quit was called.</summary>
         public static bool QuitRequested => quitRequested;
         /// <summary>Every line the game logged goes here as well as to standard output.</summary>
@@ -199,7 +201,11 @@ namespace UnityEngine
                 var r = m.Invoke(target, args);
                 if (r is IEnumerator routine && target is MonoBehaviour mb) mb.StartCoroutine(routine);
             }
-            catch (TargetInvocationException e) { Print(e.InnerException.GetType().FullName + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace); }
+            catch (TargetInvocationException e)
+            {
+                var trace = (e.InnerException.StackTrace ?? "").Split('\n').TakeWhile(l => !l.Contains("(wrapper managed-to-native)") && !l.Contains("System.Reflection."));
+                Print(e.InnerException.GetType().FullName + ": " + e.InnerException.Message + "\n" + string.Join("\n", trace));
+            }
         }
 
         internal static void Message(MonoBehaviour b, string name)

@@ -1,0 +1,13 @@
+// StartScene: the ad buttons and their label.
+using UnityEngine;
+using static Host.Ui;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static void Ads(GameObject canvas)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// StartScene: the multiplayer panel, its online tab and the LAN lobby and room.
+using UnityEngine;
+using static Host.Ui;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static void Multiplayer(GameObject canvas, MultiplePlayerSet set, GameObject zid)
+        {
+            var panel = Part("PanelMultiplePlayer", canvas, active: false);
+            set.PMPSet = panel;
+            set.Zid = zid;
+        }
+    }
+}
