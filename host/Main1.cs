@@ -46,13 +46,24 @@ namespace Host
             Scrollbar("ScrollbarLife", hud).AddComponent<LifeCount>();
             Label("TextMessage1", hud).AddComponent<TextMessage>();
 
-            Hero(player);
-            Areas();
+            // Each area in its own file; an area not written yet is left out.
+            Hero(player);          // Main1.Hero.cs: controls and their HUD parts, monsters, combat
+            HeroData();            // Main1.Data.cs: HUD, save, exit, death, command window, clock
+            Bag();                 // Main1.Bag.cs: bag, items, armour, swords, forge
+            Gathering(player);     // Main1.Gathering.cs: gatherable objects, buildings, chest, final goal
+            Map(player);           // Main1.Map.cs: world map and travel
+            Settings();            // Main1.Settings.cs: in-game settings, panels, pause panel
+            LanGame();             // Main1.Lan.cs: LAN game parts
+            OnlineGame();          // Main1.Online.cs: online game parts
         }
 
-        /// <summary>The hero's controls and their HUD parts (Main1.Hero.cs).</summary>
         static partial void Hero(Player player);
-        /// <summary>Every other area of Main1, each in its own file.</summary>
-        static partial void Areas();
+        static partial void HeroData();
+        static partial void Bag();
+        static partial void Gathering(Player player);
+        static partial void Map(Player player);
+        static partial void Settings();
+        static partial void LanGame();
+        static partial void OnlineGame();
     }
 }

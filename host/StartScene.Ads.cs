@@ -6,8 +6,6 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static void Ads(GameObject canvas)
-        {
-        }
+        static partial void Ads(GameObject canvas);
     }
 }

@@ -11,6 +11,11 @@ namespace Host
             var panel = Part("PanelMultiplePlayer", canvas, active: false);
             set.PMPSet = panel;
             set.Zid = zid;
+            var online = Part("PanelMultiplePlayerServer", panel);
+            OnlineTab(online, set);
         }
+
+        /// <summary>The online tab's fields and start button (StartScene.Online.cs).</summary>
+        static partial void OnlineTab(GameObject tab, MultiplePlayerSet set);
     }
 }
