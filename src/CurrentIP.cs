@@ -15,6 +15,8 @@ public class CurrentIP : MonoBehaviour
     }
     public static string GetCurrentIP()
     {
+        // GAME_LAN_IP names this instance's LAN address; unset, it comes from the host name.
+        if (!string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable("GAME_LAN_IP"))) return System.Environment.GetEnvironmentVariable("GAME_LAN_IP");
         try
         {
             var adrList = Dns.GetHostEntry(Dns.GetHostName());

@@ -55,10 +55,9 @@ public class JoinServer : MonoBehaviour
     /// </summary>
     public void ButtonLocalJoinServer()
     {
-        // The password is read but not sent in the request.
         string localPassword = GameObject.Find("InputFieldLocalPassword").GetComponent<InputField>().text;
 
-        GameObject.Find("ButtonMultiplePlayer2").GetComponent<UDPServer>().SendVerifyMessage(RoomNumberTest(), "SIWJOIN");
+        GameObject.Find("ButtonMultiplePlayer2").GetComponent<UDPServer>().SendVerifyMessage(RoomNumberTest(), "SIWJOIN" + localPassword);
         UDPServer.RoomIP = RoomNumberTest();
         Debug.Log(RoomNumberTest() + "当前选中服务端的IP地址：" + "SIWJOIN");
 

@@ -15,6 +15,8 @@ public class LocalRoomExit : MonoBehaviour
 
     public void ButtonRoomExit()
     {
+        if (UDPServer.RoomState == 2)
+            GameObject.Find("ButtonMultiplePlayer2").GetComponent<UDPServer>().SendVerifyMessage(UDPServer.RoomIP, "SIWEnd" + UDPServer.MyNum);
         GameObject.Find("ButtonMultiplePlayer2").GetComponent<UDPServer>().DataReset();    //数据回归初始
 
         // State 3 is set after DataReset so the reset cannot overwrite it.

@@ -62,9 +62,7 @@ public class LocalRoomsList : MonoBehaviour
         {
             if (message.Substring(i, 1) == "X")
             {
-                // The name is read with a start of i-4 and a length of i-place, unlike the other
-                // fields.
-                roomName = message.Substring(i-4,i-place);
+                roomName = message.Substring(4, i - 4);
                 place = i+1;
             }
             else if(message.Substring(i, 1) == "Y")

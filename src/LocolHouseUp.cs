@@ -24,10 +24,10 @@ public class LocolHouseUp : MonoBehaviour
     }
     void AllImageColorSet()
     {
-        // All ten rows must be active for Find to see them, or this throws.
+        // The rows are siblings; hidden ones are found too.
         for (int j = 0; j < 10; j++)
         {
-            GameObject.Find("ImageLocalHouse" + (j + 1)).GetComponent<Image>().color = Color.white;
+            transform.parent.Find("ImageLocalHouse" + (j + 1)).GetComponent<Image>().color = Color.white;
         }
     }
 }

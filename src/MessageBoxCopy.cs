@@ -13,6 +13,14 @@ public class MessageBoxCopy : MonoBehaviour
     {
         
     }
+    void Update()
+    {
+        if (MessageBoxC.Count > 1)
+        {
+            CopyMessageBoxPlane(MessageBoxC[1].ToString());
+            MessageBoxC.RemoveRange(1, 1);
+        }
+    }
     public void CopyMessageBoxPlane(string a)
     {
         // Each call overwrites messageBox, so only the latest clone is referenced here.

@@ -76,7 +76,7 @@ public class UDPServer : MonoBehaviour
             if (RoomState == 3)
             {
                 DataReset();
-                SendVerifyMessage(IPAddress.Broadcast.ToString(), "SIW");//广播
+                SendVerifyMessage(Environment.GetEnvironmentVariable("GAME_LAN_DISCOVERY") ?? IPAddress.Broadcast.ToString(), "SIW");//广播（GAME_LAN_DISCOVERY 指定发现地址）
             }
             else if (RoomState == 2)
             {
@@ -487,6 +487,7 @@ public class UDPServer : MonoBehaviour
                     {
                         AddPlayer(2, messageTemp.Substring(2));
                     }
+                    else { RoomPlayerState.Remove(2); LocalData.IPP2 = ""; }
                 }
                 else if (messageTemp.Substring(0, 2) == "P3")
                 {
@@ -494,6 +495,7 @@ public class UDPServer : MonoBehaviour
                     {
                         AddPlayer(3, messageTemp.Substring(2));
                     }
+                    else { RoomPlayerState.Remove(3); LocalData.IPP3 = ""; }
                 }
                 else if (messageTemp.Substring(0, 2) == "P4")
                 {
@@ -501,6 +503,7 @@ public class UDPServer : MonoBehaviour
                     {
                         AddPlayer(4, messageTemp.Substring(2));
                     }
+                    else { RoomPlayerState.Remove(4); LocalData.IPP4 = ""; }
                 }
                 index = i + 2;
             }
