@@ -1,0 +1,195 @@
+// LAN play between game instances on this machine: each instance is a host process (the start
+// program, paced, commands piped in) with its own save folder and its own loopback address.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Tests
+{
+    public class LanTests
+    {
+        const string HostIP = "127.0.0.2", GuestIP = "127.0.0.3";
+
+        /// <summary>Both instances in the LAN lobby; the host has opened room abc with password 12.</summary>
+        static void OpenRoom(Instance host, Instance guest)
+        {
+            host.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2",
+                "type InputFieldLocalServerName abc", "type InputFieldLocalServerPassword 12", "click ButtonStartServer");
+            guest.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2");
+            Assert.True(host.Shows("TextLocalPlayerIP1: \"127.0.0.2\""));
+            Assert.True(guest.Shows("TextLocalHouseName1: \"abc\""));
+        }
+
+        [Fact]
+        public void ARoomIsFoundJoinedWithItsPasswordAndStarted()
+        {
+            using (var host = new Instance(HostIP, GuestIP))
+            using (var guest = new Instance(GuestIP, HostIP))
+            {
+                OpenRoom(host, guest);
+                Assert.True(guest.Shows("TextLocalHouseName1: \"abc\"", "TextLocalHouseIP1: \"127.0.0.2\"", "TextLocalHouseCount1: \"1\""));
+
+                guest.Run("click ImageLocalHouse1", "type InputFieldLocalPassword 13", "click ButtonLocalJoinServer");
+                Assert.False(guest.Shows("TextLocalPlayerIP2", 3));
+                guest.Run("type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
+                Assert.True(guest.Shows("TextLocalPlayerIP1: \"127.0.0.2\"", "TextLocalPlayerIP2: \"127.0.0.3\""));
+                Assert.True(host.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
+
+                host.Run("click ButtonStartLocalNetServer");
+                Assert.True(host.Shows("scene: Main1"));
+                Assert.True(guest.Shows("scene: Main1"));
+                Assert.StartsWith("10001XL", host.Save("NetSetData.txt"));
+                Assert.StartsWith("10001Xl", guest.Save("NetSetData.txt"));
+                Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.2\r\n", host.Save("LocalNetData.txt"));
+                Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.3\r\n", guest.Save("LocalNetData.txt"));
+            }
+        }
+
+        [Fact]
+        public void AKickedPlayerIsToldAndALeaverFreesTheSlot()
+        {
+            using (var host = new Instance(HostIP, GuestIP))
+            using (var guest = new Instance(GuestIP, HostIP))
+            {
+                OpenRoom(host, guest);
+                guest.Run("type InputFieldLocalIP 127.0.0.2", "type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
+                Assert.True(host.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
+
+                host.Run("click ButtonLocalPlayerX2");
+                Assert.True(guest.Shows("MessageBoxText: \"您以被剔除当前游戏房间\"", "TextLocalHouseName1: \"abc\""));
+
+                guest.Run("click ButtonLocalJoinServer");
+                Assert.True(guest.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
+                // Back in the lobby, once the rows are refreshed, the room counts its host alone.
+                guest.Run("click ButtonLocalRoomExit", "wait 150");
+                Assert.True(guest.Shows("TextLocalHouseCount1: \"1\""));
+            }
+        }
+    }
+
+    public class LanRoomStateTests
+    {
+        [Fact]
+        public void ASlotTheHostEmptiesIsEmptiedOnTheJoiner()
+        {
+            // The room's host is played here, on its UDP port: it lists a third player, then empties that slot.
+            using (var room = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            using (var guest = new Instance("127.0.0.3", "127.0.0.2"))
+            {
+                room.Bind(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 10630));
+                room.ReceiveTimeout = 20000;
+                var to = new IPEndPoint(IPAddress.Parse("127.0.0.3"), 10630);
+                Action<string> send = m => room.SendTo(Encoding.UTF8.GetBytes(m), to);
+                guest.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2", "wait 60",
+                    "type InputFieldLocalIP 127.0.0.2", "type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
+                var buffer = new byte[256];
+                EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                while (!Encoding.UTF8.GetString(buffer).StartsWith("SIWJOIN12")) room.ReceiveFrom(buffer, ref from);
+                send("RoomPlayer2");
+                send("StateP1127.0.0.2\r\nP2127.0.0.3\r\nP3127.0.0.2\r\nP4\r\n");
+                Assert.True(guest.Shows("TextLocalPlayerIP3: \"127.0.0.2\""));
+                send("StateP1127.0.0.2\r\nP2127.0.0.3\r\nP3\r\nP4\r\n");
+                Thread.Sleep(2500);
+                send("StartGame");
+                Assert.True(guest.Shows("scene: Main1"));
+                Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.3\r\n", guest.Save("LocalNetData.txt"));
+            }
+        }
+    }
+
+    /// <summary>One game instance: the start program in its own process, at a loopback address.</summary>
+    sealed class Instance : IDisposable
+    {
+        readonly Process process;
+        readonly List<string> lines = new List<string>();
+        readonly string folder = Path.Combine(Path.GetTempPath(), "game-lan-" + Guid.NewGuid().ToString("N"));
+        int shows;
+
+        /// <param name="ip">This instance's LAN address (GAME_LAN_IP).</param>
+        /// <param name="discovery">Where its lobby looks for rooms (GAME_LAN_DISCOVERY).</param>
+        public Instance(string ip, string discovery)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe") + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8,
+            };
+            start.EnvironmentVariables["GAME_LAN_IP"] = ip;
+            start.EnvironmentVariables["GAME_LAN_DISCOVERY"] = discovery;
+            start.EnvironmentVariables["UNITY_PERSISTENT_DATA_PATH"] = folder;
+            process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+        }
+
+        public Instance Run(params string[] commands)
+        {
+            foreach (var c in commands)
+            {
+                process.StandardInput.WriteLine(c);
+                if (c == "show") shows++;
+            }
+            process.StandardInput.Flush();
+            return this;
+        }
+
+        /// <summary>Shows the screen every half second until one shown after this call holds every part; false after the timeout.</summary>
+        public bool Shows(string[] parts, int seconds)
+        {
+            Settle(30);
+            int from;
+            lock (lines) from = lines.Count;
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end)
+            {
+                Run("show");
+                Thread.Sleep(500);
+                lock (lines)
+                {
+                    var screens = string.Join("\n", lines.Skip(from)).Split(new[] { "scene: " }, StringSplitOptions.None).Skip(1).Select(screen => "scene: " + screen);
+                    if (screens.Any(screen => parts.All(screen.Contains))) return true;
+                }
+            }
+            return false;
+        }
+        public bool Shows(params string[] parts) => Shows(parts, 20);
+        public bool Shows(string part, int seconds) => Shows(new[] { part }, seconds);
+
+        /// <summary>Waits until every screen asked for is out.</summary>
+        void Settle(int seconds)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end && !process.HasExited)
+            {
+                lock (lines) if (lines.Count(l => l.StartsWith("scene: ")) >= shows) return;
+                Thread.Sleep(100);
+            }
+        }
+
+        public string Save(string file) => File.ReadAllText(Path.Combine(folder, "Data", file));
+
+        public void Dispose()
+        {
+            try
+            {
+                Run("quit");
+                if (!process.WaitForExit(5000)) process.Kill();
+            }
+            catch (Exception) { if (!process.HasExited) process.Kill(); }
+            process.WaitForExit();
+            process.Dispose();
+        }
+    }
+}
