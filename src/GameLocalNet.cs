@@ -64,6 +64,7 @@ public class GameLocalNet : MonoBehaviour
             }
             PlayerLocal.Add("P9", "XYKS");
             MonsterLocal.Add("XYKS", "XYKS");
+            LocalMess.Add("XYKS");//路过初始化
             GameNetWork.MessageBox.Add("你的玩家号:" + PlayerNumber);
 
 

@@ -152,7 +152,7 @@ public class M : MonoBehaviour
                         {
                             a++;
                             ani.Play("停滞");
-                            // The one-letter LAni codes T, X, J and Z stand for the animation
+                            // The one-letter LAni codes T, F, J and Z stand for the animation
                             // states, so the "l" side can replay them.
                             LAni = "T";
                             if (a == 50)
@@ -164,7 +164,7 @@ public class M : MonoBehaviour
                         else
                         {
                             ani.Play("下落");
-                            LAni = "X";
+                            LAni = "F";
                         }
 
                     }
@@ -174,15 +174,13 @@ public class M : MonoBehaviour
                         LAni = "J";
                         if (PX > MX)
                         {
-                            // LBBC holds the push direction. The knockback block below runs later
-                            // in the same tick, so while anii is 1 its direction overwrites this
-                            // one.
-                            LBBC = "R";
+                            // LRL holds the jump direction the "l" side replays.
+                            LRL = "R";
                             this.GetComponent<Rigidbody>().AddForce(50, 490, 0);
                         }
                         if (PX < MX)
                         {
-                            LBBC = "L";
+                            LRL = "L";
                             this.GetComponent<Rigidbody>().AddForce(-50, 490, 0);
                         }
                     }
@@ -229,7 +227,7 @@ public class M : MonoBehaviour
                     case ("T"):
                         ani.Play("停滞");
                         break;
-                    case ("X"):
+                    case ("F"):
                         ani.Play("下落");
                         break;
                     case ("J"):
@@ -354,10 +352,10 @@ public class M : MonoBehaviour
     /// <summary>
     /// These are static, so every M instance reads and writes the same four codes.
     /// </summary>
-    static string lAni = null;
-    static string lRL = null;
+    static string lAni = "T";
+    static string lRL = "R";
     static string lBB = null;
-    static string lBBC = null;
+    static string lBBC = "R";
 
     private void LocalDataAdd()
     {

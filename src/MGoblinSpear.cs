@@ -112,13 +112,13 @@ public class MGoblinSpear : MonoBehaviour
                     if(a<80)
                     {
                         a++;
-                        LAni = "A";
+                        LAni = "G";
                         ani.Play("攻击");
                     }
                     else if(a<100)
                     {
                         a++;
-                        LAni = "X";
+                        LAni = "H";
                         ani.Play("站立转换");
                     }
                     else if(a<150)
@@ -141,7 +141,7 @@ public class MGoblinSpear : MonoBehaviour
                     if (Physics.Raycast(transform.position, Vector3.down, 0.1f))
                     {
                         a++;
-                        LAni = "X";
+                        LAni = "H";
                         ani.Play("转换站立");
                         if (a >= 50)
                         {
@@ -246,10 +246,10 @@ public class MGoblinSpear : MonoBehaviour
             }
             switch (LAni)
             {
-                case ("A"):
+                case ("G"):
                     ani.Play("攻击");
                     break;
-                case ("X"):
+                case ("H"):
                     ani.Play("站立转换");
                     break;
                 case ("Z"):
@@ -343,8 +343,8 @@ public class MGoblinSpear : MonoBehaviour
 
     private void LocalDataAdd()
     {
-        // Example: life 20, count 5, codes A and L, position (1.2, 0, 0) and attack 10 give
-        // "20X5ALY1.2K0S0A10E".
+        // Example: life 20, count 5, codes G and L, position (1.2, 0, 0) and attack 10 give
+        // "20X5GLY1.2K0S0A10E".
         string strLocal = MLife + "X" + count + LAni + LRL + "Y" + System.Math.Round(MX,2) + "K" +
                             System.Math.Round(MY, 2) + "S" + System.Math.Round(this.gameObject.transform.position.z, 2) + "A" + MAttack + "E";
         if (GameLocalNet.MonsterLocal.ContainsKey(this.gameObject.name) == false)
@@ -373,9 +373,9 @@ public class MGoblinSpear : MonoBehaviour
                 else if (localString.Substring(i, 1) == "Y")
                 {
                     string l = localString.Substring(index, i - index);
-                    count= int.Parse(l.Substring(0, 1));
-                    LAni = l.Substring(1, 1);
-                    LRL = l.Substring(2, 1);
+                    count= int.Parse(l.Substring(0, l.Length - 2));
+                    LAni = l.Substring(l.Length - 2, 1);
+                    LRL = l.Substring(l.Length - 1, 1);
 
                     index = i + 1;
                 }
@@ -411,8 +411,8 @@ public class MGoblinSpear : MonoBehaviour
 
 
 
-    static string lAni = null;
-    static string lRL = null;
+    static string lAni = "Z";
+    static string lRL = "R";
 
 
     public static string LAni

@@ -40,23 +40,23 @@ public class SwordNet : MonoBehaviour
         {
             if (collider.tag == "M1")
             {
-                // PlayerCon's name, P1 to P4, chooses which UnderAttack message the target
+                // PlayerCon's name, P1 to P4, chooses which UnderAttackNet message the target
                 // receives; any other name sends none.
                 if (PlayerCon.name == "P1")
                 {
-                    collider.gameObject.SendMessage("UnderAttack1");
+                    collider.gameObject.SendMessage("UnderAttackNet1");
                 }
                 else if (PlayerCon.name == "P2")
                 {
-                    collider.gameObject.SendMessage("UnderAttack2");
+                    collider.gameObject.SendMessage("UnderAttackNet2");
                 }
                 else if (PlayerCon.name == "P3")
                 {
-                    collider.gameObject.SendMessage("UnderAttack3");
+                    collider.gameObject.SendMessage("UnderAttackNet3");
                 }
                 else if (PlayerCon.name == "P4")
                 {
-                    collider.gameObject.SendMessage("UnderAttack4");
+                    collider.gameObject.SendMessage("UnderAttackNet4");
                 }
             }
 
