@@ -64,7 +64,7 @@ namespace UnityEngine
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
-            Engine.objects.Add(this);
+            lock (Engine.objects) Engine.objects.Add(this);
             components.Add(NewComponent(typeof(Transform)));
             foreach (var t in types) AddComponent(t);
         }

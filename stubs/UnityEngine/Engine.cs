@@ -41,7 +41,7 @@ namespace UnityEngine
             foreach (var g in objects.ToArray()) g.destroyed = true;
             lock (objects) objects.Clear();
             destroyQueue.Clear(); timers.Clear(); coroutines.Clear(); Physics.Reset(); Input.Reset();
-            quitRequested = false; pendingScene = null; sceneName = "";
+            quitRequested = false; pendingScene = null; sceneName = ""; Logged = null;
             Time.time = Time.fixedTime = 0; Time.frameCount = 0;
             Application.targetFrameRate = -1;
             Application.ResetDataPath();
