@@ -3087,7 +3087,7 @@ public class Data : MonoBehaviour
     {
         
         String equipmentData = null;
-        equipmentData = Read("EquipmentData.txt");
+        equipmentData = Read("EquipmentData.txt").Replace(" ", "");
         Debug.Log(equipmentData);
         //初始化
         if (equipmentData.Substring(0, 5) != VersionNumber.ToString())

@@ -31,9 +31,9 @@ public class YourEvil : MonoBehaviour
     {
         // A missing file starts the points at 0; a file that is not an integer makes int.Parse
         // throw.
-        if ( Data.Read_Static("GameData/EvilPoints.txt") != null )
+        if ( Data.Read_Static("EvilPoints.txt") != null )
         {
-            EvilPoints = int.Parse(Data.Read_Static("GameData/EvilPoints.txt"));
+            EvilPoints = int.Parse(Data.Read_Static("EvilPoints.txt"));
         }
         else{
             EvilPoints = 0;
