@@ -222,8 +222,7 @@ public  class Armours : MonoBehaviour
                 Data.Breastplate = a;
                 GameObject.Find("ImageBreastplate").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0002", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageBreastplate").GetComponent<Image>().color = Color.white;
-                // Uses the same language key as the helmet rather than one specific to this slot.
-                GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0001");
+                GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0002");
                 GameObject.Find("TextBreastplateC").GetComponent<Text>().text = "+" + int.Parse(ID.Substring(6, 4));
                 break;
         }

@@ -1443,17 +1443,15 @@ public class BagGoods : Languages {
 					{
 						for (int i = 0; i < (BagCount - 25); i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
+							Sprite spritt = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring(i * 10 + 1, 4));
-							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring((i + 25) * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = int.Parse(BagII.Substring((i + 25) * 10 + 6, 4)).ToString();
 						}
 					}
 				}
 			}
 		}
-		// Runs after drawing, so slot 6 shows the B0000 icon whatever entry was written to it.
-		GameObject.Find("Image6B").GetComponent<Image>().sprite = (Sprite)Resources.Load("Images/Items/B0000", typeof(Sprite)); 
     }
     /// <summary>
     /// Equipment version of BagDataDisplay. It uses Images/Equipments/E… icons and "ME…" name keys,
@@ -1505,10 +1503,10 @@ public class BagGoods : Languages {
 					{
 						for (int i = 0; i < (BagCount - 25); i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
+							Sprite spritt = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring(i * 10 + 1, 4));
-							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring((i + 25) * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring((i + 25) * 10 + 6, 4)).ToString();
 						}
 					}
 				}

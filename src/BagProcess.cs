@@ -351,17 +351,17 @@ public class BagProcess : BagGoods
                             B99 = B99 + 2;
                         }
                         break;
-                    // Ten items with id 2 upgrade all four gear entries. An entry that does not
-                    // start with its own prefix is reset to level 0001.
+                    // Ten items with id 2 upgrade all four gear entries. An entry that is missing
+                    // or does not start with its own prefix is reset to level 0001.
                     case ("2222222222"):
                         {
                             ClearAllProcess();
                             {
-                                if (Data.E1.Substring(0, 4) == "0001")
+                                if (Data.E1 != null && Data.E1.Substring(0, 4) == "0001")
                                 {
-                                    // The level is parsed and incremented without padding. For
-                                    // example, "0001ZY0003" becomes "0001ZY4".
-                                    Data.E1 = "0001ZY" + (int.Parse(Data.E1.Substring(6, 4)) + 1);
+                                    // The level is parsed, incremented and padded back to four
+                                    // digits. For example, "0001ZY0003" becomes "0001ZY0004".
+                                    Data.E1 = "0001ZY" + (int.Parse(Data.E1.Substring(6, 4)) + 1).ToString("D4");
                                 }
                                 else
                                 {
@@ -369,9 +369,9 @@ public class BagProcess : BagGoods
                                 }
                             }
                             {
-                                if (Data.E2.Substring(0, 4) == "0002")
+                                if (Data.E2 != null && Data.E2.Substring(0, 4) == "0002")
                                 {
-                                    Data.E2 = "0002ZY" + (int.Parse(Data.E2.Substring(6, 4)) + 1);
+                                    Data.E2 = "0002ZY" + (int.Parse(Data.E2.Substring(6, 4)) + 1).ToString("D4");
                                 }
                                 else
                                 {
@@ -379,9 +379,9 @@ public class BagProcess : BagGoods
                                 }
                             }
                             {
-                                if (Data.E3.Substring(0, 4) == "0003")
+                                if (Data.E3 != null && Data.E3.Substring(0, 4) == "0003")
                                 {
-                                    Data.E3 = "0003ZY" + (int.Parse(Data.E3.Substring(6, 4)) + 1);
+                                    Data.E3 = "0003ZY" + (int.Parse(Data.E3.Substring(6, 4)) + 1).ToString("D4");
                                 }
                                 else
                                 {
@@ -389,9 +389,9 @@ public class BagProcess : BagGoods
                                 }
                             }
                             {
-                                if (Data.E4.Substring(0, 4) == "0004")
+                                if (Data.E4 != null && Data.E4.Substring(0, 4) == "0004")
                                 {
-                                    Data.E4 = "0004ZY" + (int.Parse(Data.E4.Substring(6, 4)) + 1);
+                                    Data.E4 = "0004ZY" + (int.Parse(Data.E4.Substring(6, 4)) + 1).ToString("D4");
                                 }
                                 else
                                 {

@@ -181,7 +181,7 @@ public class Languages : DataSet
             case "MB0053": return "Iron";
             case "MB0054": return "Silver";
             case "MB0055": return "Gold";
-            case "MB0056": return "PlatinumOre";
+            case "MB0056": return "Platinum";
             case "MB0057": return "Diamond";
             case "MB0058": return "Cirrus";
             case "MB0059": return "TreeBranch";

@@ -205,9 +205,9 @@ public class UseOfProps : BagProcess
             }
         }
         //如果背包物品加工面板开启则加工选择物品
-        if (ImageProcess.activeInHierarchy && BagGoods.TypeChoice != 9)
+        if (ImageProcess.activeInHierarchy && BagGoods.TypeChoice != 9 && II <= BagCount)
         {
-            // Equipment is never sent to crafting.
+            // Equipment and empty slots are never sent to crafting.
             GoodsProcess();
         }
     }
