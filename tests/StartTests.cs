@@ -25,7 +25,7 @@ namespace Tests
             Assert.Equal("StartScene", p.Scene);
             p.Run("click Single Player G", "wait 2");
             Assert.Equal("Main1", p.Scene);
-            Assert.Equal("1\n2\n100\n100\n100", p.Text("TextPlayer"));
+            Assert.Equal("1\n1\n100\n100\n100", p.Text("TextPlayer"));   // PW 1 + the wooden sword's bonus ArmsS1 / 5 (EquipmentSwitch)
         }
     }
 }
