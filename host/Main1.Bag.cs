@@ -1,7 +1,6 @@
 // Main1's bag: the bag panel with its tabs, pages and 25 slots, the item details, the armour
 // slots with the worn pieces, the sword panel and the forge.
 using UnityEngine;
-using UnityEngine.UI;
 using static Host.Ui;
 
 namespace Host
@@ -32,7 +31,6 @@ namespace Host
 
             // The forge's confirm: the details' forge button shows it, its button opens the forge.
             var confirm = Part("RawImageConfirm", bag, active: false);
-            confirm.AddComponent<RawImage>();
             Pointer(Pic("ButtonGoodsProcess", props), null, () => { useOfProps.OtherMouseUp(); confirm.SetActive(true); });
             Pointer(Pic("ButtonProcessConfirm", confirm), null, useOfProps.BagButtonProcessUp);
 

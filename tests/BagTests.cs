@@ -1,5 +1,3 @@
-using System.Linq;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -34,7 +32,7 @@ namespace Tests
         [Fact]
         public void ACoconutClickedAndUsedGivesLifeAndAnEmptySlotHidesTheDetails()
         {
-            var p = Play.Main1().Run("wait 30", "click ButtonBag", "click ButtonFood", "click Image0B");
+            var p = Play.Main1().Run("click ButtonBag", "click ButtonFood", "click Image0B");
             Assert.Equal(Name(p, "MB0001"), p.Text("PropName"));
             Data.Li_Static = 50;                         // below the limit, where it doesn't drain
             p.Run("click ButtonUse");
@@ -49,7 +47,7 @@ namespace Tests
         [Fact]
         public void TakingOffAndPuttingOnTheHelmetChangesItsSlotAndTheDefence()
         {
-            var p = Play.Main1().Run("wait 30", "click ButtonBag", "click ImageHelmet");
+            var p = Play.Main1().Run("click ButtonBag", "click ImageHelmet");
             var hero = Hero(p);
             Assert.Equal(0, Data.Helmet);
             Assert.Equal(Name(p, "M5"), p.Text("TextHelmet"));
