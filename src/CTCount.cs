@@ -123,7 +123,7 @@ public class CTCount : TextMessage
                         {
                             Data.E1 = "0001ZY0001";
                         }
-                        if (Data.E2.Substring(0, 4) == "0002")
+                        if (Data.E2 != null && Data.E2.Substring(0, 4) == "0002")
                         {
                             Data.E2 = "0002ZY" + (int.Parse(Data.E2.Substring(6, 4)) + 1).ToString("D4");
                         }
@@ -131,7 +131,7 @@ public class CTCount : TextMessage
                         {
                             Data.E2 = "0002ZY0001";
                         }
-                        if (Data.E3.Substring(0, 4) == "0003")
+                        if (Data.E3 != null && Data.E3.Substring(0, 4) == "0003")
                         {
                             Data.E3 = "0003ZY" + (int.Parse(Data.E3.Substring(6, 4)) + 1).ToString("D4");
                         }
@@ -139,7 +139,7 @@ public class CTCount : TextMessage
                         {
                             Data.E3 = "0003ZY0001";
                         }
-                        if (Data.E4.Substring(0, 4) == "0004")
+                        if (Data.E4 != null && Data.E4.Substring(0, 4) == "0004")
                         {
                             Data.E4 = "0004ZY" + (int.Parse(Data.E4.Substring(6, 4)) + 1).ToString("D4");
                         }
