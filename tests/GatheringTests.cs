@@ -1,0 +1,62 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class GatheringTests
+    {
+        static Play At(float x)
+        {
+            var p = Play.Main1();
+            p.Find("Player0").transform.position = new Vector3(x, 0, 0);
+            return p;
+        }
+
+        [Fact]
+        public void HoldingWAtATreeGivesWoodOnceAndTheTreeGrowsBack()
+        {
+            var p = At(0);
+            var data = p.Find("GameObject").GetComponent<Data>();
+            int wood = data.Wood;
+            p.Run("key W 200");
+            Assert.Equal(wood + 1, data.Wood);
+            Assert.StartsWith("Get 木头*1", p.Text("TextMessage1"));
+            Assert.Equal("Untagged", p.Find("Tree").tag);
+            Assert.Null(p.Find("TreeModel"));
+            p.Run("key W 200", "wait 8600");
+            Assert.Equal(wood + 1, data.Wood);
+            Assert.Equal("Untagged", p.Find("Tree").tag);
+            p.Run("wait 2000");
+            Assert.Equal("Tree", p.Find("Tree").tag);
+            Assert.NotNull(p.Find("TreeModel"));
+        }
+
+        [Fact]
+        public void ANewPlayersChestGivesTheMissingPiecesAtLevel1AndOpensOnce()
+        {
+            var p = At(3);
+            p.Run("key W 400");
+            Assert.False(p.Logged("CTCount"));
+            Assert.Equal(new[] { "0001ZY0002", "0002ZY0001", "0003ZY0001", "0004ZY0001" }, new[] { Data.E1, Data.E2, Data.E3, Data.E4 });
+            Assert.Equal("Untagged", p.Find("ChestBox").tag);
+            Assert.Equal("OnOpen", p.Find("Chest").GetComponent<Animator>().state);
+            p.Run("key W 400");
+            Assert.Equal("0001ZY0002", Data.E1);
+        }
+
+        [Fact]
+        public void TheFinalGoalMarksBlocksAToDAndShowsYouWin()
+        {
+            var p = At(12);
+            p.Run("key W 2200");
+            var map = p.Save("TextMapData.txt");
+            Assert.Contains("AT", map);
+            Assert.Contains("DT", map);
+            Assert.Equal("你赢了", p.Text("MessageBoxText"));
+            Assert.NotNull(p.Find("Cube"));
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Main1");
+            p.Run("wait 2");
+            Assert.NotNull(p.Find("Cube"));
+        }
+    }
+}
