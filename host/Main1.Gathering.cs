@@ -43,7 +43,7 @@ namespace Host
             // The bag and forge panels are the bag area's; minimal ones only while it is missing.
             count.PBag = Engine.Objects.Select(g => g.GetComponent<PanelBag>()).FirstOrDefault(b => b != null)?.Bag
                 ?? Part("PanelBag", canvas, active: false);
-            count.PProcess = Engine.Objects.FirstOrDefault(g => g.GetComponent<BagProcess>() != null);
+            count.PProcess = Engine.Objects.FirstOrDefault(g => g.name == "ImageProcess");   // as UseOfProps finds it
             if (count.PProcess == null)
             {
                 count.PProcess = Part("ImageProcess", count.PBag);

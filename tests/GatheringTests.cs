@@ -45,6 +45,15 @@ namespace Tests
         }
 
         [Fact]
+        public void TheStudioOpensTheForgeInPlaceOfTheHud()
+        {
+            var p = At(9);
+            p.Run("key W 100");
+            Assert.Null(p.Find("MainPanel"));
+            Assert.NotNull(p.Find("ImageProcess"));
+        }
+
+        [Fact]
         public void TheFinalGoalMarksBlocksAToDAndShowsYouWin()
         {
             var p = At(12);
