@@ -16,14 +16,13 @@ public class PlayerAudio : MonoBehaviour
         // The object named TextGameTMP is not registered, so it never occupies index 0.
         if (SSS.name != "TextGameTMP")
         {
+            O.Clear();
             O.Add(SSS);
 
         }
         
         
-        // Unlike the camera, the stored sound value is used unscaled, so anything above 1 is
-        // clamped by the audio source.
-        SSS.GetComponent<AudioSource>().volume = (float)DataSet.SoundC;
+        SSS.GetComponent<AudioSource>().volume = (float)DataSet.SoundC*0.01f;
         
 
 
