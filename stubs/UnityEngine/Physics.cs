@@ -153,6 +153,23 @@ namespace UnityEngine
                             contacts.Add(Pair(mine, o));
                         }
                 }
+                // Two bodies moved into each other by their transforms (Translate) are pushed
+                // apart along the axis of least overlap, as the engine's solver does.
+                foreach (var mine in own)
+                    foreach (var o in others.Where(c => c.attachedRigidbody != null && !c.attachedRigidbody.isKinematic))
+                    {
+                        Bounds a = mine.bounds, b = o.bounds;
+                        if (!a.Overlaps(b, -1e-4f)) continue;
+                        int axis = 0; float push = float.MaxValue;
+                        for (int i = 0; i < 3; i++)
+                        {
+                            float up = b.max[i] - a.min[i], down = b.min[i] - a.max[i];
+                            float d = Math.Abs(up) < Math.Abs(down) ? up : down;
+                            if (Math.Abs(d) < Math.Abs(push)) { axis = i; push = d; }
+                        }
+                        var p = rb.transform.position; p[axis] += push; rb.transform.position = p;
+                        contacts.Add(Pair(mine, o));
+                    }
                 rb.velocity = v;
             }
             foreach (var a in solids)
