@@ -153,10 +153,10 @@ namespace UnityEngine
                             contacts.Add(Pair(mine, o));
                         }
                 }
-                // Two bodies moved into each other by their transforms (Translate) are pushed
-                // apart along the axis of least overlap, as the engine's solver does.
+                // A body moved into another collider by its transform (Translate, or placed there)
+                // is pushed out along the axis of least overlap, as the engine's solver does.
                 foreach (var mine in own)
-                    foreach (var o in others.Where(c => c.attachedRigidbody != null && !c.attachedRigidbody.isKinematic))
+                    foreach (var o in others)
                     {
                         Bounds a = mine.bounds, b = o.bounds;
                         if (!a.Overlaps(b, -1e-4f)) continue;
@@ -168,6 +168,7 @@ namespace UnityEngine
                             if (Math.Abs(d) < Math.Abs(push)) { axis = i; push = d; }
                         }
                         var p = rb.transform.position; p[axis] += push; rb.transform.position = p;
+                        if (v[axis] * push < 0) v[axis] = 0;
                         contacts.Add(Pair(mine, o));
                     }
                 rb.velocity = v;
