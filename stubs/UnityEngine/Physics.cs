@@ -153,6 +153,24 @@ namespace UnityEngine
                             contacts.Add(Pair(mine, o));
                         }
                 }
+                // A body moved into another collider by its transform (Translate, or placed there)
+                // is pushed out along the axis of least overlap, as the engine's solver does.
+                foreach (var mine in own)
+                    foreach (var o in others)
+                    {
+                        Bounds a = mine.bounds, b = o.bounds;
+                        if (!a.Overlaps(b, -1e-4f)) continue;
+                        int axis = 0; float push = float.MaxValue;
+                        for (int i = 0; i < 3; i++)
+                        {
+                            float up = b.max[i] - a.min[i], down = b.min[i] - a.max[i];
+                            float d = Math.Abs(up) < Math.Abs(down) ? up : down;
+                            if (Math.Abs(d) < Math.Abs(push)) { axis = i; push = d; }
+                        }
+                        var p = rb.transform.position; p[axis] += push; rb.transform.position = p;
+                        if (v[axis] * push < 0) v[axis] = 0;
+                        contacts.Add(Pair(mine, o));
+                    }
                 rb.velocity = v;
             }
             foreach (var a in solids)
