@@ -8,7 +8,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Threading;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -18,13 +21,20 @@ namespace Tests
         const string HostIP = "127.0.0.2", GuestIP = "127.0.0.3";
 
         /// <summary>Both instances in the LAN lobby; the host has opened room abc with password 12.</summary>
-        static void OpenRoom(Instance host, Instance guest)
+        internal static void OpenRoom(Instance host, Instance guest)
         {
             host.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2",
                 "type InputFieldLocalServerName abc", "type InputFieldLocalServerPassword 12", "click ButtonStartServer");
             guest.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2");
             Assert.True(host.Shows("TextLocalPlayerIP1: \"127.0.0.2\""));
             Assert.True(guest.Shows("TextLocalHouseName1: \"abc\""));
+        }
+
+        /// <summary>The guest joins the open room by its typed address.</summary>
+        internal static void Join(Instance host, Instance guest)
+        {
+            guest.Run("type InputFieldLocalIP 127.0.0.2", "type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
+            Assert.True(host.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
         }
 
         [Fact]
@@ -59,8 +69,7 @@ namespace Tests
             using (var guest = new Instance(GuestIP, HostIP))
             {
                 OpenRoom(host, guest);
-                guest.Run("type InputFieldLocalIP 127.0.0.2", "type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
-                Assert.True(host.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
+                Join(host, guest);
 
                 host.Run("click ButtonLocalPlayerX2");
                 Assert.True(guest.Shows("MessageBoxText: \"您以被剔除当前游戏房间\"", "TextLocalHouseName1: \"abc\""));
@@ -70,6 +79,35 @@ namespace Tests
                 // Back in the lobby, once the rows are refreshed, the room counts its host alone.
                 guest.Run("click ButtonLocalRoomExit", "wait 150");
                 Assert.True(guest.Shows("TextLocalHouseCount1: \"1\""));
+            }
+        }
+    }
+
+    public class LanGameTests
+    {
+        [Fact]
+        public void TheOtherHeroTheSlimeAndChatReachTheOtherInstance()
+        {
+            using (var host = new Instance("127.0.0.2", "127.0.0.3"))
+            using (var guest = new Instance("127.0.0.3", "127.0.0.2"))
+            {
+                LanTests.OpenRoom(host, guest);
+                LanTests.Join(host, guest);
+                host.Run("click ButtonStartLocalNetServer");
+                Assert.True(host.Shows("scene: Main1"));
+                Assert.True(guest.Shows("scene: Main1"));
+
+                // Keys as on a PC (the settings' key model); the host walks toward the slime's spawn point (x 10).
+                string[] keys = { "click ButtonSet", "set DropdownKeyModel 1", "click PanelSet" };
+                host.Run(keys).Run("key D 400");
+                guest.Run(keys).Run("key D 60", "click ImageMessage", "type InputFieldCommand hello", "click ButtonCommandSubmit");
+
+                // Each shows the other's hero, and no avatar for its own slot.
+                Assert.True(host.Shows(screen => Instance.At(screen, "P2").x > 0.3f && !screen.Contains("\nP1: ")));
+                Assert.True(guest.Shows(screen => screen.Contains("\nP1: ") && !screen.Contains("\nP2: ")));
+                Assert.True(host.Shows("TextMessage1: \"P2:hello"));
+                // The slime spawned near the host's hero shows on the joiner and follows its hops there.
+                Assert.True(guest.Shows(screen => Instance.At(screen, "Slime0").x < 9.5f));
             }
         }
     }
@@ -145,8 +183,8 @@ namespace Tests
             return this;
         }
 
-        /// <summary>Shows the screen every half second until one shown after this call holds every part; false after the timeout.</summary>
-        public bool Shows(string[] parts, int seconds)
+        /// <summary>Shows the screen every half second until one shown after this call passes the test; false after the timeout.</summary>
+        public bool Shows(Func<string, bool> test, int seconds = 20)
         {
             Settle(30);
             int from;
@@ -159,13 +197,21 @@ namespace Tests
                 lock (lines)
                 {
                     var screens = string.Join("\n", lines.Skip(from)).Split(new[] { "scene: " }, StringSplitOptions.None).Skip(1).Select(screen => "scene: " + screen);
-                    if (screens.Any(screen => parts.All(screen.Contains))) return true;
+                    if (screens.Any(test)) return true;
                 }
             }
             return false;
         }
-        public bool Shows(params string[] parts) => Shows(parts, 20);
-        public bool Shows(string part, int seconds) => Shows(new[] { part }, seconds);
+        public bool Shows(params string[] parts) => Shows(screen => parts.All(screen.Contains));
+        public bool Shows(string part, int seconds) => Shows(screen => screen.Contains(part), seconds);
+
+        /// <summary>Where a screen shows an object, or NaN.</summary>
+        public static Vector3 At(string screen, string name)
+        {
+            var m = Regex.Match(screen, "\n" + name + ": .*at \\(([-0-9.]+), ([-0-9.]+), ([-0-9.]+)\\)");
+            Func<int, float> f = i => m.Success ? float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture) : float.NaN;
+            return new Vector3(f(1), f(2), f(3));
+        }
 
         /// <summary>Waits until every screen asked for is out.</summary>
         void Settle(int seconds)
