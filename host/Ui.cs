@@ -140,7 +140,7 @@ namespace Host
                 if (img != null && img.sprite != null) bits.Add("sprite " + img.sprite.name);
                 var sb = g.GetComponent<UnityEngine.UI.Scrollbar>();
                 if (sb != null) bits.Add("value " + sb.value.ToString("0.##", CultureInfo.InvariantCulture));
-                if (g.GetComponent<Rigidbody>() != null || g.tag == "Player") bits.Add("at " + g.transform.position);
+                if (g.GetComponent<Rigidbody>() != null || g.tag == "Player" || g.tag == "PlayerMore") bits.Add("at " + g.transform.position);
                 if (bits.Count > 0) yield return g.name + ": " + string.Join(", ", bits);
             }
         }

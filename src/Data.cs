@@ -3521,6 +3521,11 @@ public class Data : MonoBehaviour
         Invoke("GameToStartScene", 3);
     }
 
+    private void GameToStartScene()
+    {
+        SceneManager.LoadSceneAsync("StartScene");
+    }
+
 
 
 

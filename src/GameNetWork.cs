@@ -135,7 +135,6 @@ public class GameNetWork : MonoBehaviour
             {
                 try
                 {
-                    threadclient.Abort();
                     threadclient1.Abort();
                     GameNetLose();
                     break;
@@ -151,6 +150,7 @@ public class GameNetWork : MonoBehaviour
                 StringBuilder sb = new StringBuilder();
                 byte[] buffer = new byte[128];
                 int num = tcpClient.Receive(buffer);
+                if (num == 0) throw new SocketException((int)SocketError.ConnectionReset);
                 string DateServer = Encoding.UTF8.GetString(buffer, 0, num);
                 for (int i = 0; i < DateServer.Length;)
                 {
@@ -242,7 +242,6 @@ public class GameNetWork : MonoBehaviour
             catch
             {
 
-                threadclient.Abort();
                 threadclient1.Abort();
                 GameNetLose();
                 break;

@@ -143,16 +143,24 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A timer; a script's own thread may set one (GameNetWork's receiver), so the list is locked.</summary>
         internal static void Schedule(float delay, Action act, Object owner, string method = null, float repeat = -1)
-            => timers.Add(new Timer { due = Time.time + delay, act = act, owner = owner, method = method, repeat = repeat });
+        {
+            lock (timers) timers.Add(new Timer { due = Time.time + delay, act = act, owner = owner, method = method, repeat = repeat });
+        }
 
         static void RunTimers()
         {
-            foreach (var t in timers.OrderBy(t => t.due).ToArray())
+            Timer[] all;
+            lock (timers) all = timers.OrderBy(t => t.due).ToArray();
+            foreach (var t in all)
             {
-                if (!timers.Contains(t) || t.due > Time.time + 1e-5f) continue;
-                if (t.owner is null || t.owner.destroyed) { timers.Remove(t); continue; }
-                if (t.repeat > 0) t.due += t.repeat; else timers.Remove(t);
+                lock (timers)
+                {
+                    if (!timers.Contains(t) || t.due > Time.time + 1e-5f) continue;
+                    if (t.owner is null || t.owner.destroyed) { timers.Remove(t); continue; }
+                    if (t.repeat > 0) t.due += t.repeat; else timers.Remove(t);
+                }
                 t.act();
             }
         }
@@ -285,7 +293,7 @@ namespace UnityEngine
             }
             c.destroyed = true;
             if (c is Collider col) Physics.Forget(col);
-            timers.RemoveAll(t => t.owner == c);
+            lock (timers) timers.RemoveAll(t => t.owner == c);
             foreach (var co in coroutines) if (co.owner == c) co.done = true;
         }
 
