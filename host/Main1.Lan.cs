@@ -13,13 +13,14 @@ namespace Host
             shared.AddComponent<GameLocalNet>();
 
             // The avatars remove themselves for this instance's own slot, an empty slot and a game
-            // that is not LAN. The kinematic body only lets the screen show where the avatar stands.
+            // that is not LAN. Tagged as the other players are, which the hero's sword tells them by.
             var avatars = new GameObject[4];
             for (int i = 1; i <= 4; i++)
             {
                 var p = Obj("P" + i, null, 0, 0.5f, 0);
+                p.tag = "PlayerMore";
+                Box(p, 0.5f, 1, 0.5f, trigger: true).center = new Vector3(0, 0.5f, 0);
                 p.AddComponent<Animator>();
-                p.AddComponent<Rigidbody>().isKinematic = true;
                 p.AddComponent<LocalNetPlayers>().PlayerContainer = p;
                 var sword = Obj("SwordP" + i, p, 0, 0.5f, 0.6f);
                 Box(sword, 0.8f, 0.8f, 0.8f, trigger: true);
@@ -31,13 +32,10 @@ namespace Host
 
             // The monsters take every player's position from PlayerXandY (on Player0, the hero's area).
             var xy = player0.GetComponent<PlayerXandY>();
-            if (xy != null)
-            {
-                xy.P1 = avatars[0];
-                xy.P2 = avatars[1];
-                xy.P3 = avatars[2];
-                xy.P4 = avatars[3];
-            }
+            xy.P1 = avatars[0];
+            xy.P2 = avatars[1];
+            xy.P3 = avatars[2];
+            xy.P4 = avatars[3];
         }
     }
 }
