@@ -236,6 +236,7 @@ namespace Tests
             catch (Exception) { if (!process.HasExited) process.Kill(); }
             process.WaitForExit();
             process.Dispose();
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
     }
 }
