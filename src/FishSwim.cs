@@ -437,25 +437,25 @@ public class FishSwim : MonoBehaviour
     public void UnderAttackNet1()
     {
         WhenMHit();
-        FLife -= GameObject.Find("P1").GetComponent<PlayerMore>().A1;
+        FLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
-        FLife -= GameObject.Find("P2").GetComponent<PlayerMore>().A1;
+        FLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
-        FLife -= GameObject.Find("P3").GetComponent<PlayerMore>().A1;
+        FLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
-        FLife -= GameObject.Find("P4").GetComponent<PlayerMore>().A1;
+        FLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
 }

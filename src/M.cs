@@ -523,25 +523,25 @@ public class M : MonoBehaviour
     public void UnderAttackNet1()
     {
         WhenMHit();
-        MLife -= GameObject.Find("P1").GetComponent<PlayerMore>().A1;
+        MLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
-        MLife -= GameObject.Find("P2").GetComponent<PlayerMore>().A1;
+        MLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
-        MLife -= GameObject.Find("P3").GetComponent<PlayerMore>().A1;
+        MLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
-        MLife -= GameObject.Find("P4").GetComponent<PlayerMore>().A1;
+        MLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
     }
 
