@@ -61,7 +61,8 @@ namespace Host
             lever.PlayerSelf = player0;
             Pointer(leverArea, lever.ControlCircleDown, lever.ControlCircleUp);
 
-            // The monsters' templates (inactive) and their spawn points along the ground.
+            // The monsters' templates (inactive) and their spawn points along the ground, left of the
+            // start: the gathering places (x 0 to 12) stay out of their reach.
             var slime = Monster("Slime", 0.8f, 0.6f, 40, 1);
             slime.AddComponent<M>().M1 = slime;
             var goblin = Monster("GoblinSpear", 0.6f, 1.4f, 40, 1);
@@ -71,7 +72,7 @@ namespace Host
             spear.AddComponent<MGoblinSpearEquipment>();
             var carp = Monster("GrassCarp", 0.8f, 0.4f, 1, 0);
             carp.AddComponent<FishSwim>().ThisFish = carp;
-            MonsterPoint("MonsterPointSlime", slime, 10, 0.5f);
+            MonsterPoint("MonsterPointSlime", slime, -10, 0.5f);
             MonsterPoint("MonsterPointGoblinSpear", goblin, -14, 0.5f);
             MonsterPoint("MonsterPointGrassCarp", carp, 30, 1.5f);
 

@@ -16,6 +16,7 @@ namespace Host
             var emptyCamera = Obj("EmptyCamera", canvasMap);
             var cameraMap = Obj("CameraMap", emptyCamera, 0, 0, -50).AddComponent<Camera>();
             cameraMap.orthographic = true;
+            cameraMap.orthographicSize = 20;   // what MapScroll's start value 0.2 stands for (it writes only changes)
 
             // Each spawn cube stands (behind the world) at the point the hero travels to.
             Spawn(0, 2, 0);
@@ -68,7 +69,7 @@ namespace Host
                 display.myself = top;
                 display.RawImageD = Part("RawImageTop", top, 960, 1000);
                 display.RawImageD.AddComponent<RawImage>();
-                display.TextT = Label("TextTop", top, "", 960, 1000);
+                display.TextT = Label("TextT", top, "", 960, 1000);
                 player.TopTextMessage = top;
             }
         }

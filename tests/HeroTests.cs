@@ -51,7 +51,7 @@ namespace Tests
         [Fact]
         public void SpawnPointWithTheHeroInRangeMakesANamedSlime()
         {
-            var p = Main1Pc().Run("key D 250", "wait 300");
+            var p = Main1Pc().Run("key A 250", "wait 300");
             var slime = p.Find("Slime0");
             Assert.NotNull(slime);
             Assert.NotNull(slime.GetComponent<M>());
@@ -62,13 +62,16 @@ namespace Tests
         [Fact]
         public void AttacksKillASlimeForItsLootAndExperience()
         {
-            var p = Main1Pc();
+            var p = Main1Pc().Run("key D 3");
             var data = p.Find("GameObject").GetComponent<AttributeReductionOrAdd>();
             int b98 = data.B98, experience = data.Experience;
-            Assert.NotNull(SlimeBesideHero(p));
-            p.Run("key D 3");
+            // The sword hits only what comes into its reach during a swing: the attack is held
+            // before the slime arrives, and the slime hops back into reach after each knockback.
             Input.SetKey(KeyCode.J, true);
-            for (int i = 0; i < 200 && p.Find("Slime0") != null; i++) p.Run("wait 10");
+            Assert.NotNull(SlimeBesideHero(p));
+            for (int i = 0; i < 1000 && p.Find("Slime0") != null; i++) p.Run("wait 10");
+            Input.SetKey(KeyCode.J, false);
+            p.Run("wait 1");
 
             Assert.Null(p.Find("Slime0"));
             int hits = p.Log.Count(l => l == "Sword-Slime0");

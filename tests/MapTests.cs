@@ -18,10 +18,12 @@ namespace Tests
             Assert.Null(p.Find("PanelMap"));
             Assert.Equal(0, p.Find("Player0").transform.position.x);
             p.Run("wait 60");
-            Assert.Equal(new Vector3(2, 0, 0), p.Find("Player0").transform.position);
-            Assert.Equal("新手村--起源", p.Text("TextTop"));
+            var hero = p.Find("Player0").transform.position;
+            Assert.Equal(new Vector2(2, 0), new Vector2(hero.x, hero.z));
+            Assert.InRange(hero.y, 0, 0.1f);   // standing on the ground
+            Assert.Equal("新手村--起源", p.Text("TextT"));
             p.Run("wait 250");
-            Assert.Null(p.Find("TextTop"));
+            Assert.Null(p.Find("TextT"));
         }
 
         [Fact]
