@@ -97,9 +97,9 @@ namespace Tests
                 Assert.True(host.Shows("scene: Main1"));
                 Assert.True(guest.Shows("scene: Main1"));
 
-                // Keys as on a PC (the settings' key model); the host walks toward the slime's spawn point (x 10).
+                // Keys as on a PC (the settings' key model); the host walks toward the slime's spawn point (x -10).
                 string[] keys = { "click ButtonSet", "set DropdownKeyModel 1", "click PanelSet" };
-                host.Run(keys).Run("key D 400");
+                host.Run(keys).Run("key A 400");
                 guest.Run(keys).Run("key D 60", "click ImageMessage", "type InputFieldCommand hello", "click ButtonCommandSubmit");
 
                 // Each shows the other's hero, and no avatar for its own slot.
@@ -107,7 +107,7 @@ namespace Tests
                 Assert.True(guest.Shows(screen => screen.Contains("\nP1: ") && !screen.Contains("\nP2: ")));
                 Assert.True(host.Shows("TextMessage1: \"P2:hello"));
                 // The slime spawned near the host's hero shows on the joiner and follows its hops there.
-                Assert.True(guest.Shows(screen => Instance.At(screen, "Slime0").x < 9.5f));
+                Assert.True(guest.Shows(screen => Instance.At(screen, "Slime0").x > -9.5f));
             }
         }
     }
