@@ -10,11 +10,6 @@ namespace Host
     {
         static partial void Gathering(Player player)
         {
-            // The hero area's parts Player.Update needs; made here only while that area is missing.
-            if (player.ButtonW == null) player.ButtonW = Pointer(Pic("ButtonW", hud), player.UpButtonDown, player.UpButtonUp);
-            if (player.ScroolBarWCount == null) player.ScroolBarWCount = Scrollbar("ScroolBarWCount", hud);
-            if (player.ButtonSpeed == null) player.ButtonSpeed = Pointer(Pic("ButtonSpeed", hud), player.SpeedUpButtonDown, player.SpeedUpButtonUp);
-
             // The chest first: the last WGet to start sets the regrowth time of all (the tree's).
             var chestBox = Gatherable("ChestBox", "Chest", null, 3);
             var chest = Obj("Chest", chestBox);
@@ -40,15 +35,9 @@ namespace Host
             var count = Obj("CTCount").AddComponent<CTCount>();
             count.gameObject1 = player.ScroolBarWCount;
             count.PMain = hud;
-            // The bag and forge panels are the bag area's; minimal ones only while it is missing.
-            count.PBag = Engine.Objects.Select(g => g.GetComponent<PanelBag>()).FirstOrDefault(b => b != null)?.Bag
-                ?? Part("PanelBag", canvas, active: false);
-            count.PProcess = Engine.Objects.FirstOrDefault(g => g.name == "ImageProcess");   // as UseOfProps finds it
-            if (count.PProcess == null)
-            {
-                count.PProcess = Part("ImageProcess", count.PBag);
-                count.PProcess.AddComponent<BagProcess>();
-            }
+            // The bag and forge panels are the bag area's.
+            count.PBag = Engine.Objects.Select(g => g.GetComponent<PanelBag>()).First(b => b != null).Bag;
+            count.PProcess = Engine.Objects.First(g => g.name == "ImageProcess");   // as UseOfProps finds it
         }
 
         /// <summary>A tagged box on layer 8, 1 unit in front of the path at x, that the hero's ray meets.</summary>

@@ -9,7 +9,7 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static partial void Map(Player player)
+        static partial void Map()
         {
             // The map camera, looking along +z at the spawn cubes; EmptyCamera is what pans.
             var canvasMap = Part("CanvasMap", null, active: false);
@@ -60,18 +60,6 @@ namespace Host
             Pointer(mini.gameObject, mini.MiniMap_Down);
 
             MessageCanvas("CanvasGameObjectMap");
-
-            // The hero area's banner template; made here only while that area is missing.
-            if (player.TopTextMessage == null)
-            {
-                var top = Part("TopTextMessage", canvas, 960, 1000, active: false);
-                var display = top.AddComponent<TopTextMessageDisplay>();
-                display.myself = top;
-                display.RawImageD = Part("RawImageTop", top, 960, 1000);
-                display.RawImageD.AddComponent<RawImage>();
-                display.TextT = Label("TextT", top, "", 960, 1000);
-                player.TopTextMessage = top;
-            }
         }
 
         /// <summary>A spawn cube of the map at (x, y): layer 9, 10 units wide, 20 behind the world.</summary>

@@ -51,7 +51,7 @@ namespace Host
             HeroData();            // Main1.Data.cs: HUD, save, exit, death, command window, clock
             Bag();                 // Main1.Bag.cs: bag, items, armour, swords, forge
             Gathering(player);     // Main1.Gathering.cs: gatherable objects, buildings, chest, final goal
-            Map(player);           // Main1.Map.cs: world map and travel
+            Map();                 // Main1.Map.cs: world map and travel
             Settings();            // Main1.Settings.cs: in-game settings, panels, pause panel
             LanGame();             // Main1.Lan.cs: LAN game parts
             OnlineGame();          // Main1.Online.cs: online game parts
@@ -61,7 +61,7 @@ namespace Host
         static partial void HeroData();
         static partial void Bag();
         static partial void Gathering(Player player);
-        static partial void Map(Player player);
+        static partial void Map();
         static partial void Settings();
         static partial void LanGame();
         static partial void OnlineGame();
