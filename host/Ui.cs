@@ -125,7 +125,7 @@ namespace Host
             return c != null ? c.bounds.center : g.transform.position;
         }
 
-        /// <summary>Each active part that shows something: its text, animation state, sprite, value or place.</summary>
+        /// <summary>Each active part that shows something: its text, animation state, sprite, value, option, place, or the camera's volume and quality.</summary>
         public static IEnumerable<string> Describe()
         {
             foreach (var g in Engine.Objects)
@@ -139,7 +139,13 @@ namespace Host
                 var img = g.GetComponent<Image>();
                 if (img != null && img.sprite != null) bits.Add("sprite " + img.sprite.name);
                 var sb = g.GetComponent<UnityEngine.UI.Scrollbar>();
-                if (sb != null) bits.Add("value " + sb.value.ToString("0.##", CultureInfo.InvariantCulture));
+                if (sb != null) bits.Add("value " + sb.value.ToString("0.##", CultureInfo.InvariantCulture) + ", size " + sb.size.ToString("0.##", CultureInfo.InvariantCulture));
+                var dd = g.GetComponent<UnityEngine.UI.Dropdown>();
+                if (dd != null) bits.Add("option " + dd.value);
+                var cam = g.GetComponent<Camera>();
+                var audio = g.GetComponent<AudioSource>();
+                if (cam != null && audio != null) bits.Add("volume " + audio.volume.ToString("0.##", CultureInfo.InvariantCulture));
+                if (cam != null && g.tag == "MainCamera") bits.Add("HDR " + (cam.allowHDR ? "on" : "off") + ", MSAA " + (cam.allowMSAA ? "on" : "off"));
                 if (g.GetComponent<Rigidbody>() != null || g.tag == "Player" || g.tag == "PlayerMore") bits.Add("at " + g.transform.position);
                 if (bits.Count > 0) yield return g.name + ": " + string.Join(", ", bits);
             }
