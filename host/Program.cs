@@ -84,6 +84,7 @@ namespace Host
                     {
                         var xy = rest.Split(' ');
                         UnityEngine.Input.mousePosition = new Vector3(Number(xy[0], 0), Number(xy.Length > 1 ? xy[1] : "0", 0), 0);
+                        Finger(UnityEngine.Input.GetMouseButton(0));
                         Frames(1);
                         return true;
                     }
@@ -132,17 +133,22 @@ namespace Host
             if (how != Pointer.Release)
             {
                 UnityEngine.Input.SetKey(KeyCode.Mouse0, true);
+                Finger(true);
                 Ui.Fire(g, UnityEngine.EventSystems.EventTriggerType.PointerDown);
                 Frames(1);
             }
             if (how != Pointer.Press)
             {
                 UnityEngine.Input.SetKey(KeyCode.Mouse0, false);
+                Finger(false);
                 Ui.Fire(g, UnityEngine.EventSystems.EventTriggerType.PointerUp);
                 if (how == Pointer.Click) Ui.Click(g);
                 Frames(1);
             }
         }
+
+        /// <summary>A held pointer is also a finger on the screen (what the lever reads in the touch key model).</summary>
+        static void Finger(bool down) => UnityEngine.Input.SetTouches(down ? new[] { new Touch { position = UnityEngine.Input.mousePosition } } : new Touch[0]);
 
         static int Number(string s, int fallback) => int.TryParse(s, out var n) ? n : fallback;
 
