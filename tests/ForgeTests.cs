@@ -17,7 +17,7 @@ namespace Tests
         static Play Steps(Play p, int n) => p.Run("wait " + (int)Math.Ceiling(n * Time.fixedDeltaTime / Engine.FrameTime));
 
         [Fact]
-        public void WoodAndASlimeBallMakeTwoTorchesThenTenWoodRaiseTheArmour()
+        public void WoodAndASlimeBallMakeTwoTorches()
         {
             var p = Play.Main1();
             var hero = Hero(p);
@@ -36,9 +36,19 @@ namespace Tests
             Assert.Equal(2, hero.B99);
             Assert.Equal("B0000", Sprite(p, "ImageProcess1"));
             Assert.Equal("B0000", Sprite(p, "ImageProcess2"));
+        }
 
-            // After a craft the forge holds ten: ten Wood raise E1 and give the missing pieces.
-            p.Run("click ButtonStone");
+        [Fact]
+        public void TenWoodInTheForgeAtTheStudioRaiseTheArmour()
+        {
+            var p = Play.Main1();
+            var hero = Hero(p);
+            hero.Wood = 11;
+            // The forge's count is static: as in a new run, where the Studio finds it at 0.
+            typeof(BagProcess).GetField("processGoodsC", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
+            p.Find("Player0").transform.position = new Vector3(9, 0, 0);
+            p.Run("key W 100", "click ButtonStone");
+            // Opened at the Studio the forge holds ten: ten Wood raise E1 and give the missing pieces.
             for (int i = 0; i < 10; i++) p.Run("click Image0B");
             Assert.Equal(1, hero.Wood);
             p.Run("click ButtonProcessGenerate");
