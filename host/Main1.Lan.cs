@@ -18,6 +18,8 @@ namespace Host
             for (int i = 1; i <= 4; i++)
             {
                 var p = Obj("P" + i, null, 0, 0.5f, 0);
+                // Turned as the hero's model is: LocalNetPlayers turns it between -90 and +90 about y.
+                p.transform.localRotation = Quaternion.Euler(0, 90, 0);
                 p.tag = "PlayerMore";
                 Box(p, 0.5f, 1, 0.5f, trigger: true).center = new Vector3(0, 0.5f, 0);
                 p.AddComponent<Animator>();

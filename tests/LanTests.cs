@@ -108,6 +108,9 @@ namespace Tests
                 Assert.True(host.Shows("TextMessage1: \"P2:hello"));
                 // The slime spawned near the host's hero shows on the joiner and follows its hops there.
                 Assert.True(guest.Shows(screen => Instance.At(screen, "Slime0").x > -9.5f));
+                // The joiner walks to it: on the host its avatar's sword lowers the life published for the slime.
+                guest.Run("key A 400");
+                Assert.True(host.Shows(screen => Regex.Matches(screen, @"MSSlime0\$\$(-?\d+)X").Cast<Match>().Any(m => int.Parse(m.Groups[1].Value) < 10), 40));
             }
         }
     }
