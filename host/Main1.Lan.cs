@@ -17,7 +17,7 @@ namespace Host
             var avatars = new GameObject[4];
             for (int i = 1; i <= 4; i++)
             {
-                var p = Obj("P" + i, null, 0, 0.5f, 0);
+                var p = Obj("P" + i, null, 0, -20, 0);   // away from the hero until its player's state places it
                 // Turned as the hero's model is: LocalNetPlayers turns it between -90 and +90 about y.
                 p.transform.localRotation = Quaternion.Euler(0, 90, 0);
                 p.tag = "PlayerMore";

@@ -11,6 +11,8 @@ namespace Host
         static partial void OnlineGame()
         {
             var players = Obj("Players");
+            // The avatars are copied at this rotation: turned 90° about y, as the hero's model, so PlayerMore can turn them.
+            players.transform.rotation = Quaternion.Euler(0, 90, 0);
             var more = Obj("PlayerMore", players);
             more.tag = "PlayerMore";  // what a sword's trigger tells it by (Sword)
             Box(more, 0.5f, 1, 0.5f, trigger: true).center = new Vector3(0, 0.5f, 0);
