@@ -33,7 +33,6 @@ namespace UnityEngine
             if (t > 0) Engine.Schedule(t, () => Destroy(obj, 0), obj as Component ?? (Object)(obj as GameObject));
             else if (!obj.destroyQueued) { obj.destroyQueued = true; Engine.destroyQueue.Add(obj); }
         }
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
         public static void DestroyObject(Object obj) => Destroy(obj);
         public static void DontDestroyOnLoad(Object obj) { var go = obj as GameObject ?? (obj as Component)?.gameObject; if (go != null) go.keep = true; }
 
@@ -43,9 +42,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, position, rotation, parent);
         public static Object Instantiate(Object original) => Engine.Clone(original, null, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation, null);
-
-        public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
     }
 
     public class ScriptableObject : Object
@@ -111,20 +107,6 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)components.FirstOrDefault(c => c is T && !c.destroyed);
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
-        public T GetComponentInChildren<T>()
-        {
-            if (!activeInHierarchy) return default(T);
-            var own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (var ch in transform.children) { var r = ch.gameObject.GetComponentInChildren<T>(); if (r != null) return r; }
-            return default(T);
-        }
-        public T[] GetComponentsInChildren<T>()
-        {
-            var list = new List<T>(GetComponents<T>());
-            foreach (var ch in transform.children) list.AddRange(ch.gameObject.GetComponentsInChildren<T>());
-            return list.ToArray();
-        }
 
         public void SendMessage(string methodName) => SendMessage(methodName, null);
         public void SendMessage(string methodName, object value)
@@ -158,9 +140,6 @@ namespace UnityEngine
                     if (g.name == name && g.activeInHierarchy) return g;
             return null;
         }
-        public static GameObject FindWithTag(string tag) => Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
     }
 
     public class Component : Object
@@ -174,8 +153,6 @@ namespace UnityEngine
         public Component GetComponent(Type t) => go.GetComponent(t);
         public T GetComponent<T>() => go.GetComponent<T>();
         public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
         public void SendMessage(string methodName) => go.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
         public override string ToString() => (go?.name ?? "") + " (" + GetType().FullName + ")";
@@ -195,18 +172,15 @@ namespace UnityEngine
                     Engine.Message(mb, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled => en && go.activeInHierarchy;
     }
 
     public class Coroutine { internal IEnumerator routine; internal MonoBehaviour owner; internal bool done; internal Func<bool> wait; }
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        public static void print(object message) => Debug.Log(message);
 
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -217,7 +191,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() => Engine.timers.RemoveAll(t => t.owner == this && t.method != null);
         public void CancelInvoke(string methodName) => Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName);
-        public bool IsInvoking(string methodName) => Engine.timers.Any(t => t.owner == this && t.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -226,14 +199,10 @@ namespace UnityEngine
             Engine.StepCoroutine(c);
             return c;
         }
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute { public Type m_Type0; public RequireComponent(Type t) { m_Type0 = t; } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
 
     public static class Time
     {
@@ -243,11 +212,8 @@ namespace UnityEngine
         public static float fixedTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float deltaTime => inFixed ? fixedDeltaTime : frameDelta;
-        public static float timeScale { get; set; } = 1;
         public static int frameCount { get; internal set; }
     }
-
-    public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, Android }
 
     public static class Application
     {
@@ -266,8 +232,6 @@ namespace UnityEngine
         }
         internal static void ResetDataPath() => dataPath = null;
         public static int targetFrameRate { get; set; } = -1;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
         /// <summary>Asks the run to end; the frame loop stops at the end of this frame.</summary>
         public static void Quit() { Engine.quitRequested = true; }
     }
@@ -275,9 +239,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Engine.Print(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Engine.Print(message?.ToString() ?? "Null");
         public static void LogError(object message) => Engine.Print(message?.ToString() ?? "Null");
-        public static void LogException(Exception e) => Engine.Print(e.ToString());
     }
 
     /// <summary>Missing art is a blank placeholder: each load returns a new empty asset of the asked type named after its path.</summary>
@@ -295,31 +257,20 @@ namespace UnityEngine
     }
 
     public class Texture : Object { }
-    public class Texture2D : Texture { }
-    public class Sprite : Object { public Texture2D texture => null; }
-    public class Material : Object
-    {
-        public Material() { }
-        public Material(Material source) { name = source?.name ?? ""; color = source?.color ?? Color.white; }
-        public Color color { get; set; } = Color.white;
-    }
+    public class Sprite : Object { }
+    public class Material : Object { }
     public class AudioClip : Object { }
 
     public class Renderer : Component
     {
-        public bool enabled { get; set; } = true;
         public Material material { get; set; }
-        public Material sharedMaterial { get => material; set => material = value; }
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
-    public class MeshFilter : Component { }
 
     /// <summary>Keeps the state it was told to play; no animation is evaluated.</summary>
     public class Animator : Behaviour
     {
         public string state { get; private set; } = "";
-        public float speed { get; set; } = 1;
         public void Play(string stateName) => state = stateName;
         public void Play(string stateName, int layer) => state = stateName;
         public void Play(string stateName, int layer, float normalizedTime) => state = stateName;
@@ -332,17 +283,13 @@ namespace UnityEngine
         public float panStereo { get; set; }
         public AudioClip clip { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool isPlaying { get; private set; }
         public AudioClip lastOneShot { get; private set; }
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
         public void PlayOneShot(AudioClip c) { lastOneShot = c; }
         public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; }
     }
-    public class AudioListener : Behaviour { public static float volume { get; set; } = 1; }
 }
 
 namespace UnityEngine.SceneManagement

@@ -36,7 +36,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int b) => up.Contains(KeyCode.Mouse0 + b);
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int i) => touches[i];
-        public static bool anyKey => held.Count > 0;
 
         /// <summary>The host's part: a key or mouse button (Mouse0..) goes down or up.</summary>
         public static void SetKey(KeyCode k, bool pressed)
@@ -56,8 +55,6 @@ namespace UnityEngine
         public static int height { get; set; } = 1080;
     }
 
-    public static class Cursor { public static bool visible { get; set; } = true; }
-
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60;
@@ -65,7 +62,6 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public bool allowHDR { get; set; } = true;
         public bool allowMSAA { get; set; } = true;
-        public float nearClipPlane { get; set; } = 0.3f;
 
         /// <summary>The first active camera tagged MainCamera.</summary>
         public static Camera main => Engine.objects.ToArray().Where(g => g.activeInHierarchy && g.tag == "MainCamera")

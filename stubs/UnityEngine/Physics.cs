@@ -59,22 +59,6 @@ namespace UnityEngine
         internal override Vector3 LocalSize => size;
         internal override Vector3 LocalCenter => center;
     }
-    public class SphereCollider : Collider
-    {
-        public float radius { get; set; } = 0.5f;
-        public Vector3 center { get; set; }
-        internal override Vector3 LocalSize => Vector3.one * (radius * 2);
-        internal override Vector3 LocalCenter => center;
-    }
-    public class CapsuleCollider : Collider
-    {
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2;
-        public Vector3 center { get; set; }
-        internal override Vector3 LocalSize => new Vector3(radius * 2, height, radius * 2);
-        internal override Vector3 LocalCenter => center;
-    }
-    public class MeshCollider : Collider { }
 
     public struct Bounds
     {

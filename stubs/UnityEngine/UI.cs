@@ -48,7 +48,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag }
+    public enum EventTriggerType { PointerDown, PointerUp }
     public class BaseEventData { }
     public class PointerEventData : BaseEventData { public Vector2 position { get; set; } }
     public class UIBehaviour : MonoBehaviour { }
@@ -78,20 +78,15 @@ namespace UnityEngine.UI
 {
     public class VertexHelper
     {
-        public int currentVertCount { get; private set; }
-        public void Clear() => currentVertCount = 0;
+        public void Clear() { }
     }
 
     public class Graphic : EventSystems.UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
-        public RectTransform rectTransform => transform as RectTransform;
         protected bool useLegacyMeshGeneration { get; set; }
         protected virtual void OnPopulateMesh(VertexHelper vh) { }
         public virtual bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera) => true;
-        /// <summary>Builds the part's mesh as the renderer would.</summary>
-        public int Rebuild() { var vh = new VertexHelper(); OnPopulateMesh(vh); return vh.currentVertCount; }
     }
     public class MaskableGraphic : Graphic { }
 
@@ -100,7 +95,6 @@ namespace UnityEngine.UI
         public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
         public float alphaHitTestMinimumThreshold { get; set; }
-        public float fillAmount { get; set; } = 1;
     }
     public class RawImage : MaskableGraphic { public Texture texture { get; set; } }
     public class Text : MaskableGraphic
@@ -108,9 +102,8 @@ namespace UnityEngine.UI
         public string text { get; set; } = "";
         public int fontSize { get; set; } = 14;
     }
-    public class Mask : MonoBehaviour { }
 
-    public class Selectable : EventSystems.UIBehaviour { public bool interactable { get; set; } = true; }
+    public class Selectable : EventSystems.UIBehaviour { }
 
     public class Button : Selectable
     {
@@ -124,7 +117,6 @@ namespace UnityEngine.UI
         string value = "";
         public string text { get => value; set { if (this.value == (value ?? "")) return; this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public OnChangeEvent onEndEdit { get; set; } = new OnChangeEvent();
     }
 
     /// <summary>Setting value fires onValueChanged when the value changes.</summary>
@@ -137,23 +129,11 @@ namespace UnityEngine.UI
         public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
     }
 
-    public class Slider : Selectable
-    {
-        public class SliderEvent : UnityEvent<float> { }
-        float v;
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1;
-        public float value { get => v; set { value = Mathf.Clamp(value, minValue, maxValue); if (v == value) return; v = value; onValueChanged.Invoke(v); } }
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-    }
-
     /// <summary>Setting value fires onValueChanged when the value changes.</summary>
     public class Dropdown : Selectable
     {
         public class DropdownEvent : UnityEvent<int> { }
-        public class OptionData { public string text; public OptionData(string t) { text = t; } }
         int v;
-        public List<OptionData> options { get; set; } = new List<OptionData>();
         public int value { get => v; set { if (v == value) return; v = value; onValueChanged.Invoke(v); } }
         public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
     }
@@ -196,11 +176,9 @@ namespace UnityEngine.Advertisements
         public static bool isShowing { get; private set; }
         public static string lastShown { get; private set; }
         public static void Initialize(string id) { gameId = id; }
-        public static void Initialize(string id, bool testMode) { gameId = id; }
         public static bool IsReady() => IsReady("default");
         public static bool IsReady(string placementId) => ready.ContainsKey(placementId);
         public static void Show() => Show("default", null);
-        public static void Show(string placementId) => Show(placementId, null);
         public static void Show(string placementId, ShowOptions options)
         {
             if (!ready.TryGetValue(placementId, out var result)) { options?.resultCallback?.Invoke(ShowResult.Failed); return; }
