@@ -1,17 +1,12 @@
 // LAN play between game instances on this machine: each instance is a host process (the start
 // program, paced, commands piped in) with its own save folder and its own loopback address.
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Globalization;
 using System.Threading;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -142,104 +137,6 @@ namespace Tests
                 Assert.True(guest.Shows("scene: Main1"));
                 Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.3\r\n", guest.Save("LocalNetData.txt"));
             }
-        }
-    }
-
-    /// <summary>One game instance: the start program in its own process, at a loopback address.</summary>
-    sealed class Instance : IDisposable
-    {
-        readonly Process process;
-        readonly List<string> lines = new List<string>();
-        readonly string folder = Path.Combine(Path.GetTempPath(), "game-lan-" + Guid.NewGuid().ToString("N"));
-        int shows;
-
-        /// <param name="ip">This instance's LAN address (GAME_LAN_IP).</param>
-        /// <param name="discovery">Where its lobby looks for rooms (GAME_LAN_DISCOVERY).</param>
-        public Instance(string ip, string discovery)
-        {
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe") + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                StandardOutputEncoding = Encoding.UTF8,
-            };
-            start.EnvironmentVariables["GAME_LAN_IP"] = ip;
-            start.EnvironmentVariables["GAME_LAN_DISCOVERY"] = discovery;
-            start.EnvironmentVariables["UNITY_PERSISTENT_DATA_PATH"] = folder;
-            process = Process.Start(start);
-            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
-            process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
-        }
-
-        public Instance Run(params string[] commands)
-        {
-            foreach (var c in commands)
-            {
-                process.StandardInput.WriteLine(c);
-                if (c == "show") shows++;
-            }
-            process.StandardInput.Flush();
-            return this;
-        }
-
-        /// <summary>Shows the screen every half second until one shown after this call passes the test; false after the timeout.</summary>
-        public bool Shows(Func<string, bool> test, int seconds = 20)
-        {
-            Settle(30);
-            int from;
-            lock (lines) from = lines.Count;
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (DateTime.UtcNow < end)
-            {
-                Run("show");
-                Thread.Sleep(500);
-                lock (lines)
-                {
-                    var screens = string.Join("\n", lines.Skip(from)).Split(new[] { "scene: " }, StringSplitOptions.None).Skip(1).Select(screen => "scene: " + screen);
-                    if (screens.Any(test)) return true;
-                }
-            }
-            return false;
-        }
-        public bool Shows(params string[] parts) => Shows(screen => parts.All(screen.Contains));
-        public bool Shows(string part, int seconds) => Shows(screen => screen.Contains(part), seconds);
-
-        /// <summary>Where a screen shows an object, or NaN.</summary>
-        public static Vector3 At(string screen, string name)
-        {
-            var m = Regex.Match(screen, "\n" + name + ": .*at \\(([-0-9.]+), ([-0-9.]+), ([-0-9.]+)\\)");
-            Func<int, float> f = i => m.Success ? float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture) : float.NaN;
-            return new Vector3(f(1), f(2), f(3));
-        }
-
-        /// <summary>Waits until every screen asked for is out.</summary>
-        void Settle(int seconds)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (DateTime.UtcNow < end && !process.HasExited)
-            {
-                lock (lines) if (lines.Count(l => l.StartsWith("scene: ")) >= shows) return;
-                Thread.Sleep(100);
-            }
-        }
-
-        public string Save(string file) => File.ReadAllText(Path.Combine(folder, "Data", file));
-
-        public void Dispose()
-        {
-            try
-            {
-                Run("quit");
-                if (!process.WaitForExit(5000)) process.Kill();
-            }
-            catch (Exception) { if (!process.HasExited) process.Kill(); }
-            process.WaitForExit();
-            process.Dispose();
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
     }
 }

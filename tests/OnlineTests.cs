@@ -1,94 +1,33 @@
 // The online game: the stand-in server and game instances as their own processes (paced, as a
 // person plays them), on loopback only; every process is ended when a test ends.
 using System;
-using System.Diagnostics;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace Tests
 {
     public class OnlineTests
     {
-        /// <summary>A program of the solution run under Mono, fed commands and read back.</summary>
-        sealed class Proc : IDisposable
-        {
-            readonly Process process;
-            readonly StringBuilder output = new StringBuilder();
-            readonly string folder = Path.Combine(Path.GetTempPath(), "game-online-" + Guid.NewGuid().ToString("N"));
-
-            public Proc(string exe, string args = "")
-            {
-                var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + " " + args)
-                {
-                    UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
-                    StandardOutputEncoding = new UTF8Encoding(false),
-                };
-                start.EnvironmentVariables["UNITY_PERSISTENT_DATA_PATH"] = folder;
-                process = Process.Start(start);
-                process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
-                process.BeginOutputReadLine();
-            }
-
-            public string Output { get { lock (output) return output.ToString(); } }
-            public void Send(params string[] lines) { foreach (var l in lines) process.StandardInput.WriteLine(l); }
-            public void Stop() { process.Kill(); process.WaitForExit(); }
-
-            /// <summary>Waits until the output holds the text.</summary>
-            public bool Logged(string text, int seconds = 30)
-            {
-                for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; Thread.Sleep(100))
-                    if (Output.Contains(text)) return true;
-                return false;
-            }
-
-            /// <summary>Shows the screen until one of its lines matches; that screen, or null when time is up.</summary>
-            public string Screen(Func<string, bool> match, int seconds = 30)
-            {
-                for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end && !process.HasExited;)
-                {
-                    int from = Output.Length;
-                    Send("show");
-                    while (DateTime.UtcNow < end && Output.IndexOf("scene: ", from) < 0) Thread.Sleep(50);
-                    Thread.Sleep(200);
-                    var shown = Output;
-                    int at = shown.IndexOf("scene: ", from);
-                    if (at >= 0 && shown.Substring(at).Split('\n').Any(l => match(l.TrimEnd('\r')))) return shown.Substring(at);
-                    Send("wait 10");
-                }
-                return null;
-            }
-
-            public void Dispose()
-            {
-                try { Send("quit"); } catch (IOException) { }
-                if (!process.WaitForExit(5000)) Stop();
-                if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            }
-        }
-
-        static Proc Server(out int port)
+        static Instance Server(out int port)
         {
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            var server = new Proc("GameServer.exe", "127.0.0.1 " + port);
+            var server = Instance.Of("GameServer.exe", "127.0.0.1 " + port);
             Assert.True(server.Logged("listening"));
             return server;
         }
 
         /// <summary>A game that logs in from the menu's online tab with the server's address typed in.</summary>
-        static Proc Game(string name, int port, Proc server)
+        static Instance Game(string name, int port, Instance server)
         {
-            var game = new Proc("Host.exe");
-            game.Send("wait 130", "click Multiple Player G", "type InputFieldMultiplePlayerIP 127.0.0.1",
+            var game = Instance.Of("Host.exe");
+            game.Run("wait 130", "click Multiple Player G", "type InputFieldMultiplePlayerIP 127.0.0.1",
                 "type InputFieldMultiplePlayerPort " + port, "type InputFieldMultiplePlayerUserName " + name,
                 "click ButtonMultiplePlayerStart");
             Assert.True(server.Logged("login " + name));
@@ -108,9 +47,9 @@ namespace Tests
                 var seen = b.Screen(Avatar("Ann"));
                 Assert.NotNull(seen);
                 float x = X(seen.Split('\n').First(Avatar("Ann")));
-                a.Send("click ButtonSet", "wait 1", "set DropdownKeyModel 1", "click PanelSet", "key D 120");
+                a.Run("click ButtonSet", "wait 1", "set DropdownKeyModel 1", "click PanelSet", "key D 120");
                 Assert.NotNull(b.Screen(l => Avatar("Ann")(l) && X(l) > x + 0.5f));
-                a.Send("click ImageMessage", "type InputFieldCommand hi", "click ButtonCommandSubmit");
+                a.Run("click ImageMessage", "type InputFieldCommand hi", "click ButtonCommandSubmit");
                 Assert.NotNull(b.Screen(l => l.StartsWith("TextMessage1: \"hi\\n")));
             }
         }
@@ -123,7 +62,7 @@ namespace Tests
             using (var b = Game("Bob", port, server))
             {
                 Assert.NotNull(a.Screen(Avatar("Bob")));
-                b.Send("click ButtonExitGame");
+                b.Run("click ButtonExitGame");
                 Assert.NotNull(b.Screen(l => l == "scene: StartScene"));
                 var seen = a.Screen(l => l.Contains("玩家:Bob已掉出连接"));
                 Assert.NotNull(seen);
