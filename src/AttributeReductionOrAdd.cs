@@ -37,7 +37,7 @@ public class AttributeReductionOrAdd : TextMessage
         // of immunity after a hit.
         if (LiC==0)
         {
-            DE_Li -= i;
+            DE_Li = i;
             LiC = 10;
             GameObject.Find("人物动作一套").GetComponent<PlayerA>().WhenPlayerHit(i);
             

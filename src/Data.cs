@@ -325,14 +325,13 @@ public class Data : MonoBehaviour
                 de++;
             if (Shose != 0)
                 de++;
-            // Example: DE 5 with two armour pieces gives Ide 7. A value of 20 sets life to 13, and
+            // Example: DE 5 with two armour pieces gives Ide 7. A value of 20 costs 13 life, and
             // a value of 6 takes 1 off life.
             int Ide = DE + de;
-            // When the value is above defence, life is set to the difference rather than reduced
-            // by it.
+            // When the value is above defence, life is reduced by the difference.
             if (value > Ide)
             {
-                li = value - Ide;
+                li -= value - Ide;
             }
             else
             {

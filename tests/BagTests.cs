@@ -53,7 +53,7 @@ namespace Tests
             Assert.Equal(Name(p, "M5"), p.Text("TextHelmet"));
             Assert.Equal("+0", p.Text("TextHelmetC"));
             int life = Data.Li_Static;
-            hero.DE_Li -= 1;                              // a hit of 1
+            hero.DE_Li = 20;                              // a hit of 20
             int cost = life - Data.Li_Static;
 
             p.Run("click ButtonEquipment", "click Image0B", "click ButtonUse");
@@ -61,8 +61,8 @@ namespace Tests
             Assert.Equal(Name(p, "ME0001"), p.Text("TextHelmet"));
             Assert.Equal("+1", p.Text("TextHelmetC"));
             life = Data.Li_Static;
-            hero.DE_Li -= 1;                              // the helmet adds 1 to the defence
-            Assert.Equal(cost + 1, life - Data.Li_Static);
+            hero.DE_Li = 20;                              // the helmet adds 1 to the defence
+            Assert.Equal(cost - 1, life - Data.Li_Static);
         }
 
         [Fact]
