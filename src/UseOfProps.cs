@@ -12,6 +12,7 @@ public class UseOfProps : BagProcess
     private static int ii;
     private Vector3 StarVec;                      //背包详情位置
     public static int II { get { return ii; } set { ii = value; } }               //点击背包物品编号
+    private int IIEntry { get { return BagGoods.PageChoice == 2 ? II + 25 : II; } }  //II's entry in BagII (page 2 counts on from 25)
     public GameObject ImageProcess;               //加工窗口
 
     void Start()
@@ -88,7 +89,7 @@ public class UseOfProps : BagProcess
             else if (_Vec.y > -340) { II = 21; }
         }
         //控制不超出背包物品总数
-        if (II > BagCount)
+        if (IIEntry > BagCount)
         {
             // Slots beyond the number of items in the bag hold nothing, so the button hides again.
             this.gameObject.SetActive(false);
@@ -185,7 +186,7 @@ public class UseOfProps : BagProcess
             {
                 // BagII holds 10 characters per slot, and the item code is the 4 characters after
                 // each record's first character. For example, slot 3 reads characters 21 to 24.
-                switch (BagII.Substring((II - 1) * 10 + 1, 4))
+                switch (BagII.Substring((IIEntry - 1) * 10 + 1, 4))
                 {
                     case "0001":ShowInformation(LanguagesTest("MB0001"), "回复一定生命值\r\n\r\n     生命+10"); break;
                     case "0002": ShowInformation(LanguagesTest("MB0002"), "可用于强化木质武器/装备"); break;
@@ -205,7 +206,7 @@ public class UseOfProps : BagProcess
             }
         }
         //如果背包物品加工面板开启则加工选择物品
-        if (ImageProcess.activeInHierarchy && BagGoods.TypeChoice != 9 && II <= BagCount)
+        if (ImageProcess.activeInHierarchy && BagGoods.TypeChoice != 9 && IIEntry <= BagCount)
         {
             // Equipment and empty slots are never sent to crafting.
             GoodsProcess();
@@ -315,7 +316,7 @@ public class UseOfProps : BagProcess
         }
         else
         {
-            switch (BagII.Substring((II - 1) * 10 + 1, 4))
+            switch (BagII.Substring((IIEntry - 1) * 10 + 1, 4))
             {
                 case "0001":
                     // Items 0001 to 0005 act only while their count is positive; the other codes
@@ -435,7 +436,7 @@ public class UseOfProps : BagProcess
     {
         if (BagGoods.TypeChoice != 9)
         {
-            switch (BagII.Substring((II - 1) * 10 + 1, 4))
+            switch (BagII.Substring((IIEntry - 1) * 10 + 1, 4))
             {
                 case "0001":
                     if (Coconut > 0)                   //条件:数量>0
@@ -467,7 +468,7 @@ public class UseOfProps : BagProcess
     {
         // Crafting holds at most 10 items. Each click removes one from the bag and places its
         // numeric code in the first empty ProcessGoods slot, where 0 means empty.
-        string _ii = BagII.Substring((II - 1) * 10 + 1, 4);
+        string _ii = BagII.Substring((IIEntry - 1) * 10 + 1, 4);
         Debug.Log(ProcessGoodsC);
         if (ProcessGoodsC < 10)
         {

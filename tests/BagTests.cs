@@ -45,6 +45,23 @@ namespace Tests
         }
 
         [Fact]
+        public void WaterOnPageTwoShowsItsDetailsAndIsUsedAndAnEmptySlotThereHidesThem()
+        {
+            var p = Play.Main1();
+            var others = new[] { 67, 68, 70, 74, 75, 83, 84, 85, 86, 92, 95, 96, 97, 98, 99, 100, 101, 102, 103, 104, 105, 106, 109, 110, 111 };
+            foreach (var b in others) typeof(Data).GetProperty("B" + b).SetValue(Hero(p), 1);   // Water comes last: 26th
+            Hero(p).Water = 3;
+            p.Run("click ButtonBag", "click ButtonOther", "click ButtonPageCount2", "click Image0B");
+            Assert.Equal(Name(p, "MB0005"), p.Text("PropName"));
+            p.Run("click ButtonUse");
+            Assert.Equal(2, Hero(p).Water);
+            Assert.Equal("2", p.Text("Text0C"));
+
+            p.Run("click Image1B");
+            Assert.Null(p.Find("PropName"));
+        }
+
+        [Fact]
         public void TakingOffAndPuttingOnTheHelmetChangesItsSlotAndTheDefence()
         {
             var p = Play.Main1().Run("click ButtonBag", "click ImageHelmet");
