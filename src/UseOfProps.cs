@@ -368,8 +368,7 @@ public class UseOfProps : BagProcess
         GameObject.Find("Scroll View").GetComponent<BagTypeAndPage>().ButtonColourChange();
     }
     /// <summary>
-    /// Maps 1..50 to E1..E50. Any other number returns "0001", so an unresolved slot reads as a
-    /// helmet.
+    /// Maps 1..50 to E1..E50. Any other number returns "0000", which names no piece.
     /// </summary>
     public string EquipmentDataById(int a)
     {
@@ -425,7 +424,7 @@ public class UseOfProps : BagProcess
             case 48: return Data.E48;
             case 49: return Data.E49;
             case 50: return Data.E50;
-            default: return "0001";
+            default: return "0000";
         }
     }
 
