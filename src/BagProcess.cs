@@ -304,9 +304,8 @@ public class BagProcess : BagGoods
             ProcessValueC = 1;
             {
                 int[] ProcessNew = new int[10];
-                // Copies only the first ProcessGoodsC slots. Indexes with no matching case write
-                // nothing, and unused entries of the array stay 0.
-                for (int count = 0; count < ProcessGoodsC; count++)
+                // Copies all ten slots; empty ones are 0.
+                for (int count = 0; count < 10; count++)
                 {
                     switch (count)
                     {
