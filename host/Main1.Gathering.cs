@@ -10,7 +10,7 @@ namespace Host
     {
         static partial void Gathering(Player player)
         {
-            // The chest first: the last WGet to start sets the regrowth time of all (the tree's).
+            // The chest and the other kinds first: the last WGet to start sets the regrowth time of all (the tree's).
             var chestBox = Gatherable("ChestBox", "Chest", null, 3);
             var chest = Obj("Chest", chestBox);
             chest.tag = "Chest";
@@ -19,6 +19,22 @@ namespace Host
             lid.CW = chestBox;
             lid.C = chest;
             chestBox.AddComponent<WGet>().GameObjectToGet = chest;
+
+            // One of each other kind right of the final goal, past the carp's pond (its spawn
+            // point's reach ends at x 38), and a Coral of each colour its name's start picks. All
+            // but the mineral grow back; the shop reopens as a building.
+            string[] kinds = { "CoconutTree", "Cactus", "Grass", "MineralS1", "Asparagus", "BambooShoots", "Bamboo", "GrassSea",
+                "RedCoral", "PinkCoral", "BlueCoral", "YellowCoral", "GrayCoral", "Kelp" };
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                string tag = kinds[i].EndsWith("Coral") ? "Coral" : kinds[i];
+                var kind = Gatherable(kinds[i], tag, null, 40 + 3 * i);
+                if (tag == "MineralS1") continue;
+                var kindModel = Obj(kinds[i] + "Model", kind);
+                kindModel.tag = tag;
+                kind.AddComponent<WGet>().GameObjectToGet = kindModel;
+            }
+            Building("BLShop", 82);
 
             var tree = Gatherable("Tree", "Tree", null, 0);
             var treeModel = Obj("TreeModel", tree);

@@ -32,6 +32,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ABlueCoralGivesOneBlueCoral()
+        {
+            var p = At(70);
+            var data = p.Find("GameObject").GetComponent<Data>();
+            int coral = data.B32;
+            p.Run("key W 400");
+            Assert.Equal(coral + 1, data.B32);
+            Assert.StartsWith("Get 蓝珊瑚*1", p.Text("TextMessage1"));
+        }
+
+        [Fact]
         public void ANewPlayersChestGivesTheMissingPiecesAtLevel1AndOpensOnce()
         {
             var p = At(3);
