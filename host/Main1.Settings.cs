@@ -59,13 +59,13 @@ namespace Host
             panelState.MainPanel = hud;
             Pointer(state, panelState.StatePanelDown);
 
-            // The top buttons' labels; the state button is here, the others' buttons are their areas'.
+            // The top buttons' labels; the state and notice buttons are here, the others' buttons are their areas'.
             var top = Part("CanvasTop", hud, 960, 1030);
             var topLanguage = top.AddComponent<CanvasTopLanguage>();
             topLanguage.T1 = Label("T1", top);
             topLanguage.T2 = Label("T2", Button("ButtonState", top, panelState.StateButtonDown, 960, 1030));
             topLanguage.T3 = Label("T3", top);
-            topLanguage.T4 = Label("T4", top);
+            topLanguage.T4 = Label("T4", Notice(top, 1160, 1030));
 
             // The down-left parts B1 and B2, shown and hidden by the arrow buttons.
             var downLeft = Part("CanvasDownLeft", hud, 100, 100);

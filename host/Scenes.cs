@@ -100,10 +100,11 @@ namespace Host
             Ads(canvas);
         }
 
-        static void Notice(GameObject canvas)
+        /// <summary>The Notice and its button, which it returns.</summary>
+        static GameObject Notice(GameObject canvas, float x = 0, float y = 0)
         {
             var n = Part("Notice", canvas);
-            Button("ButtonNotice", canvas, n.AddComponent<Notice>().ButtonDownNotice);
+            return Button("ButtonNotice", canvas, n.AddComponent<Notice>().ButtonDownNotice, x, y);
         }
     }
 }
