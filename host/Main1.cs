@@ -18,6 +18,7 @@ namespace Host
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
             camera.AddComponent<AudioSource>();
+            camera.AddComponent<MainCameraAudio>();
             camera.AddComponent<PlayerCamera>();
 
             // The ground the hero walks on, solid, under the spawn point.
