@@ -46,8 +46,6 @@ namespace Host
             player.TopTextMessage = banner;
 
             // The on-screen buttons.
-            Pointer(Pic("ButtonLeft", hud, 150, 150), player.LeftButtonDown, player.LeftButtonUp);
-            Pointer(Pic("ButtonRight", hud, 350, 150), player.RightButtonDown, player.RightButtonUp);
             Pointer(Pic("ButtonJump", hud, 1800, 150), player.JumpButtonDown, player.JumpButtonUp);
             Pointer(Pic("ButtonAttack", hud, 1650, 150), player.AttackButtonDown, player.AttackButtonUp);
             Pointer(Pic("ButtonAttackSkill", hud, 1650, 300), player.AttackSkillButtonDown, player.AttackSkillButtonUp);
