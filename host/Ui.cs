@@ -99,13 +99,16 @@ namespace Host
 
         // ---- playing the parts ----
 
-        public static void Fire(GameObject g, EventTriggerType id) => g.GetComponent<EventTrigger>()?.Fire(id);
-        public static void Click(GameObject g) => g.GetComponent<UnityEngine.UI.Button>()?.onClick.Invoke();
+        public static void Fire(GameObject g, EventTriggerType id) => Handle(() => g.GetComponent<EventTrigger>()?.Fire(id));
+        public static void Click(GameObject g) => Handle(() => g.GetComponent<UnityEngine.UI.Button>()?.onClick.Invoke());
+
+        /// <summary>As Unity's event system: a handler's exception is logged and play goes on.</summary>
+        static void Handle(Action play) { try { play(); } catch (Exception e) { Debug.LogException(e); } }
 
         public static void Type(GameObject g, string text)
         {
             var f = g.GetComponent<InputField>();
-            if (f != null) f.text = text;
+            if (f != null) Handle(() => f.text = text);
             else Console.WriteLine("not an input field: " + g.name);
         }
 
@@ -114,8 +117,8 @@ namespace Host
             float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float v);
             var s = g.GetComponent<UnityEngine.UI.Scrollbar>();
             var d = g.GetComponent<UnityEngine.UI.Dropdown>();
-            if (s != null) s.value = v;
-            else if (d != null) d.value = (int)v;
+            if (s != null) Handle(() => s.value = v);
+            else if (d != null) Handle(() => d.value = (int)v);
             else Console.WriteLine("not a scrollbar or dropdown: " + g.name);
         }
 

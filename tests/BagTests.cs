@@ -45,6 +45,15 @@ namespace Tests
         }
 
         [Fact]
+        public void UseAfterTheLastCoconutLogsTheHandlersErrorAndPlayGoesOn()
+        {
+            var p = Play.Main1().Run("click ButtonBag", "click ButtonFood", "click Image0B", "click ButtonUse", "click ButtonUse");
+            Assert.True(p.Logged("NullReferenceException"));
+            p.Run("click ButtonBagBack", "wait 2");
+            Assert.NotNull(p.Find("ButtonBag"));
+        }
+
+        [Fact]
         public void TakingOffAndPuttingOnTheHelmetChangesItsSlotAndTheDefence()
         {
             var p = Play.Main1().Run("click ButtonBag", "click ImageHelmet");

@@ -240,6 +240,12 @@ namespace UnityEngine
     {
         public static void Log(object message) => Engine.Print(message?.ToString() ?? "Null");
         public static void LogError(object message) => Engine.Print(message?.ToString() ?? "Null");
+        /// <summary>The exception's type, message and the script's part of its trace.</summary>
+        public static void LogException(Exception e)
+        {
+            var trace = (e.StackTrace ?? "").Split('\n').TakeWhile(l => !l.Contains("(wrapper managed-to-native)") && !l.Contains("System.Reflection."));
+            Engine.Print(e.GetType().FullName + ": " + e.Message + "\n" + string.Join("\n", trace));
+        }
     }
 
     /// <summary>Missing art is a blank placeholder: each load returns a new empty asset of the asked type named after its path.</summary>

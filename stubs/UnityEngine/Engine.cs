@@ -209,11 +209,7 @@ namespace UnityEngine
                 var r = m.Invoke(target, args);
                 if (r is IEnumerator routine && target is MonoBehaviour mb) mb.StartCoroutine(routine);
             }
-            catch (TargetInvocationException e)
-            {
-                var trace = (e.InnerException.StackTrace ?? "").Split('\n').TakeWhile(l => !l.Contains("(wrapper managed-to-native)") && !l.Contains("System.Reflection."));
-                Print(e.InnerException.GetType().FullName + ": " + e.InnerException.Message + "\n" + string.Join("\n", trace));
-            }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
 
         internal static void Message(MonoBehaviour b, string name)
