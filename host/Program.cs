@@ -101,18 +101,10 @@ namespace Host
                 case "type":
                 case "set":
                     {
-                        // The name may hold spaces: the longest leading run of words that names an object.
-                        var words = rest.Split(' ');
-                        for (int n = words.Length; n >= 1; n--)
-                        {
-                            var g = GameObject.Find(string.Join(" ", words, 0, n));
-                            if (g == null) continue;
-                            string value = string.Join(" ", words, n, words.Length - n);
-                            if (cmd == "type") Ui.Type(g, value); else Ui.Set(g, value);
-                            Frames(1);
-                            return true;
-                        }
-                        Console.WriteLine("unknown object: " + rest);
+                        var g = Named(rest, out string value);
+                        if (g == null) { Console.WriteLine("unknown object: " + rest); return true; }
+                        if (cmd == "type") Ui.Type(g, value); else Ui.Set(g, value);
+                        Frames(1);
                         return true;
                     }
                 default:
@@ -123,13 +115,37 @@ namespace Host
 
         enum Pointer { Click, Press, Release }
 
-        void Input(string name, Pointer how)
+        /// <summary>The object named by the longest leading run of words (a name may hold spaces), and the words after it.</summary>
+        static GameObject Named(string rest, out string after)
         {
-            var g = GameObject.Find(name);
-            if (g == null) { Console.WriteLine("unknown object: " + name); return; }
-            bool ui = g.transform is RectTransform;
-            Vector3 at = ui ? g.transform.position : (Camera.main != null ? Camera.main.WorldToScreenPoint(Ui.Center(g)) : Vector3.zero);
-            UnityEngine.Input.mousePosition = new Vector3(at.x, at.y, 0);
+            var words = rest.Split(' ');
+            for (int n = words.Length; n >= 1; n--)
+            {
+                var g = GameObject.Find(string.Join(" ", words, 0, n));
+                if (g == null) continue;
+                after = string.Join(" ", words, n, words.Length - n);
+                return g;
+            }
+            after = "";
+            return null;
+        }
+
+        /// <summary>The pointer on a part, at its centre or an offset in screen pixels (NAME DX DY); a release lets go even of a part gone meanwhile.</summary>
+        void Input(string rest, Pointer how)
+        {
+            var g = Named(rest, out string offset);
+            if (g == null) { Console.WriteLine("unknown object: " + rest); if (how != Pointer.Release) return; }
+            else
+            {
+                bool ui = g.transform is RectTransform;
+                Vector3 at = ui ? g.transform.position : (Camera.main != null ? Camera.main.WorldToScreenPoint(Ui.Center(g)) : Vector3.zero);
+                var dxy = offset.Split(' ');
+                UnityEngine.Input.mousePosition = new Vector3(at.x + Number(dxy[0], 0), at.y + Number(dxy.Length > 1 ? dxy[1] : "0", 0), 0);
+                // As Unity's UI raycaster, the part's image (its hit shape) is asked before it takes the pointer.
+                var image = g.GetComponent<UnityEngine.UI.Image>();
+                if (how != Pointer.Release && image != null && !image.IsRaycastLocationValid(UnityEngine.Input.mousePosition, GameObject.Find("UI Camera")?.GetComponent<Camera>()))
+                { Console.WriteLine("missed: " + g.name); return; }
+            }
             if (how != Pointer.Release)
             {
                 UnityEngine.Input.SetKey(KeyCode.Mouse0, true);
@@ -141,7 +157,7 @@ namespace Host
             {
                 UnityEngine.Input.SetKey(KeyCode.Mouse0, false);
                 Finger(false);
-                Ui.Fire(g, UnityEngine.EventSystems.EventTriggerType.PointerUp);
+                if (g != null) Ui.Fire(g, UnityEngine.EventSystems.EventTriggerType.PointerUp);
                 if (how == Pointer.Click) Ui.Click(g);
                 Frames(1);
             }

@@ -45,6 +45,21 @@ namespace Tests
         }
 
         [Fact]
+        public void APressOutsideTheAdsDiamondMissesItAndOneAtItsCentreHits()
+        {
+            var p = Play.Menu();
+            var screen = new System.IO.StringWriter();
+            var stdout = System.Console.Out;
+            System.Console.SetOut(screen);
+            try { p.Game.Run("press ImageAd 110 30"); }
+            finally { System.Console.SetOut(stdout); }
+            Assert.Contains("missed: ImageAd", screen.ToString());
+            Assert.False(Input.GetMouseButton(0));
+            p.Game.Run("press ImageAd");
+            Assert.True(Input.GetMouseButton(0));
+        }
+
+        [Fact]
         public void ValidatorsTakeDigitsOnly()
         {
             var phone = ScriptableObject.CreateInstance<TMP_PhoneNumberValidator>();

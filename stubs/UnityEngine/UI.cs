@@ -90,6 +90,7 @@ namespace UnityEngine.UI
     }
     public class MaskableGraphic : Graphic { }
 
+    /// <summary>Its hit test is Graphic's: the art is a blank placeholder, so an alpha threshold keeps the whole image.</summary>
     public class Image : MaskableGraphic
     {
         public Sprite sprite { get; set; }
