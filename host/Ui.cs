@@ -114,7 +114,7 @@ namespace Host
 
         public static void Set(GameObject g, string value)
         {
-            float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float v);
+            if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float v)) { Console.WriteLine("not a number: " + value); return; }
             var s = g.GetComponent<UnityEngine.UI.Scrollbar>();
             var d = g.GetComponent<UnityEngine.UI.Dropdown>();
             if (s != null) Handle(() => s.value = v);
