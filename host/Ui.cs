@@ -128,7 +128,8 @@ namespace Host
             return c != null ? c.bounds.center : g.transform.position;
         }
 
-        /// <summary>Each active part that shows something: its text, animation state, sprite, value, option, place, or the camera's volume and quality.</summary>
+        /// <summary>Each active part that shows something: its text, animation state, sprite, value, option, place, or the camera's volume and quality;
+        /// colour, override sprite, material and turn only where they differ from the defaults.</summary>
         public static IEnumerable<string> Describe()
         {
             foreach (var g in Engine.Objects)
@@ -141,6 +142,11 @@ namespace Host
                 if (anim != null && anim.state != "") bits.Add("animation " + anim.state);
                 var img = g.GetComponent<Image>();
                 if (img != null && img.sprite != null) bits.Add("sprite " + img.sprite.name);
+                if (img != null && img.overrideSprite != null) bits.Add("override sprite " + img.overrideSprite.name);
+                var graphic = g.GetComponent<Graphic>();
+                if (graphic != null && graphic.color != Color.white) bits.Add("colour " + graphic.color);
+                var look = g.GetComponent<Renderer>();
+                if (look != null && look.material != null) bits.Add("material " + look.material.name);
                 var sb = g.GetComponent<UnityEngine.UI.Scrollbar>();
                 if (sb != null) bits.Add("value " + sb.value.ToString("0.##", CultureInfo.InvariantCulture) + ", size " + sb.size.ToString("0.##", CultureInfo.InvariantCulture));
                 var dd = g.GetComponent<UnityEngine.UI.Dropdown>();
@@ -149,7 +155,8 @@ namespace Host
                 var audio = g.GetComponent<AudioSource>();
                 if (cam != null && audio != null) bits.Add("volume " + audio.volume.ToString("0.##", CultureInfo.InvariantCulture));
                 if (cam != null && g.tag == "MainCamera") bits.Add("HDR " + (cam.allowHDR ? "on" : "off") + ", MSAA " + (cam.allowMSAA ? "on" : "off"));
-                if (g.GetComponent<Rigidbody>() != null || g.tag == "Player" || g.tag == "PlayerMore") bits.Add("at " + g.transform.position);
+                if (g.GetComponent<Rigidbody>() != null || g.tag == "Player" || g.tag == "PlayerMore" || g.tag == "MainCamera") bits.Add("at " + g.transform.position);
+                if (g.transform.localEulerAngles != Vector3.zero) bits.Add("turned " + g.transform.localEulerAngles);
                 if (bits.Count > 0) yield return g.name + ": " + string.Join(", ", bits);
             }
         }
