@@ -88,6 +88,9 @@ public class GameNetWork : MonoBehaviour
             {
                 Debug.Log("连接失败\r\n");
             }
+            threadclient1 = new Thread(ClientSendMsg);//先启动发送线程: 接收线程失败时要中止它
+            threadclient1.IsBackground = true;
+            threadclient1.Start();
             threadclient = new Thread(recv);//启动线程侦听
             threadclient.IsBackground = true;//关闭游戏时设置线程自关闭,防止游戏无法关闭
             threadclient.Start();
@@ -97,10 +100,6 @@ public class GameNetWork : MonoBehaviour
 
                 MyTextMessage.Add(S);
             
-
-                threadclient1 = new Thread(ClientSendMsg);
-                threadclient1.IsBackground = true;
-                threadclient1.Start();
 
             }
             catch
