@@ -69,6 +69,10 @@ public class GameNetWork : MonoBehaviour
     {
         if (GameObject.Find("Players") && DataSet.NetState == "Y")//如果游戏中有"Players"物体则启动连接检测
         {
+            tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//每局新的连接与队列
+            myMessage = new ArrayList { "1" };
+            mess = new ArrayList { "XyKs" };
+            PlayerData.Clear();
             Mess.Add("XYKS");//路过初始化
             IPAddress ip;//检测服务端IP 
             try
