@@ -132,6 +132,8 @@ public class GameNetWork : MonoBehaviour
 
     private void recv()
     {
+        StringBuilder sb = new StringBuilder();//未读完的一行与被截断的字符留到下次读取
+        Decoder decoder = Encoding.UTF8.GetDecoder();
         for (; ; )
         {
             if (DataSet.NetState != "Y")
@@ -150,11 +152,11 @@ public class GameNetWork : MonoBehaviour
 
             try
             {
-                StringBuilder sb = new StringBuilder();
                 byte[] buffer = new byte[128];
                 int num = tcpClient.Receive(buffer);
                 if (num == 0) throw new SocketException((int)SocketError.ConnectionReset);
-                string DateServer = Encoding.UTF8.GetString(buffer, 0, num);
+                char[] chars = new char[num];
+                string DateServer = new string(chars, 0, decoder.GetChars(buffer, 0, num, chars, 0));
                 for (int i = 0; i < DateServer.Length;)
                 {
                     if (DateServer.Substring(i, 1) != "\r")
@@ -163,14 +165,16 @@ public class GameNetWork : MonoBehaviour
                         {
                             break;
                         }
-                        sb.Append(DateServer.Substring(i, 1));
+                        if (DateServer.Substring(i, 1) != "\n") sb.Append(DateServer.Substring(i, 1));//"\r\n"被分在两次读取时跳过"\n"
                         i++;
                     }
                     else
                     {
                         if (sb.Length > 128)
                         {
-                            break;
+                            sb.Clear();//丢弃过长的一行, 接着读下一行
+                            i += 2;
+                            continue;
                         }
                         string StringRec = sb.ToString();
                         sb.Clear();
