@@ -23,11 +23,12 @@ namespace Tests
             return server;
         }
 
+        static Instance Game(string name, int port, Instance server) => LogIn(Instance.Of("Host.exe").Run("wait 130"), name, port, server);
+
         /// <summary>A game that logs in from the menu's online tab with the server's address typed in.</summary>
-        static Instance Game(string name, int port, Instance server)
+        static Instance LogIn(Instance game, string name, int port, Instance server)
         {
-            var game = Instance.Of("Host.exe");
-            game.Run("wait 130", "click Multiple Player G", "type InputFieldMultiplePlayerIP 127.0.0.1",
+            game.Run("click Multiple Player G", "type InputFieldMultiplePlayerIP 127.0.0.1",
                 "type InputFieldMultiplePlayerPort " + port, "type InputFieldMultiplePlayerUserName " + name,
                 "click ButtonMultiplePlayerStart");
             Assert.True(server.Logged("login " + name));
@@ -67,6 +68,44 @@ namespace Tests
                 var seen = a.Screen(l => l.Contains("玩家:Bob已掉出连接"));
                 Assert.NotNull(seen);
                 Assert.DoesNotContain(seen.Split('\n'), l => Avatar("Bob")(l));
+            }
+        }
+
+        [Fact]
+        public void ASecondGameInOneRunLogsInSeesTheOtherAndChats()
+        {
+            using (var server = Server(out int port))
+            using (var a = Game("Ann", port, server))
+            using (var b = Game("Bob", port, server))
+            {
+                Assert.NotNull(b.Screen(Avatar("Ann")));
+                b.Run("click ButtonExitGame");
+                Assert.NotNull(b.Screen(l => l == "scene: StartScene"));
+                Assert.NotNull(a.Screen(l => l.Contains("玩家:Bob已掉出连接")));
+                LogIn(b, "Bob", port, server);
+                Assert.NotNull(b.Screen(Avatar("Ann")));
+                Assert.NotNull(a.Screen(Avatar("Bob")));
+                b.Run("click ImageMessage", "type InputFieldCommand again", "click ButtonCommandSubmit");
+                Assert.NotNull(a.Screen(l => l.StartsWith("TextMessage1: \"again\\n")));
+            }
+        }
+
+        [Fact]
+        public void ALongChineseChatLineReachesTheOtherAndNobodyIsDropped()
+        {
+            using (var server = Server(out int port))
+            using (var a = Game("Ann", port, server))
+            using (var b = Game("Bob", port, server))
+            {
+                var line = new string('剑', 43);
+                Assert.NotNull(b.Screen(Avatar("Ann")));
+                a.Run("click ImageMessage", "type InputFieldCommand " + line, "click ButtonCommandSubmit");
+                foreach (var game in new[] { a, b })
+                {
+                    var seen = game.Screen(l => l.StartsWith("TextMessage1: \"" + line + "\\n"));
+                    Assert.NotNull(seen);
+                    Assert.DoesNotContain("掉出连接", seen);
+                }
             }
         }
 
