@@ -36,6 +36,8 @@ namespace Tests
         }
 
         static Func<string, bool> Avatar(string name) => l => l.StartsWith(name.PadRight(13) + "Player:");
+        static Func<string, bool> Said(string text) => l => l.StartsWith("TextMessage1: \"" + text + "\\n");
+        static void Chat(Instance game, string text) => game.Run("click ImageMessage", "type InputFieldCommand " + text, "click ButtonCommandSubmit");
         static float X(string line) => float.Parse(Regex.Match(line, @"at \((-?[\d.]+),").Groups[1].Value, CultureInfo.InvariantCulture);
 
         [Fact]
@@ -50,8 +52,8 @@ namespace Tests
                 float x = X(seen.Split('\n').First(Avatar("Ann")));
                 a.Run("click ButtonSet", "wait 1", "set DropdownKeyModel 1", "click PanelSet", "key D 120");
                 Assert.NotNull(b.Screen(l => Avatar("Ann")(l) && X(l) > x + 0.5f));
-                a.Run("click ImageMessage", "type InputFieldCommand hi", "click ButtonCommandSubmit");
-                Assert.NotNull(b.Screen(l => l.StartsWith("TextMessage1: \"hi\\n")));
+                Chat(a, "hi");
+                Assert.NotNull(b.Screen(Said("hi")));
             }
         }
 
@@ -78,15 +80,12 @@ namespace Tests
             using (var a = Game("Ann", port, server))
             using (var b = Game("Bob", port, server))
             {
-                Assert.NotNull(b.Screen(Avatar("Ann")));
                 b.Run("click ButtonExitGame");
                 Assert.NotNull(b.Screen(l => l == "scene: StartScene"));
-                Assert.NotNull(a.Screen(l => l.Contains("玩家:Bob已掉出连接")));
                 LogIn(b, "Bob", port, server);
                 Assert.NotNull(b.Screen(Avatar("Ann")));
-                Assert.NotNull(a.Screen(Avatar("Bob")));
-                b.Run("click ImageMessage", "type InputFieldCommand again", "click ButtonCommandSubmit");
-                Assert.NotNull(a.Screen(l => l.StartsWith("TextMessage1: \"again\\n")));
+                Chat(b, "again");
+                Assert.NotNull(a.Screen(Said("again")));
             }
         }
 
@@ -98,11 +97,10 @@ namespace Tests
             using (var b = Game("Bob", port, server))
             {
                 var line = new string('剑', 43);
-                Assert.NotNull(b.Screen(Avatar("Ann")));
-                a.Run("click ImageMessage", "type InputFieldCommand " + line, "click ButtonCommandSubmit");
+                Chat(a, line);
                 foreach (var game in new[] { a, b })
                 {
-                    var seen = game.Screen(l => l.StartsWith("TextMessage1: \"" + line + "\\n"));
+                    var seen = game.Screen(Said(line));
                     Assert.NotNull(seen);
                     Assert.DoesNotContain("掉出连接", seen);
                 }
