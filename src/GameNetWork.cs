@@ -69,6 +69,10 @@ public class GameNetWork : MonoBehaviour
     {
         if (GameObject.Find("Players") && DataSet.NetState == "Y")//如果游戏中有"Players"物体则启动连接检测
         {
+            tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//每局新的连接与队列
+            myMessage = new ArrayList { "1" };
+            mess = new ArrayList { "XyKs" };
+            PlayerData.Clear();
             Mess.Add("XYKS");//路过初始化
             IPAddress ip;//检测服务端IP 
             try
@@ -88,6 +92,9 @@ public class GameNetWork : MonoBehaviour
             {
                 Debug.Log("连接失败\r\n");
             }
+            threadclient1 = new Thread(ClientSendMsg);//先启动发送线程: 接收线程失败时要中止它
+            threadclient1.IsBackground = true;
+            threadclient1.Start();
             threadclient = new Thread(recv);//启动线程侦听
             threadclient.IsBackground = true;//关闭游戏时设置线程自关闭,防止游戏无法关闭
             threadclient.Start();
@@ -97,10 +104,6 @@ public class GameNetWork : MonoBehaviour
 
                 MyTextMessage.Add(S);
             
-
-                threadclient1 = new Thread(ClientSendMsg);
-                threadclient1.IsBackground = true;
-                threadclient1.Start();
 
             }
             catch
@@ -129,6 +132,8 @@ public class GameNetWork : MonoBehaviour
 
     private void recv()
     {
+        StringBuilder sb = new StringBuilder();//未读完的一行与被截断的字符留到下次读取
+        Decoder decoder = Encoding.UTF8.GetDecoder();
         for (; ; )
         {
             if (DataSet.NetState != "Y")
@@ -147,11 +152,11 @@ public class GameNetWork : MonoBehaviour
 
             try
             {
-                StringBuilder sb = new StringBuilder();
                 byte[] buffer = new byte[128];
                 int num = tcpClient.Receive(buffer);
                 if (num == 0) throw new SocketException((int)SocketError.ConnectionReset);
-                string DateServer = Encoding.UTF8.GetString(buffer, 0, num);
+                char[] chars = new char[num];
+                string DateServer = new string(chars, 0, decoder.GetChars(buffer, 0, num, chars, 0));
                 for (int i = 0; i < DateServer.Length;)
                 {
                     if (DateServer.Substring(i, 1) != "\r")
@@ -160,14 +165,16 @@ public class GameNetWork : MonoBehaviour
                         {
                             break;
                         }
-                        sb.Append(DateServer.Substring(i, 1));
+                        if (DateServer.Substring(i, 1) != "\n") sb.Append(DateServer.Substring(i, 1));//"\r\n"被分在两次读取时跳过"\n"
                         i++;
                     }
                     else
                     {
                         if (sb.Length > 128)
                         {
-                            break;
+                            sb.Clear();//丢弃过长的一行, 接着读下一行
+                            i += 2;
+                            continue;
                         }
                         string StringRec = sb.ToString();
                         sb.Clear();

@@ -23,11 +23,12 @@ namespace Tests
             return server;
         }
 
+        static Instance Game(string name, int port, Instance server) => LogIn(Instance.Of("Host.exe").Run("wait 130"), name, port, server);
+
         /// <summary>A game that logs in from the menu's online tab with the server's address typed in.</summary>
-        static Instance Game(string name, int port, Instance server)
+        static Instance LogIn(Instance game, string name, int port, Instance server)
         {
-            var game = Instance.Of("Host.exe");
-            game.Run("wait 130", "click Multiple Player G", "type InputFieldMultiplePlayerIP 127.0.0.1",
+            game.Run("click Multiple Player G", "type InputFieldMultiplePlayerIP 127.0.0.1",
                 "type InputFieldMultiplePlayerPort " + port, "type InputFieldMultiplePlayerUserName " + name,
                 "click ButtonMultiplePlayerStart");
             Assert.True(server.Logged("login " + name));
@@ -35,6 +36,8 @@ namespace Tests
         }
 
         static Func<string, bool> Avatar(string name) => l => l.StartsWith(name.PadRight(13) + "Player:");
+        static Func<string, bool> Said(string text) => l => l.StartsWith("TextMessage1: \"" + text + "\\n");
+        static void Chat(Instance game, string text) => game.Run("click ImageMessage", "type InputFieldCommand " + text, "click ButtonCommandSubmit");
         static float X(string line) => float.Parse(Regex.Match(line, @"at \((-?[\d.]+),").Groups[1].Value, CultureInfo.InvariantCulture);
 
         [Fact]
@@ -49,8 +52,8 @@ namespace Tests
                 float x = X(seen.Split('\n').First(Avatar("Ann")));
                 a.Run("click ButtonSet", "wait 1", "set DropdownKeyModel 1", "click PanelSet", "key D 120");
                 Assert.NotNull(b.Screen(l => Avatar("Ann")(l) && X(l) > x + 0.5f));
-                a.Run("click ImageMessage", "type InputFieldCommand hi", "click ButtonCommandSubmit");
-                Assert.NotNull(b.Screen(l => l.StartsWith("TextMessage1: \"hi\\n")));
+                Chat(a, "hi");
+                Assert.NotNull(b.Screen(Said("hi")));
             }
         }
 
@@ -67,6 +70,40 @@ namespace Tests
                 var seen = a.Screen(l => l.Contains("玩家:Bob已掉出连接"));
                 Assert.NotNull(seen);
                 Assert.DoesNotContain(seen.Split('\n'), l => Avatar("Bob")(l));
+            }
+        }
+
+        [Fact]
+        public void ASecondGameInOneRunLogsInSeesTheOtherAndChats()
+        {
+            using (var server = Server(out int port))
+            using (var a = Game("Ann", port, server))
+            using (var b = Game("Bob", port, server))
+            {
+                b.Run("click ButtonExitGame");
+                Assert.NotNull(b.Screen(l => l == "scene: StartScene"));
+                LogIn(b, "Bob", port, server);
+                Assert.NotNull(b.Screen(Avatar("Ann")));
+                Chat(b, "again");
+                Assert.NotNull(a.Screen(Said("again")));
+            }
+        }
+
+        [Fact]
+        public void ALongChineseChatLineReachesTheOtherAndNobodyIsDropped()
+        {
+            using (var server = Server(out int port))
+            using (var a = Game("Ann", port, server))
+            using (var b = Game("Bob", port, server))
+            {
+                var line = new string('剑', 43);
+                Chat(a, line);
+                foreach (var game in new[] { a, b })
+                {
+                    var seen = game.Screen(Said(line));
+                    Assert.NotNull(seen);
+                    Assert.DoesNotContain("掉出连接", seen);
+                }
             }
         }
 
