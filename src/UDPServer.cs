@@ -117,6 +117,7 @@ public class UDPServer : MonoBehaviour
         }
         else if (RoomState == 5)
         {
+            RoomDataAnalysis();//开始前按最后收到的房间信息
             GameObject.Find("PanelLocalRoom").GetComponent<StartLocalRoom>().ButtonStartLocalNet();
         }
         count++;
@@ -188,6 +189,7 @@ public class UDPServer : MonoBehaviour
                             string Message = "RoomPlayer" + RoomPlayer;
                             RoomPlayerState.Add(RoomPlayer, ipAddressS.ToString());
                             socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, sendObjS);
+                            socket.SendTo(Encoding.UTF8.GetBytes("StateP1" + LocalData.IPP1 + "\r\nP2" + LocalData.IPP2 + "\r\nP3" + LocalData.IPP3 + "\r\nP4" + LocalData.IPP4 + "\r\n"), 0, sendObjS);
                             Debug.Log(ipAddressS + "加入服务器");
                         }
                         else //房间满员
