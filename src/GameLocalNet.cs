@@ -41,6 +41,8 @@ public class GameLocalNet : MonoBehaviour
         if (DataSet.NetState == "L" || DataSet.NetState == "l")
         {
             
+            PlayerLocal.Clear();//上一局留下的玩家和怪物
+            MonsterLocal.Clear();
             if (LocalData.IIP == LocalData.IPP1)
             {
                 PlayerNumber = 1;
@@ -68,7 +70,7 @@ public class GameLocalNet : MonoBehaviour
             GameNetWork.MessageBox.Add("你的玩家号:" + PlayerNumber);
 
 
-            if (ThreadLocalServer == null)
+            if (ThreadLocalServer == null || !ThreadLocalServer.IsAlive)
             {
                 ThreadLocalServer = new Thread(LocalServer);
                 ThreadLocalServer.IsBackground = true;

@@ -119,6 +119,7 @@ public class UDPServer : MonoBehaviour
         {
             RoomDataAnalysis();//开始前按最后收到的房间信息
             GameObject.Find("PanelLocalRoom").GetComponent<StartLocalRoom>().ButtonStartLocalNet();
+            RoomState = 0;//已开始，回到菜单时不再开始
         }
         count++;
     }
