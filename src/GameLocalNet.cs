@@ -226,7 +226,7 @@ public class GameLocalNet : MonoBehaviour
         if (LocalMessCS.Count > 1)
         {
             LocalMessS.Add("P1" + LocalMessCS[1]);
-            LocalMess.Add("P1" + LocalMessCS[1]);
+            LocalMess.Add("P1:" + LocalMessCS[1].ToString().Substring(2));
             LocalMessCS.RemoveRange(1, 1);
         }
         if (LocalMessS.Count > 1)
