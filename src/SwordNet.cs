@@ -38,7 +38,7 @@ public class SwordNet : MonoBehaviour
 
         if(DataSet.NetState =="L")
         {
-            if (collider.tag == "M1")
+            if (collider.tag == "M1" && (PlayerMore.GetComponent<LocalNetPlayers>().MI1 == 3 || PlayerMore.GetComponent<LocalNetPlayers>().MI1 == 4))
             {
                 // PlayerCon's name, P1 to P4, chooses which UnderAttackNet message the target
                 // receives; any other name sends none.
