@@ -432,30 +432,34 @@ public class FishSwim : MonoBehaviour
     }
 
     /// <summary>
-    /// Damage comes from the named player's A1. The death check runs elsewhere.
+    /// Damage comes from the named player's A1, followed by the death check as in UnderAttack.
     /// </summary>
     public void UnderAttackNet1()
     {
         WhenMHit();
         FLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        FLifeV();
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
         FLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        FLifeV();
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
         FLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        FLifeV();
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
         FLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        FLifeV();
     }
 }

@@ -525,24 +525,28 @@ public class M : MonoBehaviour
         WhenMHit();
         MLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        MLifeV();
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
         MLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        MLifeV();
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
         MLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        MLifeV();
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
         MLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
         anii = 1;
+        MLifeV();
     }
 
 
