@@ -58,6 +58,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AStartRightAfterAJoinTakesTheJoinerToTheHost()
+        {
+            using (var host = new Instance(HostIP, GuestIP))
+            using (var guest = new Instance(GuestIP, HostIP))
+            {
+                // A room without a password, started as soon as the joiner is in.
+                host.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2",
+                    "type InputFieldLocalServerName abc", "click ButtonStartServer");
+                guest.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2");
+                Assert.True(guest.Shows("TextLocalHouseName1: \"abc\""));
+                guest.Run("click ImageLocalHouse1", "click ButtonLocalJoinServer");
+                Assert.True(host.Logged("127.0.0.3加入服务器"));
+                host.Run("click ButtonStartLocalNetServer");
+
+                Assert.True(guest.Shows(screen => screen.Contains("\nP1: ")));
+                Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.3\r\n", guest.Save("LocalNetData.txt"));
+            }
+        }
+
+        [Fact]
         public void AKickedPlayerIsToldAndALeaverFreesTheSlot()
         {
             using (var host = new Instance(HostIP, GuestIP))
@@ -103,9 +123,37 @@ namespace Tests
                 Assert.True(host.Shows("TextMessage1: \"P2:hello"));
                 // The slime spawned near the host's hero shows on the joiner and follows its hops there.
                 Assert.True(guest.Shows(screen => Instance.At(screen, "Slime0").x > -9.5f));
-                // The joiner walks to it: on the host its avatar's sword lowers the life published for the slime.
+                // The joiner walks up to it and attacks: on the host its avatar's sword lowers the life published for the slime.
                 guest.Run("key A 400");
+                Assert.True(guest.Shows(screen => Instance.At(screen, "Slime0").x > Instance.At(screen, "Player0").x - 2, 40));
+                guest.Run("key J 300");
                 Assert.True(host.Shows(screen => Regex.Matches(screen, @"MSSlime0\$\$(-?\d+)X").Cast<Match>().Any(m => int.Parse(m.Groups[1].Value) < 10), 40));
+            }
+        }
+
+        [Fact]
+        public void ASecondGameInTheSameRunIsPlayedAsTheFirst()
+        {
+            using (var host = new Instance("127.0.0.2", "127.0.0.3"))
+            using (var guest = new Instance("127.0.0.3", "127.0.0.2"))
+            {
+                // A first game that both leave, then a second room and game.
+                for (int game = 1; game <= 2; game++)
+                {
+                    LanTests.OpenRoom(host, guest);
+                    LanTests.Join(host, guest);
+                    host.Run("click ButtonStartLocalNetServer");
+                    Assert.True(host.Shows("scene: Main1"));
+                    Assert.True(guest.Shows("scene: Main1"));
+                    if (game == 1) { host.Run("click ButtonExitGame"); guest.Run("click ButtonExitGame"); }
+                }
+                // Each sees the other's hero walk, and the joiner's menu took the way back without a fault.
+                string[] keys = { "click ButtonSet", "set DropdownKeyModel 1", "click PanelSet" };
+                host.Run(keys).Run("key A 60");
+                guest.Run(keys).Run("key D 60");
+                Assert.True(host.Shows(screen => Instance.At(screen, "P2").x > 0.3f));
+                Assert.True(guest.Shows(screen => Instance.At(screen, "P1").x < -0.3f));
+                Assert.False(guest.Logged("at UDPServer.FixedUpdate", 1));
             }
         }
     }
