@@ -84,6 +84,7 @@ namespace Tests
                 Assert.NotNull(b.Screen(l => l == "scene: StartScene"));
                 LogIn(b, "Bob", port, server);
                 Assert.NotNull(b.Screen(Avatar("Ann")));
+                Assert.NotNull(a.Screen(Avatar("Bob")));
                 Chat(b, "again");
                 Assert.NotNull(a.Screen(Said("again")));
             }
@@ -96,6 +97,8 @@ namespace Tests
             using (var a = Game("Ann", port, server))
             using (var b = Game("Bob", port, server))
             {
+                Assert.NotNull(a.Screen(Avatar("Bob")));     // each has the other's state: no 已死亡 line comes after the chat
+                Assert.NotNull(b.Screen(Avatar("Ann")));
                 var line = new string('剑', 43);
                 Chat(a, line);
                 foreach (var game in new[] { a, b })
