@@ -36,7 +36,7 @@ public class UIPolygon : Image
     // 判断是否合法
     public override bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera)
     {
-        // 返回世界屏幕坐标点是否在碰撞器范围内
-        return polygon.OverlapPoint(eventCamera.ScreenToWorldPoint(screenPoint));
+        // 返回世界屏幕坐标点是否在碰撞器范围内; an overlay canvas has no event camera and its world points are screen points.
+        return polygon.OverlapPoint(eventCamera == null ? (Vector3)screenPoint : eventCamera.ScreenToWorldPoint(screenPoint));
     }
 }

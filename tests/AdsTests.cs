@@ -40,6 +40,9 @@ namespace Tests
             Vector2 at = polygon.transform.position;
             Assert.True(polygon.IsRaycastLocationValid(at + new Vector2(100, 0), camera));
             Assert.False(polygon.IsRaycastLocationValid(at + new Vector2(100, 30), camera));
+            // On an overlay canvas there is no event camera: the screen point is the world point.
+            Assert.True(polygon.IsRaycastLocationValid(at + new Vector2(100, 0), null));
+            Assert.False(polygon.IsRaycastLocationValid(at + new Vector2(100, 30), null));
             Assert.Equal(0.1f, p.Find("ButtonShowAd").GetComponent<Image>().alphaHitTestMinimumThreshold);
             Assert.Equal(0.1f, p.Find("ButtonRewardedAd").GetComponent<ButtonCircle>().alphaHitTestMinimumThreshold);
         }
