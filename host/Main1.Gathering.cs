@@ -10,7 +10,7 @@ namespace Host
     {
         static partial void Gathering(Player player)
         {
-            // The chest and the other kinds first: the last WGet to start sets the regrowth time of all (the tree's).
+            // The chest and the other kinds first: each WGet regrows after its own kind's time.
             var chestBox = Gatherable("ChestBox", "Chest", null, 3);
             var chest = Obj("Chest", chestBox);
             chest.tag = "Chest";

@@ -3,11 +3,10 @@ using UnityEngine;
 public class WGet : MonoBehaviour
 {
     /// <summary>
-    /// Static, so shared by every WGet. Each Start resets the count, and the last one to run sets
-    /// the limit for all.
+    /// Each WGet counts its own regrowth ticks up to the limit of its own kind.
     /// </summary>
-    static int WGCount;
-    static int WGMaxCount;
+    int WGCount;
+    int WGMaxCount;
     public GameObject GameObjectToGet;
 
 

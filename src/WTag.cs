@@ -6,9 +6,9 @@ public class WTag : MonoBehaviour
     public MeshRenderer meshRenderer;
     public Material WhiteMaterial, GMaterial;
     /// <summary>
-    /// Static, so all WTag instances advance and reset one shared counter.
+    /// Each WTag counts its own building's closed ticks.
     /// </summary>
-    static int WCount;
+    int WCount;
     float i;
     // Start is called before the first frame update
     void Start()

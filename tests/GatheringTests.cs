@@ -78,5 +78,32 @@ namespace Tests
             p.Run("wait 2");
             Assert.NotNull(p.Find("Cube"));
         }
+
+        [Fact]
+        public void GatheredPlacesAndBuildingsWaitingAtOnceEachReopenAfterTheirOwnTime()
+        {
+            var p = At(82).Run("key W 100");
+            Assert.Equal("Untagged", p.Find("BLShopDoor").tag);
+            p.Find("Player0").transform.position = new Vector3(6, 0, 0);
+            p.Run("key W 200");
+            // The hospital stays shut about 100 steps with its sign hidden, whatever the shop's count.
+            Assert.Equal("Untagged", p.Find("HospitalDoor").tag);
+            Assert.Null(p.Find("HospitalSign"));
+            p.Find("Player0").transform.position = new Vector3(0, 0, 0);
+            p.Run("key W 200");
+            Assert.Equal("Hospital", p.Find("HospitalDoor").tag);
+            Assert.NotNull(p.Find("HospitalSign"));
+            Assert.Equal("Untagged", p.Find("Tree").tag);
+            p.Find("Player0").transform.position = new Vector3(46, 0, 0);
+            p.Run("key W 200");
+            Assert.Equal("Untagged", p.Find("Grass").tag);
+            // Grass grows back after 3000 steps, the tree gathered just before it after 6000.
+            p.Run("wait 5600");
+            Assert.Equal("Grass", p.Find("Grass").tag);
+            Assert.Equal("Untagged", p.Find("Tree").tag);
+            p.Run("wait 5000");
+            Assert.Equal("Tree", p.Find("Tree").tag);
+            Assert.Equal("BLShop", p.Find("BLShopDoor").tag);
+        }
     }
 }
