@@ -52,7 +52,8 @@ public class MapCameraPosition : MonoBehaviour
     {
         if (StartDown == 1)
         {
-            if (Count < MaxCount)
+            // A moving pointer counts here, a still one below, so each held step counts once.
+            if (Count < MaxCount && PositionStatic(vector3Last, PreviousMousePosition, 20))
             {
                 Count++;
             }

@@ -6,8 +6,9 @@ namespace Tests
     public class MapTests
     {
         static readonly string[] Tap = { "press ImageMapMask", "wait 2", "release ImageMapMask", "wait 2" };
-        // At the closest zoom a 20 pixel drag up-left pans the map 44 units right and down.
-        static readonly string[] Drag = { "set ScrollbarMap 0", "press ImageMapMask", "wait 30", "move 940 560", "wait 30", "release ImageMapMask", "wait 2" };
+        // At the closest zoom a 20 pixel drag up-left, after a press held past a tap's 20 steps,
+        // pans the map 44 units right and down.
+        static readonly string[] Drag = { "set ScrollbarMap 0", "press ImageMapMask", "wait 40", "move 940 560", "wait 30", "release ImageMapMask", "wait 2" };
 
         [Fact]
         public void TappingSpawn0AndDeliveringMovesTheHeroThereWithTheAreasBanner()
@@ -24,6 +25,9 @@ namespace Tests
             Assert.Equal("新手村--起源", p.Text("TextT"));
             p.Run("wait 250");
             Assert.Null(p.Find("TextT"));
+            // A still press of 14 steps, under MaxCount's 20, is a tap too.
+            p.Run("click ButtonMiniMap", "press ImageMapMask", "wait 25", "release ImageMapMask", "wait 2");
+            Assert.Equal("新手村--起源：2,0", p.Text("TextMapPoint"));
         }
 
         [Fact]
