@@ -116,10 +116,9 @@ public class Player : Data
         {
             if (TouchMod == 1)
             {
-                // GetKey is true on every frame the key is held, so holding Shift flips Move
-                // between 3 and 1 each frame. The final speed depends on how many frames it was
-                // held.
-                if (Input.GetKey(KeyCode.LeftShift))//按下左shift键切换高速
+                // GetKeyDown is true only on the frame Shift goes down, so each press flips Move
+                // between 3 and 1 once, however long it is held.
+                if (Input.GetKeyDown(KeyCode.LeftShift))//按下左shift键切换高速
                 {
                     if (Move != 3f)//当前不是高速时切换为高速
                     {

@@ -117,5 +117,17 @@ namespace Tests
             Assert.Equal(-0.7f, copy.GetComponent<AudioSource>().panStereo);
             Assert.False(p.Logged("at PlayerAudio"));
         }
+
+        [Fact]
+        public void EachShiftPressTogglesFastWalkingOnceHoweverLongItIsHeld()
+        {
+            var p = Main1Pc().Run("wait 60", "key LeftShift 4", "key D 60");
+            var hero = p.Find("Player0").transform;
+            Assert.InRange(hero.position.x, 1.8f, 2.2f);   // three times the walk below
+            p.Run("key LeftShift 4");
+            float x = hero.position.x;
+            p.Run("key D 60");
+            Assert.InRange(hero.position.x - x, 0.6f, 0.74f);
+        }
     }
 }
