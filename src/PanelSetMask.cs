@@ -40,9 +40,9 @@ public class PanelSetMask : MonoBehaviour
         	// Width is set from the current height plus 50, not from the previous width.
         	Raw.GetComponent<RectTransform>().sizeDelta = new Vector2(Raw.GetComponent<RectTransform>().sizeDelta.y + 50,Raw.GetComponent<RectTransform>().sizeDelta.y); 
 
-        	// When Mask1 reaches x <= 0 both masks are parked at -500, the image is widened to
+        	// When Mask1 reaches x <= -500 both masks are parked at -500, the image is widened to
         	// 4000, and the animation stops.
-        	if (Mask1.transform.localPosition.x <= 0)
+        	if (Mask1.transform.localPosition.x <= -500)
         	{
         		Mask1.transform.localPosition = new Vector3(-500,Mask1.transform.localPosition.y,0);
         		Mask2.transform.localPosition = new Vector3(-500,Mask2.transform.localPosition.y,0);

@@ -62,5 +62,13 @@ namespace Tests
             p.Run("click ButtonContinue");
             Assert.NotNull(p.Find("SuSpend"));
         }
+
+        [Fact]
+        public void TheSettingsPanelsWipePlaysOnceItOpens()
+        {
+            var p = Play.Main1().Run("click ButtonSet", "wait 10");
+            Assert.InRange(p.Find("Mask1").transform.localPosition.x, -499f, -0.01f);
+            Assert.NotEqual(4000, p.Find("RawImageSet").GetComponent<RectTransform>().sizeDelta.x);
+        }
     }
 }
