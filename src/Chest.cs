@@ -16,16 +16,15 @@ public class Chest : MonoBehaviour
     {
         if (CW.gameObject.tag == "Untagged")
         {
-            // Animator.name returns the GameObject's name, not the state, so these tests depend on
-            // what C is named.
-            if(C.GetComponent<Animator>().name!="Open")
+            // The animator's current state, not its object's name, tells whether the chest is open.
+            if(!C.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("OnOpen"))
             {
                 C.GetComponent<Animator>().Play("OnOpen");
             }
         }
         else
         {
-            if (C.GetComponent<Animator>().name == "OnOpen")
+            if (C.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("OnOpen"))
             {
                 C.GetComponent<Animator>().Play("Close");
             }

@@ -280,6 +280,15 @@ namespace UnityEngine
         public void Play(string stateName) => state = stateName;
         public void Play(string stateName, int layer) => state = stateName;
         public void Play(string stateName, int layer, float normalizedTime) => state = stateName;
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo(state);
+    }
+
+    /// <summary>The state an Animator plays, asked by its name.</summary>
+    public struct AnimatorStateInfo
+    {
+        readonly string name;
+        public AnimatorStateInfo(string name) { this.name = name; }
+        public bool IsName(string n) => n == name;
     }
 
     /// <summary>Keeps its settings and what it was told to play; no sound is output.</summary>
