@@ -46,10 +46,9 @@ public class TopTextMessageDisplay : MonoBehaviour
         		{
         			color.a = 0.4f;
         		}
-        		else if (color.a != 0)
+        		else if (color.a > 0)
         		{
-        			// Alpha drops by 0.01 per tick and is compared with exact inequality to 0, so
-        			// float steps may never land on zero exactly.
+        			// Alpha drops by 0.01 per tick until it reaches 0, about tick 140.
         			color.a -= 0.01f;
         			RawImageD.GetComponent<RawImage>().color = color;
         			gameObject.transform.Translate(Vector3.up * Time.deltaTime * 1, Space.World);
@@ -64,8 +63,8 @@ public class TopTextMessageDisplay : MonoBehaviour
         		break;
         }
 
-		// Whatever the state, the banner is removed once more than 120 ticks have passed.
-		if (time > 120)
+		// A banner not fading (state other than 1) is removed once more than 120 ticks have passed.
+		if (time > 120 && state != 1)
 		{
 			TextT.SetActive(false);
 			Destroy ( RawImageD );
@@ -76,8 +75,8 @@ public class TopTextMessageDisplay : MonoBehaviour
     }
 
     /// <summary>
-    /// Setting the state to 1 starts the fade sequence; other values leave the banner idle until
-    /// the 120-tick removal.
+    /// Setting the state to 1 starts the fade sequence, removed after tick 200; other values leave
+    /// the banner idle until the 120-tick removal.
     /// </summary>
     public void Display(string t, int i)
     {

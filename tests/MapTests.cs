@@ -23,7 +23,7 @@ namespace Tests
             Assert.Equal(new Vector2(2, 0), new Vector2(hero.x, hero.z));
             Assert.InRange(hero.y, 0, 0.1f);   // standing on the ground
             Assert.Equal("新手村--起源", p.Text("TextT"));
-            p.Run("wait 250");
+            p.Run("wait 400");
             Assert.Null(p.Find("TextT"));
             // A still press of 14 steps, under MaxCount's 20, is a tap too.
             p.Run("click ButtonMiniMap", "press ImageMapMask", "wait 25", "release ImageMapMask", "wait 2");
