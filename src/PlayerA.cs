@@ -160,8 +160,7 @@ public class PlayerA : Data
 
     public void WhenPlayerHit(float v) //v作为应受的伤害，进入计算
     {
-        // An all-zero quaternion is passed as the rotation of the damage text.
-        Quaternion Wei = new Quaternion(0f, 0f, 0f, 0f);
+        Quaternion Wei = Quaternion.identity;
         Vector3 PlayerPosition = new Vector3(this.transform.position.x,
                                              this.transform.position.y + 1.5f,
                                              this.transform.position.z);
