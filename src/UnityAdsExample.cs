@@ -11,8 +11,7 @@ public class UnityAdsExample : MonoBehaviour
     {
         Debug.Log(222);
        
-        // Both placements are checked independently, so when both are ready two Show calls are
-        // made back to back.
+        // The rewarded placement is shown when ready, the plain video only in its place.
         if (Advertisement.IsReady("rewardedVideo"))
         {
             Debug.Log("rewardedVideo");
@@ -20,8 +19,7 @@ public class UnityAdsExample : MonoBehaviour
             Advertisement.Show("rewardedVideo", options);
            
         }
-
-
+        else
         if (Advertisement.IsReady("Video"))
         {
             Debug.Log("Video");
