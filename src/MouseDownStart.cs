@@ -74,7 +74,7 @@ public class MouseDownStart : MonoBehaviour
             }
             else
             {
-                transform.position.Set(-4,1,-2);
+                transform.position = new Vector3(-4,1,-2);
                 transform.rotation.Set(-2,-20,0,0);
                 I = 2;
                 Debug.Log(I);
