@@ -354,13 +354,13 @@ public class UseOfProps : BagProcess
                     ArmsS6 += 1; B56 -= 1;               //无条件,效果:增加1强化石
                     break;
                 case "0083":
-                    Data.Li_Static += 5;         //无条件,效果:回复5
+                    Data.Li_Static += 5; B83 -= 1;         //无条件,效果:回复5
                     break;
                 case "0081":
-                    Data.Li_Static += 5;         //无条件,效果:回复5
+                    Data.Li_Static += 5; B81 -= 1;         //无条件,效果:回复5
                     break;
                 case "0082":
-                    Data.Li_Static += 10;         //无条件,效果:回复10
+                    Data.Li_Static += 10; B82 -= 1;         //无条件,效果:回复10
                     break;
             }
         }

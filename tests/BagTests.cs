@@ -105,5 +105,28 @@ namespace Tests
             Assert.Null(p.Find("WoodenSword"));
             Assert.Equal("4", p.Text("TextPlayer").Split('\n')[1]);   // PW 1 + 5 * 3 / 5
         }
+
+        [Fact]
+        public void FishMeatCookedFishAndGrassCarpAreUsedUpWhenEaten()
+        {
+            var p = Play.Main1();
+            var hero = Hero(p);
+            hero.B81 = 2; hero.B82 = 1; hero.B83 = 1;
+            Data.Li_Static = 50;
+            p.Run("click ButtonBag", "click ButtonFood", "click Image0B", "click ButtonUse");
+            Assert.Equal(55, Data.Li_Static);
+            Assert.Equal(1, hero.B81);
+            Assert.Equal("1", p.Text("Text0C"));
+            p.Run("click Image1B", "click ButtonUse");
+            Assert.Equal(65, Data.Li_Static);
+            Assert.Equal(0, hero.B82);
+            Assert.Equal(Name(p, "MB0001"), p.Text("Text1N"));   // the Coconut moves up
+
+            p.Run("click ButtonOther", "click Image0B");
+            Assert.Equal(Name(p, "MB0083"), p.Text("PropName"));
+            p.Run("click ButtonUse");
+            Assert.Equal(70, Data.Li_Static);
+            Assert.Equal(0, hero.B83);
+        }
     }
 }
