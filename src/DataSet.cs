@@ -273,8 +273,8 @@ public class DataSet:Data//继承数据类
                 Debug.Log(NetClientData.Substring(0, 5));
             }
             LoginMethod = NetClientData.Substring(0, 4);
-            UserName = NetClientData.Substring(5, 13);
-            Password = NetClientData.Substring(20, 18);
+            UserName = NetClientData.Substring(5, 13).TrimEnd('\t');
+            Password = NetClientData.Substring(20, 18).TrimEnd('\t');
             // The account field is 10 digits, so a value above int.MaxValue makes int.Parse throw,
             // and the catch below handles that.
             Account = int.Parse(NetClientData.Substring(40, 10));

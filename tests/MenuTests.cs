@@ -81,5 +81,18 @@ namespace Tests
             p.Run("click ButtonNotice");
             Assert.Equal("持续更新中...待续", p.Text("MessageBoxText"));
         }
+
+        [Fact]
+        public void TheSavedUserNameAndPasswordComeBackAsTyped()
+        {
+            var p = Play.Menu().Run("click Multiple Player G", "type InputFieldMultiplePlayerUserName Ann",
+                "type InputFieldMultiplePlayerPassword pw", "click ButtonMultiplePlayerStart");
+            // A new start of the program: nothing kept but the files.
+            DataSet.UserName = DataSet.Password = null;
+            SceneManager.LoadScene("StartScene");
+            p.Run("wait 2");
+            Assert.Equal("Ann", DataSet.UserName);
+            Assert.Equal("pw", DataSet.Password);
+        }
     }
 }
