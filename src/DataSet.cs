@@ -197,10 +197,9 @@ public class DataSet:Data//继承数据类
             // valid value.
             AudioC = 0;//设置缺省数据
             SetData = ReadSet("SetData.txt");   //用读取数据中心的设置数据文件，防止序列化出问题
-            // A missing file or a different version prefix replaces the file with defaults.
-            // Substring throws on a line shorter than five characters, and the catch below handles
-            // that.
-            if (SetData.Substring(0,5)!=Data.VersionNumber.ToString())
+            // A missing, empty or cut-short file or a different version prefix replaces the file
+            // with defaults.
+            if (SetData == null || SetData.Length < 21 || SetData.Substring(0,5)!=Data.VersionNumber.ToString())
             {
                 // With a five-character version, the fields after it read 9070 9070 9090 9001,
                 // which parse to audio 70, sound 70, FPs 90 and language 1.
@@ -288,12 +287,12 @@ public class DataSet:Data//继承数据类
     {
         // Each field is written as 9000 plus the value, so 70 is stored as "9070". This keeps the
         // fixed positions Start reads.
-        SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + FPs)).ToString() + (9000 + LanguageC));
+        SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + fPs)).ToString() + (9000 + LanguageC));
     }
     static public void Static_SetSave()//保存设置数据
     {
         // Static copy of SetSave, usable without an instance. It writes the same format.
-        Static_SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + FPs)).ToString() + (9000 + LanguageC));
+        Static_SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + fPs)).ToString() + (9000 + LanguageC));
     }
     public void NetSetSave()//保存网络设置数据,如果是单机就不读取Port和IP
     {
