@@ -108,7 +108,7 @@ public class Languages : DataSet
             case "M21": return "Submit";
             case "M22": return "Bag";
             case "M23": return "State";
-            case "M24": return "Process";
+            case "M24": return "Craft";
             case "M25": return "Notice";
 
             case "YouWin": return "YouWin";
