@@ -3438,11 +3438,12 @@ public class Data : MonoBehaviour
             for (int i = 0; i < TextMapData.Length; i++)//记载
             {
                 // Every match saves from the unchanged TextMapData. When b appears more than once,
-                // only the insertion at the last match is left in the file.
+                // only the change at the last match is left in the file. The new state replaces
+                // the T or F states that follow b (a block with none, as D at the end, gets one).
                 if (TextMapData.Substring(i, 1) == b)
                 {
                     //根据不同的需要改变头部信息 数据如 头部信息1T……1F……
-                    Save_Static("TextMapData.txt", TextMapData.Substring(0, i + 1) + t + TextMapData.Substring(i + 1));
+                    Save_Static("TextMapData.txt", TextMapData.Substring(0, i + 1) + t + TextMapData.Substring(i + 1).TrimStart('T', 'F'));
                 }
             }
             // Reloads the text so that later reads and saves work on the line just written.
