@@ -128,5 +128,17 @@ namespace Tests
             Assert.Equal(70, Data.Li_Static);
             Assert.Equal(0, hero.B83);
         }
+
+        [Fact]
+        public void TwentySevenPiecesOfEquipmentShowTheLastTwoOnPageTwo()
+        {
+            var p = Play.Main1();                        // the new player's helmet is E1, +1
+            for (int e = 2; e <= 27; e++) typeof(Data).GetProperty("E" + e).SetValue(null, "0002ZY" + e.ToString("D4"));
+            p.Run("click ButtonBag", "click ButtonEquipment", "click ButtonPageCount2");
+            Assert.Equal("+26", p.Text("Text0C"));
+            Assert.Equal(Name(p, "ME0002"), p.Text("Text1N"));
+            Assert.Equal("+27", p.Text("Text1C"));
+            Assert.Equal("", p.Text("Text2C"));
+        }
     }
 }
