@@ -105,5 +105,40 @@ namespace Tests
             Assert.Null(p.Find("WoodenSword"));
             Assert.Equal("4", p.Text("TextPlayer").Split('\n')[1]);   // PW 1 + 5 * 3 / 5
         }
+
+        [Fact]
+        public void FishMeatCookedFishAndGrassCarpAreUsedUpWhenEaten()
+        {
+            var p = Play.Main1();
+            var hero = Hero(p);
+            hero.B81 = 2; hero.B82 = 1; hero.B83 = 1;
+            Data.Li_Static = 50;
+            p.Run("click ButtonBag", "click ButtonFood", "click Image0B", "click ButtonUse");
+            Assert.Equal(55, Data.Li_Static);
+            Assert.Equal(1, hero.B81);
+            Assert.Equal("1", p.Text("Text0C"));
+            p.Run("click Image1B", "click ButtonUse");
+            Assert.Equal(65, Data.Li_Static);
+            Assert.Equal(0, hero.B82);
+            Assert.Equal(Name(p, "MB0001"), p.Text("Text1N"));   // the Coconut moves up
+
+            p.Run("click ButtonOther", "click Image0B");
+            Assert.Equal(Name(p, "MB0083"), p.Text("PropName"));
+            p.Run("click ButtonUse");
+            Assert.Equal(70, Data.Li_Static);
+            Assert.Equal(0, hero.B83);
+        }
+
+        [Fact]
+        public void TwentySevenPiecesOfEquipmentShowTheLastTwoOnPageTwo()
+        {
+            var p = Play.Main1();                        // the new player's helmet is E1, +1
+            for (int e = 2; e <= 27; e++) typeof(Data).GetProperty("E" + e).SetValue(null, "0002ZY" + e.ToString("D4"));
+            p.Run("click ButtonBag", "click ButtonEquipment", "click ButtonPageCount2");
+            Assert.Equal("+26", p.Text("Text0C"));
+            Assert.Equal(Name(p, "ME0002"), p.Text("Text1N"));
+            Assert.Equal("+27", p.Text("Text1C"));
+            Assert.Equal("", p.Text("Text2C"));
+        }
     }
 }
