@@ -86,7 +86,7 @@ namespace Tests
         public void TheSavedUserNameAndPasswordComeBackAsTyped()
         {
             var p = Play.Menu().Run("click Multiple Player G", "type InputFieldMultiplePlayerUserName Ann",
-                "type InputFieldMultiplePlayerPassword pw", "click ButtonMultiplePlayerStart");
+                "type InputFieldMultiplePlayerPassword pw", "type InputFieldMultiplePlayerIP 127.0.0.1", "click ButtonMultiplePlayerStart");
             // A new start of the program: nothing kept but the files.
             DataSet.UserName = DataSet.Password = null;
             SceneManager.LoadScene("StartScene");
