@@ -5,16 +5,16 @@ using System;
 public class FishSwim : MonoBehaviour
 {
     // Use this for initialization
-    private static int FixedI;
+    private int FixedI;
     /// <summary>
-    /// These fields are static, so every FishSwim shares them. Each new fish's Start resets them.
+    /// Each FishSwim keeps its own copy of these fields.
     /// </summary>
-    private static int FLife;
-    private static int FAttack;
-    private static int FixedVec;
-    private static int FixedVec1;
-    private static int Ani;
-    private static int Rig;
+    private int FLife;
+    private int FAttack;
+    private int FixedVec;
+    private int FixedVec1;
+    private int Ani;
+    private int Rig;
     private float PX;
     private float PY;
     private float FX;

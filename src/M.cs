@@ -9,10 +9,10 @@ using UnityEngine;
 /// </summary>
 public class M : MonoBehaviour
 {
-    static int mLife = 10;
-    static int MAttack = 1;
+    int mLife = 10;
+    int MAttack = 1;
     private int aniiC = 1;
-    public static int MLife
+    public int MLife
     {
         get { return mLife; }
         set { mLife = value; }
@@ -350,12 +350,12 @@ public class M : MonoBehaviour
 
 
     /// <summary>
-    /// These are static, so every M instance reads and writes the same four codes.
+    /// Each M instance keeps its own four codes.
     /// </summary>
-    static string lAni = "T";
-    static string lRL = "R";
-    static string lBB = null;
-    static string lBBC = "R";
+    string lAni = "T";
+    string lRL = "R";
+    string lBB = null;
+    string lBBC = "R";
 
     private void LocalDataAdd()
     {
@@ -429,22 +429,22 @@ public class M : MonoBehaviour
             this.gameObject.transform.position = new Vector3(MX, MY, MZ);
         }
     }
-    public static string LAni
+    public string LAni
     {
         get { return lAni; }
         set { lAni = value; }
     }
-    public static string LRL
+    public string LRL
     {
         get { return lRL; }
         set { lRL = value; }
     }
-    public static string LBB
+    public string LBB
     {
         get { return lBB; }
         set { lBB = value; }
     }
-    public static string LBBC
+    public string LBBC
     {
         get { return lBBC; }
         set { lBBC = value; }

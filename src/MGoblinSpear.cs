@@ -8,9 +8,9 @@ using UnityEngine;
 /// </summary>
 public class MGoblinSpear : MonoBehaviour
 {
-    static int mLife = 10;
-    static int MAttack = 1;
-    public static int MLife
+    int mLife = 10;
+    int MAttack = 1;
+    public int MLife
     {
         get { return mLife; }
         set { mLife = value; }
@@ -325,7 +325,7 @@ public class MGoblinSpear : MonoBehaviour
     {
         if (MLife == 0 || MLife < 0)
         {
-            // Sets the shared static life back to 10 before the object is destroyed.
+            // Sets this goblin's life back to 10 before the object is destroyed.
             MLife = 10;
             GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().Water += 1;
             GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().B48 += 1;
@@ -411,16 +411,16 @@ public class MGoblinSpear : MonoBehaviour
 
 
 
-    static string lAni = "Z";
-    static string lRL = "R";
+    string lAni = "Z";
+    string lRL = "R";
 
 
-    public static string LAni
+    public string LAni
     {
         get { return lAni; }
         set { lAni = value; }
     }
-    public static string LRL
+    public string LRL
     {
         get { return lRL; }
         set { lRL = value; }

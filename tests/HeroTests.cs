@@ -117,5 +117,36 @@ namespace Tests
             Assert.Equal(-0.7f, copy.GetComponent<AudioSource>().panStereo);
             Assert.False(p.Logged("at PlayerAudio"));
         }
+
+        [Fact]
+        public void EachSlimeGoblinAndCarpKeepsItsOwnLife()
+        {
+            var p = Main1Pc();
+            var data = p.Find("GameObject").GetComponent<AttributeReductionOrAdd>();
+            string[] kinds = { "Slime", "GoblinSpear", "GrassCarp" };
+            // Two spawn points of each kind beside the hero, as a map with several of them has.
+            foreach (var kind in kinds)
+            {
+                var point = p.Find("MonsterPoint" + kind);
+                point.transform.position = new Vector3(5, 0.5f, 0);
+                UnityEngine.Object.Instantiate(point, new Vector3(6, 0.5f, 0), Quaternion.identity);
+            }
+            p.Run("wait 400");
+            foreach (var kind in kinds)
+            {
+                GameObject first = p.Find(kind + "0"), second = p.Find(kind + "1");
+                Assert.True(first != null && second != null, kind);
+                // Hit as the sword does until the first falls; the second then takes as many hits.
+                int hits = 0, b98 = data.B98;
+                for (; hits < 200 && first != null; hits++, p.Run("wait 1")) first.SendMessage("UnderAttack");
+                for (int i = 1; i < hits; i++) second.SendMessage("UnderAttack");
+                p.Run("wait 1");
+                Assert.True(second != null, kind + " fell after " + hits + " hits on the other");
+                second.SendMessage("UnderAttack");
+                p.Run("wait 1");
+                Assert.True(second == null, kind);
+                if (kind == "Slime") Assert.Equal(b98 + 2, data.B98);
+            }
+        }
     }
 }
