@@ -48,11 +48,12 @@ public class M : MonoBehaviour
                 MLife = 100;
                 MAttack = 1;
                 break;
-            default: break;
+            default:
+                MAttack = 2;
+                MLife = 10;
+                break;
 
         }
-        MAttack = 2;
-        MLife = 10;
     }
     void FixedUpdate()
     {

@@ -46,11 +46,12 @@ public class MGoblinSpear : MonoBehaviour
                 MLife = 100;
                 MAttack = 1;
                 break;
-            default: break;
+            default:
+                MAttack = 10;
+                MLife = 20;
+                break;
 
         }
-        MAttack = 10;
-        MLife = 20;
     }
     void FixedUpdate()
     {
