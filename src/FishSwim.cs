@@ -261,7 +261,7 @@ public class FishSwim : MonoBehaviour
 
     private void WhenMHit()
     {
-        Quaternion rotation = new Quaternion(0, 0, 0, 0);
+        Quaternion rotation = Quaternion.identity;
         GameObject myText = Instantiate(GameObject.Find("TextAttackValue"), this.transform.position, rotation);
         myText.GetComponent<AttackValue>().WhenHit(GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().PW);
         RendererColorChange(1);

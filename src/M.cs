@@ -314,7 +314,7 @@ public class M : MonoBehaviour
     private void WhenMHit()
     {
         GameObject gAttackValue = GameObject.Find("TextAttackValue");
-        Quaternion quLocation = new Quaternion(0, 0, 0, 0);
+        Quaternion quLocation = Quaternion.identity;
         GameObject gTextAttackValue = Instantiate(gAttackValue,this.transform.position,quLocation);
 
         gTextAttackValue.GetComponent<AttackValue>().WhenHit(GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().PW);
