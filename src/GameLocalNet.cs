@@ -223,17 +223,20 @@ public class GameLocalNet : MonoBehaviour
             SendAllPlayer("P1" + MyLocalMessage[1]);
             MyLocalMessage.RemoveRange(1, 1);
         }
+        lock (LocalMess) lock (LocalMessS)//接收线程也在加入
         if (LocalMessCS.Count > 1)
         {
             LocalMessS.Add("P1" + LocalMessCS[1]);
             LocalMess.Add("P1:" + LocalMessCS[1].ToString().Substring(2));
             LocalMessCS.RemoveRange(1, 1);
         }
+        lock (LocalMessS)
         if (LocalMessS.Count > 1)
         {
             SendAllPlayer(LocalMessS[1].ToString());
             LocalMessS.RemoveRange(1, 1);
         }
+        lock (PlayerLocal)
         foreach (string i in PlayerLocal.Keys)
         {
             if (i != "P1" && i != "P9")
@@ -342,6 +345,7 @@ public class GameLocalNet : MonoBehaviour
 
                         int count = UDPSocket.ReceiveFrom(buffer, ref point);
                         string str = Encoding.UTF8.GetString(buffer, 0, count);
+                        lock (PlayerLocal) lock (LocalMess) lock (LocalMessS)//主线程同时在发送和显示
                         try
                         {
                             if (IsFrom(point, LocalData.IPP2) && str.Substring(0, 2) == "P2")
@@ -435,6 +439,7 @@ public class GameLocalNet : MonoBehaviour
                         }
 
 
+                        lock (LocalMess)
                         try
                         {
                             if (PlayerNumber != 1 && str.Substring(0, 2) == "P1")

@@ -42,6 +42,7 @@ public class TextMessage : Languages
 	                GameNetWork.Mess.RemoveRange(1,1);
 	            }
 	        }
+	    	lock (GameLocalNet.LocalMess)//接收线程也在加入
 	    	if (GameLocalNet.LocalMess.Count > 1)
 	        {
 	            for(int mess = 1; mess < GameLocalNet.LocalMess.Count; mess++)
