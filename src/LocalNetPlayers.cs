@@ -7,21 +7,21 @@ public class LocalNetPlayers : MonoBehaviour
     /// <summary>
     /// 玩家位置信息X
     /// </summary>
-    public static float X = 0f;
+    public float X = 0f;
     /// <summary>
     /// 玩家位置信息Y
     /// </summary>
-    public static float Y = 0f;
+    public float Y = 0f;
     /// <summary>
     /// 玩家位置信息Z
     /// </summary>
-    public static float Z = 0f;
+    public float Z = 0f;
     /// <summary>
     /// 玩家状态信息，1/2/3状态，正常
     /// </summary>
-    public static int A = 0;
-    private static int Count = 0;
-    private static string message = null;
+    public int A = 0;
+    private int Count = 0;
+    private string message = null;
     private static string message1;
     /// <summary>
     /// 接收网络信息
@@ -34,32 +34,32 @@ public class LocalNetPlayers : MonoBehaviour
     /// <summary>
     /// 状态记录器，记录玩家身体状态
     /// </summary>
-    private static int i = 0;
-    public static int I { get => i; set => i = value; }
+    private int i = 0;
+    public int I { get => i; set => i = value; }
     /// <summary>
     /// 状态记录器，记录玩家附加状态
     /// </summary>
-    private static int mI = 0;
-    public static int MI { get => mI; set => mI = value; }
+    private int mI = 0;
+    public int MI { get => mI; set => mI = value; }
 
     public int MI1 { get => mI; set => mI = value; }
 
     /// <summary>
     /// 状态记录器，记录玩家行动状态
     /// </summary>
-    private static int ju = 0;
-    public static int Ju { get => ju; set => ju = value; }
+    private int ju = 0;
+    public int Ju { get => ju; set => ju = value; }
 
     /// <summary>
     /// 增加定向
     /// </summary>
-    private static int rO = 0;
-    public static int RO { get => rO; set => rO = value; }
+    private int rO = 0;
+    public int RO { get => rO; set => rO = value; }
     /// <summary>
     /// 生命
     /// </summary>
-    private static int li;
-    public static int Li { get => li; set { if (value > 9999 || value < 0) { value = 100; }; li = value; } }
+    private int li;
+    public int Li { get => li; set { if (value > 9999 || value < 0) { value = 100; }; li = value; } }
 
     public int A1 { get => A; set => A = value; }
 

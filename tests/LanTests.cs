@@ -156,6 +156,30 @@ namespace Tests
                 Assert.False(guest.Logged("at UDPServer.FixedUpdate", 1));
             }
         }
+
+        [Fact]
+        public void WithThreePlayersEachOtherHeroShowsItsOwnPlayer()
+        {
+            using (var host = new Instance("127.0.0.2", "127.0.0.3"))
+            using (var guest = new Instance("127.0.0.3", "127.0.0.2"))
+            using (var third = new Instance("127.0.0.4", "127.0.0.2"))
+            {
+                LanTests.OpenRoom(host, guest);
+                LanTests.Join(host, guest);
+                third.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2", "wait 60",
+                    "type InputFieldLocalIP 127.0.0.2", "type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
+                Assert.True(host.Shows("TextLocalPlayerIP3: \"127.0.0.4\""));
+                host.Run("click ButtonStartLocalNetServer");
+                Assert.True(third.Shows("scene: Main1"));
+
+                // The joiner walks while the host and the third player stand.
+                guest.Run("click ButtonSet", "set DropdownKeyModel 1", "click PanelSet", "key D 600");
+                Assert.True(host.Shows(screen => screen.Contains("\nP2: animation 走路") && screen.Contains("\nP3: animation 站立")));
+                Assert.True(third.Shows(screen => screen.Contains("\nP1: animation 站立") && screen.Contains("\nP2: animation 走路")));
+                // The host sends the players' states while their messages come in.
+                Assert.False(host.Logged("Collection was modified", 1));
+            }
+        }
     }
 
     public class LanRoomStateTests
