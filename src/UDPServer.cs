@@ -163,6 +163,7 @@ public class UDPServer : MonoBehaviour
                 IPEndPoint sendObjS = new IPEndPoint(ipAddressS, 10630);
                 string message = Encoding.UTF8.GetString(data);
                 Debug.Log(epSender + sendObjS.ToString() + ":" + message);
+                lock (RoomPlayerState)//主线程同时在发送和重置
                 if (RoomState == 1)//大厅作为服务端
                 {
                     Debug.Log("作为服务端");
@@ -243,7 +244,7 @@ public class UDPServer : MonoBehaviour
                         {
                             if (message.Substring(6, 1) == "2")
                             {
-                                if (ipAddressS.ToString() == RoomPlayerState[2])
+                                if (RoomPlayerState.ContainsKey(2) && ipAddressS.ToString() == RoomPlayerState[2])
                                 {
                                     RoomPlayerState.Remove(2);
                                     LocalData.IPP2 = "";
@@ -251,7 +252,7 @@ public class UDPServer : MonoBehaviour
                             }
                             else if (message.Substring(6, 1) == "3")
                             {
-                                if (ipAddressS.ToString() == RoomPlayerState[3])
+                                if (RoomPlayerState.ContainsKey(3) && ipAddressS.ToString() == RoomPlayerState[3])
                                 {
                                     RoomPlayerState.Remove(3);
                                     LocalData.IPP3 = "";
@@ -259,7 +260,7 @@ public class UDPServer : MonoBehaviour
                             }
                             else if (message.Substring(6, 1) == "4")
                             {
-                                if (ipAddressS.ToString() == RoomPlayerState[4])
+                                if (RoomPlayerState.ContainsKey(4) && ipAddressS.ToString() == RoomPlayerState[4])
                                 {
                                     RoomPlayerState.Remove(4);
                                     LocalData.IPP4 = "";
@@ -375,6 +376,7 @@ public class UDPServer : MonoBehaviour
     public void SendAllPlayer(string message)
     {
         Dictionary<int, string>.ValueCollection valueCol = RoomPlayerState.Values;
+        lock (RoomPlayerState)//接收线程也在加入
         if (valueCol.Count > 0)
         {
             foreach (string v in valueCol)
@@ -393,6 +395,7 @@ public class UDPServer : MonoBehaviour
     /// <param name="i">第i个角色</param>
     public void ClosePlayer(int i)
     {
+        lock (RoomPlayerState)
         if (RoomPlayerState.ContainsKey(i))
         {
             RoomPlayerState.Remove(i);
@@ -430,25 +433,28 @@ public class UDPServer : MonoBehaviour
         RoomPasswordNumber = 0;
         RoomName = "";
         RoomIP = new IPEndPoint(IPAddress.Any, 10630).Address.ToString();
-        if (RoomPlayerState.ContainsKey(1))
+        lock (RoomPlayerState)
         {
-            RoomPlayerState[1] = "";
-        }
-        else
-        {
-            RoomPlayerState.Add(1, "");
-        }
-        if (RoomPlayerState.ContainsKey(2))
-        {
-            RoomPlayerState.Remove(2);
-        }
-        if (RoomPlayerState.ContainsKey(3))
-        {
-            RoomPlayerState.Remove(3);
-        }
-        if (RoomPlayerState.ContainsKey(4))
-        {
-            RoomPlayerState.Remove(4);
+            if (RoomPlayerState.ContainsKey(1))
+            {
+                RoomPlayerState[1] = "";
+            }
+            else
+            {
+                RoomPlayerState.Add(1, "");
+            }
+            if (RoomPlayerState.ContainsKey(2))
+            {
+                RoomPlayerState.Remove(2);
+            }
+            if (RoomPlayerState.ContainsKey(3))
+            {
+                RoomPlayerState.Remove(3);
+            }
+            if (RoomPlayerState.ContainsKey(4))
+            {
+                RoomPlayerState.Remove(4);
+            }
         }
         LocalData.IPP1 = "";
         LocalData.IPP2 = "";

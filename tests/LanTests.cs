@@ -210,5 +210,41 @@ namespace Tests
                 Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.3\r\n", guest.Save("LocalNetData.txt"));
             }
         }
+
+        [Fact]
+        public void ALeaveSentAsThePlayerIsKickedLeavesTheRoomOpen()
+        {
+            // The joiner is played here, on its UDP port: it leaves just as the host kicks it, then joins again.
+            using (var player = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            using (var host = new Instance("127.0.0.2", "127.0.0.3"))
+            {
+                player.Bind(new IPEndPoint(IPAddress.Parse("127.0.0.3"), 10630));
+                player.ReceiveTimeout = 1000;
+                var to = new IPEndPoint(IPAddress.Parse("127.0.0.2"), 10630);
+                Action<string> send = m => player.SendTo(Encoding.UTF8.GetBytes(m), to);
+                Func<string, bool> heard = start =>
+                {
+                    for (var end = DateTime.UtcNow.AddSeconds(20); DateTime.UtcNow < end;)
+                    {
+                        var buffer = new byte[256];
+                        EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                        try { player.ReceiveFrom(buffer, ref from); } catch (SocketException) { continue; }
+                        if (Encoding.UTF8.GetString(buffer).StartsWith(start)) return true;
+                    }
+                    return false;
+                };
+                host.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2",
+                    "type InputFieldLocalServerName abc", "click ButtonStartServer");
+                Assert.True(host.Shows("TextLocalPlayerIP1: \"127.0.0.2\""));
+                send("SIWJOIN");
+                Assert.True(heard("RoomPlayer2"));
+                host.Run("click ButtonLocalPlayerX2");
+                Assert.True(heard("END"));
+                send("SIWEnd2");
+                send("SIWJOIN");
+                Assert.True(heard("RoomPlayer2"));
+                Assert.True(host.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
+            }
+        }
     }
 }
