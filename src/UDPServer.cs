@@ -142,8 +142,8 @@ public class UDPServer : MonoBehaviour
         catch (Exception e)
         {
             Debug.Log("Socket绑定:" + sendObj+e);
-            socket = NetSocket;
-            NetSocket.Bind(sendObj);
+            socket.Close();
+            socket = NetSocket;//上次的监听仍绑着这个端口，沿用它
         }
         Debug.Log("Udp服务打开");
         EndPoint epSender = new IPEndPoint(IPAddress.Any, 0);
