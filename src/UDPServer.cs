@@ -355,6 +355,7 @@ public class UDPServer : MonoBehaviour
                 IPEndPoint udpS2 = new IPEndPoint(IPAddress.Parse(IPAddress.Broadcast.ToString()), 10630);///广播地址
                 byte[] bytes = Encoding.UTF8.GetBytes(message);
                 udpC.Send(bytes, bytes.Length, udpS2);//通过该udpC实例向指定地址发送广播消息
+                udpC.Close();
             }
             else
             {
