@@ -22,14 +22,14 @@ public class CurrentIP : MonoBehaviour
             var adrList = Dns.GetHostEntry(Dns.GetHostName());
             for (int i = 0; i < adrList.AddressList.Length; i++)
             {
-                // An IPv4 entry at index 0 is skipped at first; from index 1 on, the inner loop
-                // rescans from 0, so any IPv4 address still gets returned.
+                // An IPv4 entry at index 0 is skipped at first; from index 1 on, or at once when it is
+                // the only entry, the inner loop rescans from 0, so any IPv4 address still gets returned.
                 if (adrList.AddressList[i].AddressFamily == AddressFamily.InterNetwork && i != 0)
                 {
                     return adrList.AddressList[i].ToString();
                 }
 
-                if (i > 0)
+                if (i > 0 || adrList.AddressList.Length == 1)
                 {
                     for (int k = 0; k < adrList.AddressList.Length; k++)
                     {
