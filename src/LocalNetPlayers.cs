@@ -373,7 +373,7 @@ public class LocalNetPlayers : MonoBehaviour
     }
     private bool RightMove()//右移动
     {
-        PlayerContainer.transform.Translate(Vector3.left * MoveSpead * (1f / 50f), 0);
+        PlayerContainer.transform.Translate(Vector3.right * MoveSpead * (1f / 50f), 0);
         return true;
     }
 }
