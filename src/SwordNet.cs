@@ -64,7 +64,7 @@ public class SwordNet : MonoBehaviour
             {
                 if (PlayerMore.GetComponent<LocalNetPlayers>().MI1 == 3 || PlayerMore.GetComponent<LocalNetPlayers>().MI1 == 4)
                 {
-                    GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().LifeReduction(PlayerCon.GetComponent<LocalNetPlayers>().A1);
+                    GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().LifeReduction(PlayerMore.GetComponent<LocalNetPlayers>().A1);
                     GameObject.Find("Main Camera").GetComponent<PlayerCamera>().CameraShakeUD(1);
                 }
             }
