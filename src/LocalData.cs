@@ -121,7 +121,7 @@ public class LocalData : MonoBehaviour
         {
             // Files live in a Data folder under persistentDataPath. Only FileNotFoundException is
             // caught, so other IO errors propagate.
-            StreamWriter StreamW = new StreamWriter(new FileStream(Application.persistentDataPath + "/Data/" + Path, FileMode.OpenOrCreate));
+            StreamWriter StreamW = new StreamWriter(new FileStream(Application.persistentDataPath + "/Data/" + Path, FileMode.Create));
             StreamW.Write(information);
             StreamW.Close();
             StreamW.Dispose();
