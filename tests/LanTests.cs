@@ -156,6 +156,30 @@ namespace Tests
                 Assert.False(guest.Logged("at UDPServer.FixedUpdate", 1));
             }
         }
+
+        [Fact]
+        public void WithThreePlayersEachOtherHeroShowsItsOwnPlayer()
+        {
+            using (var host = new Instance("127.0.0.2", "127.0.0.3"))
+            using (var guest = new Instance("127.0.0.3", "127.0.0.2"))
+            using (var third = new Instance("127.0.0.4", "127.0.0.2"))
+            {
+                LanTests.OpenRoom(host, guest);
+                LanTests.Join(host, guest);
+                third.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2", "wait 60",
+                    "type InputFieldLocalIP 127.0.0.2", "type InputFieldLocalPassword 12", "click ButtonLocalJoinServer");
+                Assert.True(host.Shows("TextLocalPlayerIP3: \"127.0.0.4\""));
+                host.Run("click ButtonStartLocalNetServer");
+                Assert.True(third.Shows("scene: Main1"));
+
+                // The joiner walks while the host and the third player stand.
+                guest.Run("click ButtonSet", "set DropdownKeyModel 1", "click PanelSet", "key D 600");
+                Assert.True(host.Shows(screen => screen.Contains("\nP2: animation 走路") && screen.Contains("\nP3: animation 站立")));
+                Assert.True(third.Shows(screen => screen.Contains("\nP1: animation 站立") && screen.Contains("\nP2: animation 走路")));
+                // The host sends the players' states while their messages come in.
+                Assert.False(host.Logged("Collection was modified", 1));
+            }
+        }
     }
 
     public class LanRoomStateTests
@@ -184,6 +208,42 @@ namespace Tests
                 send("StartGame");
                 Assert.True(guest.Shows("scene: Main1"));
                 Assert.Equal("10000\r\n127.0.0.2\r\n127.0.0.3\r\n\r\n\r\n127.0.0.3\r\n", guest.Save("LocalNetData.txt"));
+            }
+        }
+
+        [Fact]
+        public void ALeaveSentAsThePlayerIsKickedLeavesTheRoomOpen()
+        {
+            // The joiner is played here, on its UDP port: it leaves just as the host kicks it, then joins again.
+            using (var player = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            using (var host = new Instance("127.0.0.2", "127.0.0.3"))
+            {
+                player.Bind(new IPEndPoint(IPAddress.Parse("127.0.0.3"), 10630));
+                player.ReceiveTimeout = 1000;
+                var to = new IPEndPoint(IPAddress.Parse("127.0.0.2"), 10630);
+                Action<string> send = m => player.SendTo(Encoding.UTF8.GetBytes(m), to);
+                Func<string, bool> heard = start =>
+                {
+                    for (var end = DateTime.UtcNow.AddSeconds(20); DateTime.UtcNow < end;)
+                    {
+                        var buffer = new byte[256];
+                        EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                        try { player.ReceiveFrom(buffer, ref from); } catch (SocketException) { continue; }
+                        if (Encoding.UTF8.GetString(buffer).StartsWith(start)) return true;
+                    }
+                    return false;
+                };
+                host.Run("wait 130", "click Multiple Player G", "click ButtonMultiplePlayer2",
+                    "type InputFieldLocalServerName abc", "click ButtonStartServer");
+                Assert.True(host.Shows("TextLocalPlayerIP1: \"127.0.0.2\""));
+                send("SIWJOIN");
+                Assert.True(heard("RoomPlayer2"));
+                host.Run("click ButtonLocalPlayerX2");
+                Assert.True(heard("END"));
+                send("SIWEnd2");
+                send("SIWJOIN");
+                Assert.True(heard("RoomPlayer2"));
+                Assert.True(host.Shows("TextLocalPlayerIP2: \"127.0.0.3\""));
             }
         }
     }
