@@ -36,7 +36,7 @@ public class TextMessage : Languages
 	        {
 	            // Index 0 of each queue is never shown; items from index 2 onward are read while
 	            // index 1 is removed.
-	            for(int mess = 1; mess < GameNetWork.Mess.Count;mess++)
+	            for(int mess = 1; mess + 1 < GameNetWork.Mess.Count;mess++)
 	            {
 	            	MessageUpdate(GameNetWork.Mess[mess+1].ToString());
 	                GameNetWork.Mess.RemoveRange(1,1);
@@ -44,7 +44,7 @@ public class TextMessage : Languages
 	        }
 	    	if (GameLocalNet.LocalMess.Count > 1)
 	        {
-	            for(int mess = 1; mess < GameLocalNet.LocalMess.Count; mess++)
+	            for(int mess = 1; mess + 1 < GameLocalNet.LocalMess.Count; mess++)
 	            {
 	            	MessageUpdate(GameLocalNet.LocalMess[mess+1].ToString());
 	                GameLocalNet.LocalMess.RemoveRange(1,1);

@@ -114,7 +114,7 @@ namespace Tests
         public void WhenTheServerStopsThePlayerIsToldAndSentBackToTheMenu()
         {
             using (var server = Server(out int port))
-            using (var a = Game("Ann", port, server))
+            using (var a = LogIn(new Instance("127.0.0.2", "127.0.0.3").Run("wait 130"), "Ann", port, server))
             {
                 Assert.NotNull(a.Screen(l => l == "scene: Main1"));
                 server.Stop();
@@ -122,6 +122,12 @@ namespace Tests
                 Assert.NotNull(seen);
                 Assert.Contains("TextMessage1: \"掉出连接", seen);
                 Assert.NotNull(a.Screen(l => l == "scene: StartScene", 10));
+                // A LAN game of its own afterwards shows its chat line, whatever the online game left in its queue.
+                a.Run("click Multiple Player G", "click ButtonMultiplePlayer2", "type InputFieldLocalServerName abc",
+                    "click ButtonStartServer", "wait 30", "click ButtonStartLocalNetServer");
+                Assert.NotNull(a.Screen(l => l == "scene: Main1"));
+                Chat(a, "hi");
+                Assert.NotNull(a.Screen(Said("P1:hi")));
             }
         }
     }
