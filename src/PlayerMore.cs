@@ -471,7 +471,7 @@ public class PlayerMore : MonoBehaviour
             // Every 3001 physics steps the stored message is compared with the last snapshot. If
             // no new message arrived in that time, the player entry is removed and the object
             // destroyed. The counters are static, so one check covers all remote players.
-            if (oldMessage == message1)//对比没有变化
+            if (object.ReferenceEquals(oldMessage, message1))//对比没有变化: 每条收到的消息都是新的字符串, 内容相同也算新消息
             {
                 //如果存在数据则在数据管理中摧毁该玩家
                 if (GameNetWork.PlayerData.ContainsKey(PlayerContainer.name.Substring

@@ -130,5 +130,18 @@ namespace Tests
                 Assert.NotNull(a.Screen(Said("P1:hi")));
             }
         }
+
+        [Fact]
+        public void APlayerWhoStandsStillStaysInTheOthersGame()
+        {
+            using (var server = Server(out int port))
+            using (var a = Game("Ann", port, server))
+            using (var b = Game("Bob", port, server))
+            {
+                Assert.NotNull(a.Screen(Avatar("Bob")));
+                // Bob stands still for longer than the minute after which an avatar whose state stopped coming is removed.
+                Assert.False(a.Shows(screen => screen.Contains("\nPlayers: ") && !screen.Split('\n').Any(Avatar("Bob")), 75));
+            }
+        }
     }
 }
