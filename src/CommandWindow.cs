@@ -88,7 +88,7 @@ public class CommandWindow : MonoBehaviour
             else if (DataSet.NetState == "Y")//服务器状态
             {
                 // The "Hi" prefix is added to every outgoing chat line.
-                GameNetWork.MyTextMessage.Add("Hi" + strInput);//获取输入文本并加入发送队列
+                lock (GameNetWork.MyTextMessage) GameNetWork.MyTextMessage.Add("Hi" + strInput);//获取输入文本并加入发送队列
             }
             else//局域网
             {

@@ -22,7 +22,7 @@ public class ExitGame : Data
         // connection.
         if(DataSet.NetState == "Y")
         {
-            GameNetWork.MyTextMessage.Add(EN + DataSet.UserName);
+            lock (GameNetWork.MyTextMessage) GameNetWork.MyTextMessage.Add(EN + DataSet.UserName);
             GameNetWork.GameNetWorkAbort();
         }
         if (DataSet.NetState == "l" || DataSet.NetState == "L")
@@ -127,7 +127,7 @@ public class ExitGame : Data
     );
 
         // The success message is queued even if a write was caught as failed.
-        GameNetWork.MessageBox.Add("保存成功");
+        lock (GameNetWork.MessageBox) GameNetWork.MessageBox.Add("保存成功");
     }
 
 }

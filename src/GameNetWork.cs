@@ -102,7 +102,7 @@ public class GameNetWork : MonoBehaviour
             {
                 string S = DataSet.LoginMethod + "X" + (DataSet.UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13) + "XY" + (DataSet.Password + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18) + "KS" +(DataSet.Account+90000000000).ToString().Substring(1, 10) ?? "";
 
-                MyTextMessage.Add(S);
+                lock (MyTextMessage) MyTextMessage.Add(S);
             
 
             }
@@ -123,6 +123,7 @@ public class GameNetWork : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        lock (MessageBox)
         if (MessageBox.Count > 1)
         {
             GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(MessageBox[1].ToString());
@@ -183,11 +184,12 @@ public class GameNetWork : MonoBehaviour
                         {
                             string StringRec2 = StringRec.Substring(2).Replace(" ", "");
                             Debug.Log("截取到Hi信息");
+                            lock (Mess)
                             if (Mess.Count < 1)
                             {
                                 Mess.Add("连接成功XyKs");
                             }
-                            Mess.Add(StringRec2);
+                            lock (Mess) Mess.Add(StringRec2);
 
                         }
                         else
@@ -196,6 +198,7 @@ public class GameNetWork : MonoBehaviour
                             {
                                 try
                                 {
+                                    lock (PlayerData)
                                     if (PlayerData.ContainsKey(StringRec.Substring(2, 13)))
                                     {
                                         PlayerData[StringRec.Substring(2, 13)] = StringRec.Substring(16);
@@ -226,7 +229,7 @@ public class GameNetWork : MonoBehaviour
                             {
                                 try
                                 {
-                                    MessageBox.Add(StringRec.Substring(2));//传入系统伤害信息
+                                    lock (MessageBox) MessageBox.Add(StringRec.Substring(2));//传入系统伤害信息
                                 }
                                 catch
                                 {
@@ -274,13 +277,14 @@ public class GameNetWork : MonoBehaviour
             if (MyMessage.Count > 1)
             {
 
-                string indata = MyMessage[1].ToString();
+                string indata;
+                lock (MyMessage) indata = MyMessage[1].ToString();
                 
                 
                 try
                 {
 
-                    myMessage.RemoveRange(1, 1);
+                    lock (MyMessage) myMessage.RemoveRange(1, 1);
 
                 }
                 catch
@@ -320,7 +324,7 @@ public class GameNetWork : MonoBehaviour
         try
         {
             GameObject.Find("TextMessage1").GetComponent<TextMessage>().MessageUpdate("掉出连接");
-            MessageBox.Add("您已掉出连接!");
+            lock (MessageBox) MessageBox.Add("您已掉出连接!");
             GameObject.Find("GameObject").GetComponent<Data>().GameNetLose();
         }
         catch

@@ -236,7 +236,7 @@ public class PlayerA : Data
                            "S" + (Math.Round(Z1, 2) * 100).ToString() +
                            "A" + (90000 + PW).ToString().Substring(1) +
                            "E";//用于显示的一条消息
-                GameNetWork.MyMessage.Add(a);
+                lock (GameNetWork.MyMessage) GameNetWork.MyMessage.Add(a);
             }
             SendMessageICount++;
         }

@@ -357,6 +357,7 @@ public class PlayerMore : MonoBehaviour
             String Message0 = null;//     收到的消息
             try             // 玩家消息更新 【"PlayerData.TryGetValue" 非实物化问题抛出的异常；但这种方法有效】
             {
+                lock (GameNetWork.PlayerData)
                 GameNetWork.PlayerData.TryGetValue(PlayerContainer.name.Substring
                                                     (0,
                                                      13), 
@@ -474,6 +475,7 @@ public class PlayerMore : MonoBehaviour
             if (object.ReferenceEquals(oldMessage, message1))//对比没有变化: 每条收到的消息都是新的字符串, 内容相同也算新消息
             {
                 //如果存在数据则在数据管理中摧毁该玩家
+                lock (GameNetWork.PlayerData)
                 if (GameNetWork.PlayerData.ContainsKey(PlayerContainer.name.Substring
                                                       (0, 13)))
                 {

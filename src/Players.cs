@@ -34,6 +34,7 @@ public class Players : MonoBehaviour
         i++;
         if (i == 1)
         {
+            lock (GameNetWork.PlayerData)
             if (GameNetWork.PlayerData.Count > 0)
             {
                 Dictionary<string, string>.KeyCollection PlayerDataKey = GameNetWork.PlayerData.Keys;
@@ -81,7 +82,7 @@ public class Players : MonoBehaviour
                 }
                 catch
                 {}
-                GameNetWork.PlayerData.Remove(endPlayerName);
+                lock (GameNetWork.PlayerData) GameNetWork.PlayerData.Remove(endPlayerName);
             }
             
         }

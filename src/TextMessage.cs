@@ -32,6 +32,7 @@ public class TextMessage : Languages
     void Update()
     {
         try{
+	        lock (GameNetWork.Mess)
 	        if (GameNetWork.Mess.Count > 1)
 	        {
 	            // Index 0 of each queue is never shown; items from index 2 onward are read while
