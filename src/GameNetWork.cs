@@ -120,9 +120,16 @@ public class GameNetWork : MonoBehaviour
     static ArrayList messageBox = new ArrayList { "Xyks" };
     public static ArrayList MessageBox { get => messageBox; set => messageBox = value; }
 
+    static volatile bool netLose = false;//接收线程断开时由主线程的Update处理掉线
+
     // Update is called once per frame
     void Update()
     {
+        if (netLose)
+        {
+            netLose = false;
+            GameNetLose();
+        }
         lock (MessageBox)
         if (MessageBox.Count > 1)
         {
@@ -142,7 +149,7 @@ public class GameNetWork : MonoBehaviour
                 try
                 {
                     threadclient1.Abort();
-                    GameNetLose();
+                    netLose = true;
                     break;
                 }
                 catch
@@ -249,11 +256,15 @@ public class GameNetWork : MonoBehaviour
                     }
                 }
             }
+            catch (ThreadAbortException)
+            {
+                //GameNetWorkAbort: 主动离开, 不算掉线
+            }
             catch
             {
 
                 threadclient1.Abort();
-                GameNetLose();
+                netLose = true;
                 break;
             }
         }

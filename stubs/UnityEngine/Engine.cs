@@ -143,7 +143,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A timer; a script's own thread may set one (GameNetWork's receiver), so the list is locked.</summary>
+        /// <summary>A timer; a script's own thread may set one, so the list is locked.</summary>
         internal static void Schedule(float delay, Action act, Object owner, string method = null, float repeat = -1)
         {
             lock (timers) timers.Add(new Timer { due = Time.time + delay, act = act, owner = owner, method = method, repeat = repeat });
