@@ -47,11 +47,13 @@ public class GameNetWork : MonoBehaviour
     {
         try
         {
-            tcpClient.Send(System.Text.Encoding.UTF8.GetBytes("EN" + "\r\n"));
             ThreadClient.Abort();
+            threadclient1.Abort();
             PlayerData.Clear();
             Mess.Clear();
             MyMessage.Clear();
+            tcpClient.Send(System.Text.Encoding.UTF8.GetBytes("EN" + "\r\n"));//连接已断开时照样中止线程并清空数据
+            tcpClient.Close();
         }
         catch (System.Exception ex)
         {
