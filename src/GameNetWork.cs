@@ -180,9 +180,9 @@ public class GameNetWork : MonoBehaviour
                     }
                     else
                     {
-                        if (sb.Length > 128)
+                        if (sb.Length > 128 || sb.Length < 2)
                         {
-                            sb.Clear();//丢弃过长的一行, 接着读下一行
+                            sb.Clear();//丢弃过长或不足两个字符的一行, 接着读下一行
                             i += 2;
                             continue;
                         }
