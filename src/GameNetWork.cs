@@ -47,11 +47,13 @@ public class GameNetWork : MonoBehaviour
     {
         try
         {
-            tcpClient.Send(System.Text.Encoding.UTF8.GetBytes("EN" + "\r\n"));
             ThreadClient.Abort();
+            threadclient1.Abort();
             PlayerData.Clear();
             Mess.Clear();
             MyMessage.Clear();
+            tcpClient.Send(System.Text.Encoding.UTF8.GetBytes("EN" + "\r\n"));//连接已断开时照样中止线程并清空数据
+            tcpClient.Close();
         }
         catch (System.Exception ex)
         {
@@ -102,7 +104,7 @@ public class GameNetWork : MonoBehaviour
             {
                 string S = DataSet.LoginMethod + "X" + (DataSet.UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13) + "XY" + (DataSet.Password + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18) + "KS" +(DataSet.Account+90000000000).ToString().Substring(1, 10) ?? "";
 
-                MyTextMessage.Add(S);
+                lock (MyTextMessage) MyTextMessage.Add(S);
             
 
             }
@@ -120,9 +122,17 @@ public class GameNetWork : MonoBehaviour
     static ArrayList messageBox = new ArrayList { "Xyks" };
     public static ArrayList MessageBox { get => messageBox; set => messageBox = value; }
 
+    static volatile bool netLose = false;//接收线程断开时由主线程的Update处理掉线
+
     // Update is called once per frame
     void Update()
     {
+        if (netLose)
+        {
+            netLose = false;
+            GameNetLose();
+        }
+        lock (MessageBox)
         if (MessageBox.Count > 1)
         {
             GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(MessageBox[1].ToString());
@@ -141,7 +151,7 @@ public class GameNetWork : MonoBehaviour
                 try
                 {
                     threadclient1.Abort();
-                    GameNetLose();
+                    netLose = true;
                     break;
                 }
                 catch
@@ -170,9 +180,9 @@ public class GameNetWork : MonoBehaviour
                     }
                     else
                     {
-                        if (sb.Length > 128)
+                        if (sb.Length > 128 || sb.Length < 2)
                         {
-                            sb.Clear();//丢弃过长的一行, 接着读下一行
+                            sb.Clear();//丢弃过长或不足两个字符的一行, 接着读下一行
                             i += 2;
                             continue;
                         }
@@ -183,11 +193,12 @@ public class GameNetWork : MonoBehaviour
                         {
                             string StringRec2 = StringRec.Substring(2).Replace(" ", "");
                             Debug.Log("截取到Hi信息");
+                            lock (Mess)
                             if (Mess.Count < 1)
                             {
                                 Mess.Add("连接成功XyKs");
                             }
-                            Mess.Add(StringRec2);
+                            lock (Mess) Mess.Add(StringRec2);
 
                         }
                         else
@@ -196,6 +207,7 @@ public class GameNetWork : MonoBehaviour
                             {
                                 try
                                 {
+                                    lock (PlayerData)
                                     if (PlayerData.ContainsKey(StringRec.Substring(2, 13)))
                                     {
                                         PlayerData[StringRec.Substring(2, 13)] = StringRec.Substring(16);
@@ -226,7 +238,7 @@ public class GameNetWork : MonoBehaviour
                             {
                                 try
                                 {
-                                    MessageBox.Add(StringRec.Substring(2));//传入系统伤害信息
+                                    lock (MessageBox) MessageBox.Add(StringRec.Substring(2));//传入系统伤害信息
                                 }
                                 catch
                                 {
@@ -246,11 +258,15 @@ public class GameNetWork : MonoBehaviour
                     }
                 }
             }
+            catch (ThreadAbortException)
+            {
+                //GameNetWorkAbort: 主动离开, 不算掉线
+            }
             catch
             {
 
                 threadclient1.Abort();
-                GameNetLose();
+                netLose = true;
                 break;
             }
         }
@@ -274,13 +290,14 @@ public class GameNetWork : MonoBehaviour
             if (MyMessage.Count > 1)
             {
 
-                string indata = MyMessage[1].ToString();
+                string indata;
+                lock (MyMessage) indata = MyMessage[1].ToString();
                 
                 
                 try
                 {
 
-                    myMessage.RemoveRange(1, 1);
+                    lock (MyMessage) myMessage.RemoveRange(1, 1);
 
                 }
                 catch
@@ -320,7 +337,7 @@ public class GameNetWork : MonoBehaviour
         try
         {
             GameObject.Find("TextMessage1").GetComponent<TextMessage>().MessageUpdate("掉出连接");
-            MessageBox.Add("您已掉出连接!");
+            lock (MessageBox) MessageBox.Add("您已掉出连接!");
             GameObject.Find("GameObject").GetComponent<Data>().GameNetLose();
         }
         catch
