@@ -368,7 +368,7 @@ public class FishSwim : MonoBehaviour
             // name.
             if (DataSet.NetState == "l" || DataSet.NetState == "L")
             {
-                GameLocalNet.MonsterLocal.Remove(this.gameObject.name);
+                lock (GameLocalNet.MonsterLocal) GameLocalNet.MonsterLocal.Remove(this.gameObject.name);
             }
             Destroy(gameObject);
         }

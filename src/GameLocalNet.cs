@@ -554,6 +554,7 @@ public class GameLocalNet : MonoBehaviour
     static void MonsterMesV(string str)
     {
 
+        lock (MonsterLocal)//主线程同时在遍历和移除
         for (int i = 0; i < str.Length; i++)
         {
             if (str.Substring(i, 1) == "$")

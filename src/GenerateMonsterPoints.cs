@@ -84,6 +84,7 @@ public class GenerateMonsterPoints : MonoBehaviour
     private void MonsterTest() {
         // A key is rebuilt when its type prefix matches and no object with that name exists. Each
         // match replaces monsterClone, so one pass can create several objects.
+        lock (GameLocalNet.MonsterLocal)//接收线程也在加入
         foreach (string key in GameLocalNet.MonsterLocal.Keys)
         {
             switch (monster.name) {

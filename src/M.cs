@@ -306,7 +306,7 @@ public class M : MonoBehaviour
             if (DataSet.NetState == "l" || DataSet.NetState == "L")
             {
                 // Removing the shared entry stops other peers from replaying a dead monster.
-                GameLocalNet.MonsterLocal.Remove(this.gameObject.name);
+                lock (GameLocalNet.MonsterLocal) GameLocalNet.MonsterLocal.Remove(this.gameObject.name);
             }
             Destroy(this.gameObject);
         }

@@ -336,7 +336,7 @@ public class MGoblinSpear : MonoBehaviour
             YourEvil.EvilPoints += 2;
             if (DataSet.NetState == "l" || DataSet.NetState == "L")
             {
-                GameLocalNet.MonsterLocal.Remove(this.gameObject.name);
+                lock (GameLocalNet.MonsterLocal) GameLocalNet.MonsterLocal.Remove(this.gameObject.name);
             }
             Destroy(this.gameObject);
         }
