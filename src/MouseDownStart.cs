@@ -4,15 +4,15 @@ using UnityEngine.SceneManagement;
 public class MouseDownStart : MonoBehaviour
 // 鼠标点击
 {
-    private int A = 0;
-    private int I = 0;
+    private int glassState = 0;
+    private int flyInState = 0;
     public GameObject Zid;
 
 
    void Start()
     {
-        A = 1;
-        I = 1;
+        glassState = 1;
+        flyInState = 1;
         enabled = true;
         Zid.gameObject.SetActive(false);
     }
@@ -31,7 +31,7 @@ public class MouseDownStart : MonoBehaviour
                 {
                     //销毁蓝色玻璃
                     Destroy(hit.collider.gameObject);
-                    A = 2;
+                    glassState = 2;
                 }
 
                 if (hit.collider.gameObject.name == "Single Player G")
@@ -60,7 +60,7 @@ public class MouseDownStart : MonoBehaviour
             }
         }
         // 遮挡物摧毁
-        if (A == 2 && I == 1)
+        if (glassState == 2 && flyInState == 1)
         {
             if (transform.localPosition.z < -2)
             {
@@ -76,8 +76,8 @@ public class MouseDownStart : MonoBehaviour
             {
                 transform.position = new Vector3(-4,1,-2);
                 transform.rotation.Set(-2,-20,0,0);
-                I = 2;
-                Debug.Log(I);
+                flyInState = 2;
+                Debug.Log(flyInState);
             }
 
             var angleY = transform.localEulerAngles.y;
