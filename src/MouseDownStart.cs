@@ -79,9 +79,6 @@ public class MouseDownStart : MonoBehaviour
                 flyInState = 2;
                 Debug.Log(flyInState);
             }
-
-            var angleY = transform.localEulerAngles.y;
-            var angleX = transform.localEulerAngles.x;
         }
     }
 }
