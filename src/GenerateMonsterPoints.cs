@@ -47,7 +47,7 @@ public class GenerateMonsterPoints : MonoBehaviour
                         UnityEngine.Debug.Log("怪物生成点归零" + PX + "and" + PY);
                         monsterClone = Instantiate(monster, transform.position, transform.rotation);
                         monsterClone.SetActive(true);
-                        monsterClone.name = GetMonsterNmae();
+                        monsterClone.name = GetMonsterName();
                         // This 90 degree turn cancels the -90 applied by FishSwim.Start.
                         monsterClone.transform.Rotate(0, 90, 0);//怪物生成；名字。
                     }
@@ -114,9 +114,8 @@ public class GenerateMonsterPoints : MonoBehaviour
     /// Returns the first free name from 0 to 99. It returns "" when all are taken or the type is
     /// not listed.
     /// </summary>
-    private string GetMonsterNmae() {
-        string str1 = monster.name;
-        switch (str1) {
+    private string GetMonsterName() {
+        switch (monster.name) {
             case "Slime":
                 for (int i = 0; i < 100; i++)
                 {
