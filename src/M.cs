@@ -11,13 +11,13 @@ public class M : MonoBehaviour
 {
     int mLife = 10;
     int MAttack = 1;
-    private int aniiC = 1;
+    private int knockbackTicks = 1;
     public int MLife
     {
         get { return mLife; }
         set { mLife = value; }
     }
-    private int a = 0;
+    private int groundedTicks = 0;
     private int count = 0;
     public GameObject M1;
     private float PX;
@@ -25,12 +25,12 @@ public class M : MonoBehaviour
     private float MX;
     private float MY;
     private float MZ;
-    Animator ani = null;
-    private int anii = 0;
+    Animator animator = null;
+    private int knockback = 0;
  
     void Start()
     {
-        ani = this.GetComponent<Animator>();
+        animator = this.GetComponent<Animator>();
 
         // Substring(3) throws if the object name is shorter than three characters, so every
         // instance needs a name of at least that length.
@@ -73,27 +73,27 @@ public class M : MonoBehaviour
                 count++;
                 if (count > 60)
                 {
-                    // A 0.1-unit downward ray counts as grounded. Only grounded ticks advance a,
-                    // and 50 of them restart the cycle at count 0.
+                    // A 0.1-unit downward ray counts as grounded. Only grounded ticks advance
+                    // groundedTicks, and 50 of them restart the cycle at count 0.
                     if (Physics.Raycast(transform.position, Vector3.down, 0.1f))
                     {
-                        a++;
-                        ani.Play("停滞");
-                        if (a == 50)
+                        groundedTicks++;
+                        animator.Play("停滞");
+                        if (groundedTicks == 50)
                         {
                             count = 0;
-                            a = 0;
+                            groundedTicks = 0;
                         }
                     }
                     else
                     {
-                        ani.Play("下落");
+                        animator.Play("下落");
                     }
 
                 }
                 else if (count > 10)
                 {
-                    ani.Play("跳起");
+                    animator.Play("跳起");
                     if (PX > MX)
                     {
                         // Force is added on every tick from 11 to 60, so a jump is 50 pushes of
@@ -107,22 +107,22 @@ public class M : MonoBehaviour
                 }
                 else if (count > 0)
                 {
-                    ani.Play("跳起准备");
+                    animator.Play("跳起准备");
 
                 }
             }
            
 
-            // anii is set to 1 by a hit and pushes the monster away from the target each tick
-            // until aniiC reaches 100. aniiC starts at 1, so the first knockback lasts 99 ticks
-            // and later ones last 100.
-            if(anii==1)
+            // knockback is set to 1 by a hit and pushes the monster away from the target each
+            // tick until knockbackTicks reaches 100. knockbackTicks starts at 1, so the first
+            // knockback lasts 99 ticks and later ones last 100.
+            if(knockback==1)
             {
-                aniiC++;
-                if(aniiC==100)
+                knockbackTicks++;
+                if(knockbackTicks==100)
                 {
-                    aniiC = 0;
-                    anii = 0;
+                    knockbackTicks = 0;
+                    knockback = 0;
 
                 }
                 if(PX>MX)
@@ -151,27 +151,27 @@ public class M : MonoBehaviour
                     {
                         if (Physics.Raycast(transform.position, Vector3.down, 0.1f))
                         {
-                            a++;
-                            ani.Play("停滞");
+                            groundedTicks++;
+                            animator.Play("停滞");
                             // The one-letter LAni codes T, F, J and Z stand for the animation
                             // states, so the "l" side can replay them.
                             LAni = "T";
-                            if (a == 50)
+                            if (groundedTicks == 50)
                             {
                                 count = 0;
-                                a = 0;
+                                groundedTicks = 0;
                             }
                         }
                         else
                         {
-                            ani.Play("下落");
+                            animator.Play("下落");
                             LAni = "F";
                         }
 
                     }
                     else if (count > 10)
                     {
-                        ani.Play("跳起");
+                        animator.Play("跳起");
                         LAni = "J";
                         if (PX > MX)
                         {
@@ -188,19 +188,19 @@ public class M : MonoBehaviour
                     else if (count > 0)
                     {
                         LAni = "Z";
-                        ani.Play("跳起准备");
+                        animator.Play("跳起准备");
 
                     }
                 }
 
 
-                if (anii == 1)
+                if (knockback == 1)
                 {
-                    aniiC++;
-                    if (aniiC == 100)
+                    knockbackTicks++;
+                    if (knockbackTicks == 100)
                     {
-                        aniiC = 0;
-                        anii = 0;
+                        knockbackTicks = 0;
+                        knockback = 0;
 
                     }
                     if (PX > MX)
@@ -226,13 +226,13 @@ public class M : MonoBehaviour
                 switch (LAni)
                 {
                     case ("T"):
-                        ani.Play("停滞");
+                        animator.Play("停滞");
                         break;
                     case ("F"):
-                        ani.Play("下落");
+                        animator.Play("下落");
                         break;
                     case ("J"):
-                        ani.Play("跳起");
+                        animator.Play("跳起");
                         // A "J" code adds the same jump force as the host, chosen by LRL.
                         if (LRL == "R")
                         {
@@ -244,11 +244,11 @@ public class M : MonoBehaviour
                         }
                         break;
                     case ("Z"):
-                        ani.Play("跳起准备");
+                        animator.Play("跳起准备");
                         break;
                     default:break;
                 }
-                // LBB carries anii from the host; "1" replays the knockback in the LBBC direction.
+                // LBB carries knockback from the host; "1" replays the knockback in the LBBC direction.
                 switch (LBB)
                 {
                     case ("1"):
@@ -289,7 +289,7 @@ public class M : MonoBehaviour
         if (DataSet.NetState != "l")
         {
             MLife -= GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().PW;
-            anii = 1;
+            knockback = 1;
         }
         MLifeV();
     }
@@ -360,7 +360,7 @@ public class M : MonoBehaviour
 
     private void LocalDataAdd()
     {
-        LBB = anii.ToString();
+        LBB = knockback.ToString();
         // Example: life 10, codes T, R, 0, R, position (1.25, -3.5, 0) and attack 2 give
         // "10XTR0RY1.25K-3.5S0A2E". The parser expects exactly one character for each of the four
         // codes.
@@ -395,11 +395,11 @@ public class M : MonoBehaviour
                 }
                 else if (localString.Substring(i, 1) == "Y")
                 {
-                    string l = localString.Substring(index, i - index);
-                    LAni = l.Substring(0, 1);
-                    LRL = l.Substring(1, 1);
-                    LBB = l.Substring(2, 1);
-                    LBBC = l.Substring(3, 1);
+                    string codes = localString.Substring(index, i - index);
+                    LAni = codes.Substring(0, 1);
+                    LRL = codes.Substring(1, 1);
+                    LBB = codes.Substring(2, 1);
+                    LBBC = codes.Substring(3, 1);
 
                     index = i + 1;
                 }
@@ -525,28 +525,28 @@ public class M : MonoBehaviour
     {
         WhenMHit();
         MLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
         MLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
         MLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
         MLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
 
