@@ -15,7 +15,7 @@ public class MGoblinSpear : MonoBehaviour
         get { return mLife; }
         set { mLife = value; }
     }
-    private int a = 0;
+    private int phaseTicks = 0;
     private int count = 0;
     public GameObject M1;
     private float PX;
@@ -23,14 +23,14 @@ public class MGoblinSpear : MonoBehaviour
     private float MX;
     private float MY;
     private float MZ;
-    Animator ani = null;
-    private int anii = 0;
-    private int aniiC = 0;
+    Animator animator = null;
+    private int knockback = 0;
+    private int knockbackTicks = 0;
     void Start()
     {
         
 
-        ani =this.GetComponent<Animator>();
+        animator =this.GetComponent<Animator>();
 
         switch (this.name.Substring(3))
         {
@@ -91,8 +91,8 @@ public class MGoblinSpear : MonoBehaviour
                         this.transform.Rotate(0, 180, 0);
                     }
                 }
-                // Within 2 units it creeps at 0.5 units/s and runs a cycle of a: 0 to 79 attack,
-                // 80 to 99 transition, 100 to 149 stand, then a restarts at 0.
+                // Within 2 units it creeps at 0.5 units/s and runs a cycle of phaseTicks: 0 to 79
+                // attack, 80 to 99 transition, 100 to 149 stand, then phaseTicks restarts at 0.
                 if ( PX<MX+2 && PX>MX-2)
                 {
                     if(PX<MX)
@@ -103,34 +103,34 @@ public class MGoblinSpear : MonoBehaviour
                     {
                         this.transform.Translate(Vector3.right * Time.deltaTime * 0.5f, Space.World);
                     }
-                    // If count passes 60 early in the attack cycle (a below 50), both counters
-                    // restart.
-                    if (count>60 && a<50)
+                    // If count passes 60 early in the attack cycle (phaseTicks below 50), both
+                    // counters restart.
+                    if (count>60 && phaseTicks<50)
                     {
                         count = 0;
-                        a = 0;
+                        phaseTicks = 0;
                     }
-                    if(a<80)
+                    if(phaseTicks<80)
                     {
-                        a++;
+                        phaseTicks++;
                         LAni = "G";
-                        ani.Play("攻击");
+                        animator.Play("攻击");
                     }
-                    else if(a<100)
+                    else if(phaseTicks<100)
                     {
-                        a++;
+                        phaseTicks++;
                         LAni = "H";
-                        ani.Play("站立转换");
+                        animator.Play("站立转换");
                     }
-                    else if(a<150)
+                    else if(phaseTicks<150)
                     {
-                        a++;
+                        phaseTicks++;
                         LAni = "Z";
-                        ani.Play("站立");
+                        animator.Play("站立");
                     }
                     else
                     {
-                        a = 0;
+                        phaseTicks = 0;
                     }
                     
                 }
@@ -141,31 +141,31 @@ public class MGoblinSpear : MonoBehaviour
                     // 50 ticks and an airborne one after 30.
                     if (Physics.Raycast(transform.position, Vector3.down, 0.1f))
                     {
-                        a++;
+                        phaseTicks++;
                         LAni = "H";
-                        ani.Play("转换站立");
-                        if (a >= 50)
+                        animator.Play("转换站立");
+                        if (phaseTicks >= 50)
                         {
                             count = 0;
-                            a = 0;
+                            phaseTicks = 0;
                         }
                     }
                     else
                     {
                         LAni = "Z";
-                        ani.Play("站立");
-                        a++;
-                        if (a >= 30)
+                        animator.Play("站立");
+                        phaseTicks++;
+                        if (phaseTicks >= 30)
                         {
                             count = 0;
-                            a = 0;
+                            phaseTicks = 0;
                         }
                     }
                 }
                 else if (count > 10)
                 {
                     LAni = "C";
-                    ani.Play("走路");
+                    animator.Play("走路");
                     // A hit by the short left ray (0.1) or the longer right ray (0.6) counts as
                     // blocked and adds a jump force. Otherwise the goblin walks at 1 unit/s.
                     if (Physics.Raycast(transform.position, Vector3.left, 0.1f) || Physics.Raycast(transform.position, Vector3.right, 0.6f))
@@ -199,16 +199,16 @@ public class MGoblinSpear : MonoBehaviour
                 else if (count > 0)
                 {
                     LAni = "V";
-                    ani.Play("转换走路");
+                    animator.Play("转换走路");
                 }
             }
-            if (anii == 1)
+            if (knockback == 1)
             {
-                aniiC++;
-                if (aniiC == 100)
+                knockbackTicks++;
+                if (knockbackTicks == 100)
                 {
-                    aniiC = 0;
-                    anii = 0;
+                    knockbackTicks = 0;
+                    knockback = 0;
 
                 }
                 if (PX > MX)
@@ -248,19 +248,19 @@ public class MGoblinSpear : MonoBehaviour
             switch (LAni)
             {
                 case ("G"):
-                    ani.Play("攻击");
+                    animator.Play("攻击");
                     break;
                 case ("H"):
-                    ani.Play("站立转换");
+                    animator.Play("站立转换");
                     break;
                 case ("Z"):
-                    ani.Play("站立");
+                    animator.Play("站立");
                     break;
                 case ("C"):
-                    ani.Play("走路");
+                    animator.Play("走路");
                     break;
                 case ("V"):
-                    ani.Play("转换走路");
+                    animator.Play("转换走路");
                     break;
 
             }
@@ -274,7 +274,7 @@ public class MGoblinSpear : MonoBehaviour
         if (DataSet.NetState != "l")
         {
             MLife -= GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().PW;
-            anii = 1;
+            knockback = 1;
         }
         MLifeV();
     }
@@ -373,10 +373,10 @@ public class MGoblinSpear : MonoBehaviour
                 }
                 else if (localString.Substring(i, 1) == "Y")
                 {
-                    string l = localString.Substring(index, i - index);
-                    count= int.Parse(l.Substring(0, l.Length - 2));
-                    LAni = l.Substring(l.Length - 2, 1);
-                    LRL = l.Substring(l.Length - 1, 1);
+                    string countAndCodes = localString.Substring(index, i - index);
+                    count= int.Parse(countAndCodes.Substring(0, countAndCodes.Length - 2));
+                    LAni = countAndCodes.Substring(countAndCodes.Length - 2, 1);
+                    LRL = countAndCodes.Substring(countAndCodes.Length - 1, 1);
 
                     index = i + 1;
                 }
@@ -496,28 +496,28 @@ public class MGoblinSpear : MonoBehaviour
     {
         WhenMHit();
         MLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
         MLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
         MLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
         MLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         MLifeV();
     }
 
