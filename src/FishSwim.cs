@@ -5,14 +5,14 @@ using System;
 public class FishSwim : MonoBehaviour
 {
     // Use this for initialization
-    private int FixedI;
+    private int swimCycleTick;
     /// <summary>
     /// Each FishSwim keeps its own copy of these fields.
     /// </summary>
     private int FLife;
     private int FAttack;
-    private int FixedVec;
-    private int FixedVec1;
+    private int swimDirection;
+    private int verticalPush;
     private int Ani;
     private int Rig;
     private float PX;
@@ -21,14 +21,14 @@ public class FishSwim : MonoBehaviour
     private float FY;
     private float FZ;
     public GameObject ThisFish;
-    private int aniiC = 1, anii = 0;
+    private int knockbackTicks = 1, knockback = 0;
     private GameObject hitWater;
     void Start()
     {
-        FixedI = 0;
+        swimCycleTick = 0;
         FLife = 100;
         FAttack = 1;
-        FixedVec = 0;
+        swimDirection = 0;
         this.transform.Rotate(0, -90, 0);
 
     }
@@ -54,22 +54,22 @@ public class FishSwim : MonoBehaviour
             FY = this.transform.position.y;
             // The cycle lasts 210 ticks: ticks 1 to 199 swim, ticks 200 to 209 rest, and tick 210
             // restarts it.
-            FixedI++;
-            if (FixedI < 200)
+            swimCycleTick++;
+            if (swimCycleTick < 200)
             {
-                if (FixedI == 1)
+                if (swimCycleTick == 1)
                 {
-                    // v runs from 0 to 100. FixedVec = v % 4 picks left or right, and FixedVec1 =
-                    // v % 3 picks the vertical push. For example, v = 47 gives FixedVec 3 (right)
-                    // and FixedVec1 2 (push of 10 up).
+                    // v runs from 0 to 100. swimDirection = v % 4 picks left or right, and
+                    // verticalPush = v % 3 picks the vertical push. For example, v = 47 gives
+                    // swimDirection 3 (right) and verticalPush 2 (push of 10 up).
                     int v = Mathf.RoundToInt(UnityEngine.Random.value * 100);
-                    FixedVec = Mathf.RoundToInt(v % 4);
-                    FixedVec1 = Mathf.RoundToInt(v % 3);
+                    swimDirection = Mathf.RoundToInt(v % 4);
+                    verticalPush = Mathf.RoundToInt(v % 3);
                 }
                 Rig = 1;
                 Vector3 mov = Vector3.left;
                 Vector3 verticalMov = Vector3.up;
-                switch (FixedVec)
+                switch (swimDirection)
                 {
                     case 0: mov = Vector3.left; verticalMov = Vector3.up; break;
                     case 1: mov = Vector3.left; verticalMov = Vector3.down; break;
@@ -81,19 +81,19 @@ public class FishSwim : MonoBehaviour
                 // only while that hit occurs.
                 if (Physics.Raycast(transform.position, Vector3.forward, out hit, 1, 0b0010000))
                 {
-                    if (FixedVec == 0)
+                    if (swimDirection == 0)
                     {
                         GetComponent<Rigidbody>().AddForce(-60, 0, 0);
                         // rotation.y is the quaternion component, not an angle. It is 0 in the
                         // start facing and 1 after a 180 degree turn about y.
                         if (transform.rotation.y == 0) { transform.Rotate(0, 180, 0); }
                     }
-                    else if (FixedVec == 1)
+                    else if (swimDirection == 1)
                     {
                         GetComponent<Rigidbody>().AddForce(-60, 0, 0);
                         if (transform.rotation.y == 0) { transform.Rotate(0, 180, 0); }
                     }
-                    else if (FixedVec == 2)
+                    else if (swimDirection == 2)
                     {
                         GetComponent<Rigidbody>().AddForce(60, 0, 0);
                         if (transform.rotation.y == 1) { transform.Rotate(0, -180, 0); }
@@ -103,11 +103,11 @@ public class FishSwim : MonoBehaviour
                         GetComponent<Rigidbody>().AddForce(60, 0, 0);
                         if (transform.rotation.y == 1) { transform.Rotate(0, -180, 0); }
                     }
-                    if (FixedVec1 == 0)
+                    if (verticalPush == 0)
                     {
                         GetComponent<Rigidbody>().AddForce(0, 30, 0);
                     }
-                    else if (FixedVec1 == 1)
+                    else if (verticalPush == 1)
                     {
                         GetComponent<Rigidbody>().AddForce(0, -30, 0);
                     }
@@ -122,17 +122,17 @@ public class FishSwim : MonoBehaviour
                 // time in this tick.
                 if ((PY < FY + 3 && PY > FY - 3) && (PX < FX + 5 && PX > FX - 5) && (Physics.Raycast(transform.position, Vector3.forward, out hit, 1, 0b0010000)))
                 {
-                    if (FixedVec == 0)
+                    if (swimDirection == 0)
                     {
                         GetComponent<Rigidbody>().AddForce(-60, 0, 0);
                         if (transform.rotation.y == 0) { transform.Rotate(0, 180, 0); }
                     }
-                    else if (FixedVec == 1)
+                    else if (swimDirection == 1)
                     {
                         GetComponent<Rigidbody>().AddForce(-60, 0, 0);
                         if (transform.rotation.y == 0) { transform.Rotate(0, 180, 0); }
                     }
-                    else if (FixedVec == 2)
+                    else if (swimDirection == 2)
                     {
                         GetComponent<Rigidbody>().AddForce(60, 0, 0);
                         if (transform.rotation.y == 1) { transform.Rotate(0, -180, 0); }
@@ -142,11 +142,11 @@ public class FishSwim : MonoBehaviour
                         GetComponent<Rigidbody>().AddForce(60, 0, 0);
                         if (transform.rotation.y == 1) { transform.Rotate(0, -180, 0); }
                     }
-                    if (FixedVec1 == 0)
+                    if (verticalPush == 0)
                     {
                         GetComponent<Rigidbody>().AddForce(0, 30, 0);
                     }
-                    else if (FixedVec1 == 1)
+                    else if (verticalPush == 1)
                     {
                         GetComponent<Rigidbody>().AddForce(0, -30, 0);
                     }
@@ -156,7 +156,7 @@ public class FishSwim : MonoBehaviour
                     }
                 }
             }
-            else if (FixedI < 210)
+            else if (swimCycleTick < 210)
             {
                 Ani = 0;
                 RaycastHit hit1;
@@ -169,7 +169,7 @@ public class FishSwim : MonoBehaviour
             }
             else
             {
-                FixedI = 0;
+                swimCycleTick = 0;
             }
             if (Ani == 0)
                 ThisFish.GetComponent<Animator>().Play("静止");
@@ -191,13 +191,13 @@ public class FishSwim : MonoBehaviour
                 GetComponent<Rigidbody>().AddForce(0, -1, 0);
                 GetComponent<Rigidbody>().drag = 10;
             }
-            // anii is set by a hit. For the next ticks, until aniiC reaches 100, the fish is
-            // pushed away from the player on x and upward by 30.
-            if (anii == 1)
+            // knockback is set by a hit. For the next ticks, until knockbackTicks reaches 100, the
+            // fish is pushed away from the player on x and upward by 30.
+            if (knockback == 1)
             {
-                aniiC++;
-                if (aniiC == 100)//攻击间隔
-                { aniiC = 0; anii = 0; }
+                knockbackTicks++;
+                if (knockbackTicks == 100)//攻击间隔
+                { knockbackTicks = 0; knockback = 0; }
                 if (PX > FX)
                 {
                     GetComponent<Rigidbody>().AddForce(-60, 30, 0);
@@ -215,15 +215,15 @@ public class FishSwim : MonoBehaviour
         if (DataSet.NetState == "l")
         {
             LocalDataAnalysis();
-            if (FixedVec == 0)
+            if (swimDirection == 0)
             {
                 if (transform.rotation.y == 0) { transform.Rotate(0, 180, 0); }
             }
-            else if (FixedVec == 1)
+            else if (swimDirection == 1)
             {
                 if (transform.rotation.y == 0) { transform.Rotate(0, 180, 0); }
             }
-            else if (FixedVec == 2)
+            else if (swimDirection == 2)
             {
                 if (transform.rotation.y == 1) { transform.Rotate(0, -180, 0); }
             }
@@ -254,7 +254,7 @@ public class FishSwim : MonoBehaviour
         // MonsterLocal.
         if (DataSet.NetState != "l")
         { FLife -= GameObject.Find("GameObject").GetComponent<AttributeReductionOrAdd>().PW;
-            anii = 1;
+            knockback = 1;
         }
         FLifeV();
     }
@@ -291,10 +291,10 @@ public class FishSwim : MonoBehaviour
     }
     private void LocalDataAdd()
     {
-        // Format is life X ani rig dir Y x K y S z A attack E. Ani, Rig and FixedVec must each be
-        // one digit. For example, 100, 1, 0, 2, (3.456, -1.2, 0), 1 gives
+        // Format is life X ani rig dir Y x K y S z A attack E. Ani, Rig and swimDirection must
+        // each be one digit. For example, 100, 1, 0, 2, (3.456, -1.2, 0), 1 gives
         // "100X102Y3.46K-1.2S0A1E".
-        string str1 = FLife + "X" + Ani + Rig + FixedVec + "Y" + Math.Round(FX, 2) + "K" + Math.Round(FY, 2) + "S" + Math.Round(this.gameObject.transform.position.z,2)+ "A" + FAttack + "E";
+        string str1 = FLife + "X" + Ani + Rig + swimDirection + "Y" + Math.Round(FX, 2) + "K" + Math.Round(FY, 2) + "S" + Math.Round(this.gameObject.transform.position.z,2)+ "A" + FAttack + "E";
         if (!GameLocalNet.MonsterLocal.ContainsKey(this.gameObject.name))
         {
             GameLocalNet.MonsterLocal.Add(this.gameObject.name, str1);
@@ -324,7 +324,7 @@ public class FishSwim : MonoBehaviour
                     string str2 = str1.Substring(start, i - start);
                     Ani = int.Parse(str2.Substring(0, 1));
                     Rig = int.Parse(str2.Substring(1, 1));
-                    FixedVec = int.Parse(str2.Substring(2, 1));
+                    swimDirection = int.Parse(str2.Substring(2, 1));
                     start = i + 1;
                 }
                 else if (str1.Substring(i, 1) == "K")
@@ -438,28 +438,28 @@ public class FishSwim : MonoBehaviour
     {
         WhenMHit();
         FLife -= GameObject.Find("P1").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         FLifeV();
     }
     public void UnderAttackNet2()
     {
         WhenMHit();
         FLife -= GameObject.Find("P2").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         FLifeV();
     }
     public void UnderAttackNet3()
     {
         WhenMHit();
         FLife -= GameObject.Find("P3").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         FLifeV();
     }
     public void UnderAttackNet4()
     {
         WhenMHit();
         FLife -= GameObject.Find("P4").GetComponent<LocalNetPlayers>().A1;
-        anii = 1;
+        knockback = 1;
         FLifeV();
     }
 }
