@@ -63,8 +63,8 @@ public class FishSwim : MonoBehaviour
                     // verticalPush = v % 3 picks the vertical push. For example, v = 47 gives
                     // swimDirection 3 (right) and verticalPush 2 (push of 10 up).
                     int v = Mathf.RoundToInt(UnityEngine.Random.value * 100);
-                    swimDirection = Mathf.RoundToInt(v % 4);
-                    verticalPush = Mathf.RoundToInt(v % 3);
+                    swimDirection = v % 4;
+                    verticalPush = v % 3;
                 }
                 Rig = 1;
                 Vector3 mov = Vector3.left;
