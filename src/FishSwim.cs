@@ -67,15 +67,6 @@ public class FishSwim : MonoBehaviour
                     verticalPush = v % 3;
                 }
                 Rig = 1;
-                Vector3 mov = Vector3.left;
-                Vector3 verticalMov = Vector3.up;
-                switch (swimDirection)
-                {
-                    case 0: mov = Vector3.left; verticalMov = Vector3.up; break;
-                    case 1: mov = Vector3.left; verticalMov = Vector3.down; break;
-                    case 2: mov = Vector3.right; verticalMov = Vector3.up; break;
-                    case 3: mov = Vector3.right; verticalMov = Vector3.down; break;
-                }
                 RaycastHit hit;
                 // The mask 0b0010000 checks layer 4 only, one unit ahead along +z. The fish swims
                 // only while that hit occurs.
