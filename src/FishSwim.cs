@@ -285,57 +285,57 @@ public class FishSwim : MonoBehaviour
         // Format is life X ani rig dir Y x K y S z A attack E. Ani, Rig and swimDirection must
         // each be one digit. For example, 100, 1, 0, 2, (3.456, -1.2, 0), 1 gives
         // "100X102Y3.46K-1.2S0A1E".
-        string str1 = FLife + "X" + Ani + Rig + swimDirection + "Y" + Math.Round(FX, 2) + "K" + Math.Round(FY, 2) + "S" + Math.Round(this.gameObject.transform.position.z,2)+ "A" + FAttack + "E";
+        string strLocal = FLife + "X" + Ani + Rig + swimDirection + "Y" + Math.Round(FX, 2) + "K" + Math.Round(FY, 2) + "S" + Math.Round(this.gameObject.transform.position.z,2)+ "A" + FAttack + "E";
         if (!GameLocalNet.MonsterLocal.ContainsKey(this.gameObject.name))
         {
-            GameLocalNet.MonsterLocal.Add(this.gameObject.name, str1);
+            GameLocalNet.MonsterLocal.Add(this.gameObject.name, strLocal);
         }
         else
-            GameLocalNet.MonsterLocal[this.gameObject.name] = str1;
+            GameLocalNet.MonsterLocal[this.gameObject.name] = strLocal;
     }
     private void LocalDataAnalysis()
     {
         // This reads the entry keyed by this object's name, so client objects must carry the
         // host's name. An empty entry leaves the fish unchanged.
-        string str1 = GameLocalNet.MonsterLocal[this.gameObject.name];
-        if (str1 != "")
+        string localString = GameLocalNet.MonsterLocal[this.gameObject.name];
+        if (localString != "")
         {
             int start = 0;
             // Each marker closes the field before it. The fields are parsed in marker order, and
             // the loop stops at E.
-            for (int i = 0; i < str1.Length; i++)
+            for (int i = 0; i < localString.Length; i++)
             {
-                if (str1.Substring(i, 1) == "X")
+                if (localString.Substring(i, 1) == "X")
                 {
-                    FLife = int.Parse(str1.Substring(start, i-start));
+                    FLife = int.Parse(localString.Substring(start, i-start));
                     start = i + 1;
                 }
-                else if (str1.Substring(i, 1) == "Y")
+                else if (localString.Substring(i, 1) == "Y")
                 {
-                    string str2 = str1.Substring(start, i - start);
-                    Ani = int.Parse(str2.Substring(0, 1));
-                    Rig = int.Parse(str2.Substring(1, 1));
-                    swimDirection = int.Parse(str2.Substring(2, 1));
+                    string codes = localString.Substring(start, i - start);
+                    Ani = int.Parse(codes.Substring(0, 1));
+                    Rig = int.Parse(codes.Substring(1, 1));
+                    swimDirection = int.Parse(codes.Substring(2, 1));
                     start = i + 1;
                 }
-                else if (str1.Substring(i, 1) == "K")
+                else if (localString.Substring(i, 1) == "K")
                 {
-                    FX = float.Parse(str1.Substring(start,i-start));
+                    FX = float.Parse(localString.Substring(start,i-start));
                     start = i + 1;
                 }
-                else if (str1.Substring(i, 1) == "S")
+                else if (localString.Substring(i, 1) == "S")
                 {
-                    FY = float.Parse(str1.Substring(start, i - start));
+                    FY = float.Parse(localString.Substring(start, i - start));
                     start = i + 1;
                 }
-                else if (str1.Substring(i, 1) == "A")
+                else if (localString.Substring(i, 1) == "A")
                 {
-                    FZ = float.Parse(str1.Substring(start, i - start));
+                    FZ = float.Parse(localString.Substring(start, i - start));
                     start = i + 1;
                 }
-                else if (str1.Substring(i, 1) == "E")
+                else if (localString.Substring(i, 1) == "E")
                 {
-                    FAttack = int.Parse(str1.Substring(start, i - start));
+                    FAttack = int.Parse(localString.Substring(start, i - start));
                     start = i + 1;
                     break;
                 }
