@@ -9,17 +9,17 @@ public class UseOfProps : BagProcess
     /// <summary>
     /// Static, so every UseOfProps instance shares the selected slot; OtherMouseUp resets it to 0.
     /// </summary>
-    private static int ii;
-    private Vector3 StarVec;                      //背包详情位置
-    public static int II { get { return ii; } set { ii = value; } }               //点击背包物品编号
-    private int IIEntry { get { return BagGoods.PageChoice == 2 ? II + 25 : II; } }  //II's entry in BagII (page 2 counts on from 25)
+    private static int selectedSlot;
+    private Vector3 startPosition;                      //背包详情位置
+    public static int SelectedSlot { get { return selectedSlot; } set { selectedSlot = value; } }               //点击背包物品编号
+    private int SelectedEntry { get { return BagGoods.PageChoice == 2 ? SelectedSlot + 25 : SelectedSlot; } }  //SelectedSlot's entry in BagII (page 2 counts on from 25)
     public GameObject ImageProcess;               //加工窗口
 
     void Start()
     {
         // Saved in world space at start; OtherMouseUp resets position through a fixed local value
         // instead.
-        StarVec = this.transform.position;        //记录初始位置
+        startPosition = this.transform.position;        //记录初始位置
     }
 
     void Update()
@@ -43,53 +43,53 @@ public class UseOfProps : BagProcess
         // (960, 413).
         this.gameObject.transform.localPosition = MousePos;
         //背包编号获取
-        Vector3 _Vec = new Vector3(this.gameObject.transform.localPosition.x-960,this.gameObject.transform.localPosition.y-415,this.gameObject.transform.localPosition.z);
+        Vector3 offset = new Vector3(this.gameObject.transform.localPosition.x-960,this.gameObject.transform.localPosition.y-415,this.gameObject.transform.localPosition.z);
         // The grid is 5 columns by 5 rows, numbered 1 to 25 row by row from the top left. Columns
         // start at x offsets 190, 315, 445, 575 and 705; rows start at y offsets 150, 30, -95,
         // -220 and -340. For example, offset (600, 0) is column 4, row 3, giving slot 14. A click
-        // left of 190 or below -340 leaves II at its previous value.
-        if (_Vec.x > 705)
+        // left of 190 or below -340 leaves SelectedSlot at its previous value.
+        if (offset.x > 705)
         {
-            if (_Vec.y > 150) { II = 5; }
-            else if (_Vec.y > 30) { II = 10; }
-            else if (_Vec.y > -95) { II = 15; }
-            else if (_Vec.y > -220) { II = 20; }
-            else if (_Vec.y > -340) { II = 25; }
+            if (offset.y > 150) { SelectedSlot = 5; }
+            else if (offset.y > 30) { SelectedSlot = 10; }
+            else if (offset.y > -95) { SelectedSlot = 15; }
+            else if (offset.y > -220) { SelectedSlot = 20; }
+            else if (offset.y > -340) { SelectedSlot = 25; }
         }
-        else if (_Vec.x > 575)
+        else if (offset.x > 575)
         {
-            if (_Vec.y > 150) { II = 4; }
-            else if (_Vec.y > 30) { II = 9; }
-            else if (_Vec.y > -95) { II = 14; }
-            else if (_Vec.y > -220) { II = 19; }
-            else if (_Vec.y > -340) { II = 24; }
+            if (offset.y > 150) { SelectedSlot = 4; }
+            else if (offset.y > 30) { SelectedSlot = 9; }
+            else if (offset.y > -95) { SelectedSlot = 14; }
+            else if (offset.y > -220) { SelectedSlot = 19; }
+            else if (offset.y > -340) { SelectedSlot = 24; }
         }
-        else if (_Vec.x > 445)
+        else if (offset.x > 445)
         {
-            if (_Vec.y > 150) { II = 3; }
-            else if (_Vec.y > 30) { II = 8; }
-            else if (_Vec.y > -95) { II = 13; }
-            else if (_Vec.y > -220) { II = 18; }
-            else if (_Vec.y > -340) { II = 23; }
+            if (offset.y > 150) { SelectedSlot = 3; }
+            else if (offset.y > 30) { SelectedSlot = 8; }
+            else if (offset.y > -95) { SelectedSlot = 13; }
+            else if (offset.y > -220) { SelectedSlot = 18; }
+            else if (offset.y > -340) { SelectedSlot = 23; }
         }
-        else if (_Vec.x > 315)
+        else if (offset.x > 315)
         {
-            if (_Vec.y > 150) { II = 2; }
-            else if (_Vec.y > 30) { II = 7; }
-            else if (_Vec.y > -95) { II = 12; }
-            else if (_Vec.y > -220) { II = 17; }
-            else if (_Vec.y > -340) { II = 22; }
+            if (offset.y > 150) { SelectedSlot = 2; }
+            else if (offset.y > 30) { SelectedSlot = 7; }
+            else if (offset.y > -95) { SelectedSlot = 12; }
+            else if (offset.y > -220) { SelectedSlot = 17; }
+            else if (offset.y > -340) { SelectedSlot = 22; }
         }
-        else if (_Vec.x > 190)
+        else if (offset.x > 190)
         {
-            if (_Vec.y > 150) { II = 1; }
-            else if (_Vec.y > 30) { II = 6; }
-            else if (_Vec.y > -95) { II = 11; }
-            else if (_Vec.y > -220) { II = 16; }
-            else if (_Vec.y > -340) { II = 21; }
+            if (offset.y > 150) { SelectedSlot = 1; }
+            else if (offset.y > 30) { SelectedSlot = 6; }
+            else if (offset.y > -95) { SelectedSlot = 11; }
+            else if (offset.y > -220) { SelectedSlot = 16; }
+            else if (offset.y > -340) { SelectedSlot = 21; }
         }
         //控制不超出背包物品总数
-        if (IIEntry > BagCount)
+        if (SelectedEntry > BagCount)
         {
             // Slots beyond the number of items in the bag hold nothing, so the button hides again.
             this.gameObject.SetActive(false);
@@ -161,11 +161,11 @@ public class UseOfProps : BagProcess
                         case 48: if (Data.E49 != null) EquipmentC += 1; break;
                         case 49: if (Data.E50 != null) EquipmentC += 1; break;
                     }
-                    if (EquipmentC == II && BagGoods.PageChoice == 1)
+                    if (EquipmentC == SelectedSlot && BagGoods.PageChoice == 1)
                     {
                         EquipmentC = E + 1; break;
                     }
-                    if (EquipmentC == II + 25 && BagGoods.PageChoice == 2)
+                    if (EquipmentC == SelectedSlot + 25 && BagGoods.PageChoice == 2)
                     {
                         EquipmentC = E + 1; break;
                     }
@@ -173,8 +173,8 @@ public class UseOfProps : BagProcess
                 }
                 // The first four characters of the equipment string pick the armour piece. A
                 // string shorter than 4 characters throws here.
-                string _Id = EquipmentDataById(EquipmentC).Substring(0, 4);
-                switch (_Id)
+                string typeCode = EquipmentDataById(EquipmentC).Substring(0, 4);
+                switch (typeCode)
                 {
                     case "0001": ShowInformation(LanguagesTest("ME0001"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
                     case "0002": ShowInformation(LanguagesTest("ME0002"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
@@ -186,7 +186,7 @@ public class UseOfProps : BagProcess
             {
                 // BagII holds 10 characters per slot, and the item code is the 4 characters after
                 // each record's first character. For example, slot 3 reads characters 21 to 24.
-                switch (BagII.Substring((IIEntry - 1) * 10 + 1, 4))
+                switch (BagII.Substring((SelectedEntry - 1) * 10 + 1, 4))
                 {
                     case "0001":ShowInformation(LanguagesTest("MB0001"), "回复一定生命值\r\n\r\n     生命+10"); break;
                     case "0002": ShowInformation(LanguagesTest("MB0002"), "可用于强化木质武器/装备"); break;
@@ -206,7 +206,7 @@ public class UseOfProps : BagProcess
             }
         }
         //如果背包物品加工面板开启则加工选择物品
-        if (ImageProcess.activeInHierarchy && BagGoods.TypeChoice != 9 && IIEntry <= BagCount)
+        if (ImageProcess.activeInHierarchy && BagGoods.TypeChoice != 9 && SelectedEntry <= BagCount)
         {
             // Equipment and empty slots are never sent to crafting.
             GoodsProcess();
@@ -222,12 +222,12 @@ public class UseOfProps : BagProcess
     //鼠标抬起
     public void OtherMouseUp()
     {
-        // Hiding the button and setting II to 0 means a later Use or Discard with no new click
+        // Hiding the button and setting SelectedSlot to 0 means a later Use or Discard with no new click
         // would read an invalid BagII offset.
         this.gameObject.SetActive(false);           //加工详情停用
         Vector3 Position = new Vector3(960, 413, 0);//加工详情归位
         this.gameObject.transform.localPosition = Position;
-        II = 0;
+        SelectedSlot = 0;
     }
 
     //使用物品
@@ -293,18 +293,18 @@ public class UseOfProps : BagProcess
                     case 48: if (Data.E49 != null) EquipmentC += 1; break;
                     case 49: if (Data.E50 != null) EquipmentC += 1; break;
                 }
-                if (EquipmentC == II && BagGoods.PageChoice == 1)
+                if (EquipmentC == SelectedSlot && BagGoods.PageChoice == 1)
                 {
                     EquipmentC = E + 1; break;
                 }
-                if (EquipmentC == II + 25 && BagGoods.PageChoice == 2)
+                if (EquipmentC == SelectedSlot + 25 && BagGoods.PageChoice == 2)
                 {
                     EquipmentC = E + 1; break;
                 }
             }
 
-            string _Id = EquipmentDataById(EquipmentC).Substring(0, 4);
-            switch (_Id)
+            string typeCode = EquipmentDataById(EquipmentC).Substring(0, 4);
+            switch (typeCode)
             {
                 // The entry number, not the string, is passed to Armours, so it must match the E
                 // field index.
@@ -316,7 +316,7 @@ public class UseOfProps : BagProcess
         }
         else
         {
-            switch (BagII.Substring((IIEntry - 1) * 10 + 1, 4))
+            switch (BagII.Substring((SelectedEntry - 1) * 10 + 1, 4))
             {
                 case "0001":
                     // Items 0001 to 0005 act only while their count is positive; the other codes
@@ -370,9 +370,9 @@ public class UseOfProps : BagProcess
     /// <summary>
     /// Maps 1..50 to E1..E50. Any other number returns "0000", which names no piece.
     /// </summary>
-    public string EquipmentDataById(int a)
+    public string EquipmentDataById(int number)
     {
-        switch(a)
+        switch(number)
         {
             case 1: return Data.E1;
             case 2: return Data.E2;
@@ -435,7 +435,7 @@ public class UseOfProps : BagProcess
     {
         if (BagGoods.TypeChoice != 9)
         {
-            switch (BagII.Substring((IIEntry - 1) * 10 + 1, 4))
+            switch (BagII.Substring((SelectedEntry - 1) * 10 + 1, 4))
             {
                 case "0001":
                     if (Coconut > 0)                   //条件:数量>0
@@ -467,28 +467,28 @@ public class UseOfProps : BagProcess
     {
         // Crafting holds at most 10 items. Each click removes one from the bag and places its
         // numeric code in the first empty ProcessGoods slot, where 0 means empty.
-        string _ii = BagII.Substring((IIEntry - 1) * 10 + 1, 4);
+        string itemId = BagII.Substring((SelectedEntry - 1) * 10 + 1, 4);
         Debug.Log(ProcessGoodsC);
         if (ProcessGoodsC < 10)
         {
-            BagGoodsReduce(_ii, 1);
+            BagGoodsReduce(itemId, 1);
             ProcessGoodsC += 1;
-            // Setting a to 11 ends the loop after a slot is filled. Case 0 falls through, and
+            // Setting slot to 11 ends the loop after a slot is filled. Case 0 falls through, and
             // continue skips slots that are already filled.
-            for (int a = 0; a < 11; a++)
+            for (int slot = 0; slot < 11; slot++)
             {
-                switch (a)
+                switch (slot)
                 {
-                    case 1: if (ProcessGoods1 == 0) { ProcessGoods1 = int.Parse(_ii); a = 11;break; }continue;
-                    case 2: if (ProcessGoods2 == 0) { ProcessGoods2 = int.Parse(_ii); a = 11; break; }continue;
-                    case 3: if (ProcessGoods3 == 0) { ProcessGoods3 = int.Parse(_ii); a = 11; break; }continue;
-                    case 4: if (ProcessGoods4 == 0) { ProcessGoods4 = int.Parse(_ii); a = 11; break; }continue;
-                    case 5: if (ProcessGoods5 == 0) { ProcessGoods5 = int.Parse(_ii); a = 11; break; }continue;
-                    case 6: if (ProcessGoods6 == 0) { ProcessGoods6 = int.Parse(_ii); a = 11; break; }continue;
-                    case 7: if (ProcessGoods7 == 0) { ProcessGoods7 = int.Parse(_ii); a = 11; break; }continue;
-                    case 8: if (ProcessGoods8 == 0) { ProcessGoods8 = int.Parse(_ii); a = 11; break; }continue;
-                    case 9: if (ProcessGoods9 == 0) { ProcessGoods9 = int.Parse(_ii); a = 11; break; }continue;
-                    case 10: if (ProcessGoods10 == 0) { ProcessGoods10 = int.Parse(_ii); a = 11; break; }continue;
+                    case 1: if (ProcessGoods1 == 0) { ProcessGoods1 = int.Parse(itemId); slot = 11;break; }continue;
+                    case 2: if (ProcessGoods2 == 0) { ProcessGoods2 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 3: if (ProcessGoods3 == 0) { ProcessGoods3 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 4: if (ProcessGoods4 == 0) { ProcessGoods4 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 5: if (ProcessGoods5 == 0) { ProcessGoods5 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 6: if (ProcessGoods6 == 0) { ProcessGoods6 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 7: if (ProcessGoods7 == 0) { ProcessGoods7 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 8: if (ProcessGoods8 == 0) { ProcessGoods8 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 9: if (ProcessGoods9 == 0) { ProcessGoods9 = int.Parse(itemId); slot = 11; break; }continue;
+                    case 10: if (ProcessGoods10 == 0) { ProcessGoods10 = int.Parse(itemId); slot = 11; break; }continue;
                 }
             }
         }
