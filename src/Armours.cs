@@ -76,7 +76,7 @@ public  class Armours : MonoBehaviour
         Debug.Log(Data.Helmet);
         // The first four characters of the equipment string are its type code, used to hide the
         // matching worn model.
-        EquipmentDisboard(EquipmentDataById(Data.Helmet).Substring(0, 4));
+        EquipmentTakeOff(EquipmentDataById(Data.Helmet).Substring(0, 4));
         // Zero marks the slot as empty.
         Data.Helmet = 0;
         GameObject.Find("ImageHelmet").GetComponent<Image>().sprite = null;
@@ -92,7 +92,7 @@ public  class Armours : MonoBehaviour
 
     public void ImageBreastplateUp()
     {
-        EquipmentDisboard(EquipmentDataById(Data.Breastplate).Substring(0, 4));
+        EquipmentTakeOff(EquipmentDataById(Data.Breastplate).Substring(0, 4));
         Data.Breastplate = 0;
         GameObject.Find("ImageBreastplate").GetComponent<Image>().sprite = null;
         GameObject.Find("ImageBreastplate").GetComponent<Image>().color = Color.HSVToRGB(0, 0, 0.8706f);
@@ -105,7 +105,7 @@ public  class Armours : MonoBehaviour
 
     public void ImageLegarmourUp()
     {
-        EquipmentDisboard(EquipmentDataById(Data.Legarmour).Substring(0, 4));
+        EquipmentTakeOff(EquipmentDataById(Data.Legarmour).Substring(0, 4));
         Data.Legarmour = 0;
 
         GameObject.Find("ImageLegarmour").GetComponent<Image>().sprite = null;
@@ -119,7 +119,7 @@ public  class Armours : MonoBehaviour
 
     public void ImageShoseUp()
     {
-        EquipmentDisboard(EquipmentDataById(Data.Shose).Substring(0, 4));
+        EquipmentTakeOff(EquipmentDataById(Data.Shose).Substring(0, 4));
         Data.Shose = 0;
         GameObject.Find("ImageShose").GetComponent<Image>().sprite = null;
         GameObject.Find("ImageShose").GetComponent<Image>().color = Color.HSVToRGB(0, 0, 0.8706f);
@@ -135,7 +135,7 @@ public  class Armours : MonoBehaviour
     /// 装备栏不穿装备
     /// </summary>
     /// <param name="EId"></param>设备类型名
-    private  void EquipmentDisboard(string EId)
+    private  void EquipmentTakeOff(string EId)
     {
         // Leg armour and shoes each have two models, so both are hidden together; unknown codes
         // change nothing.
@@ -163,11 +163,9 @@ public  class Armours : MonoBehaviour
     /// Looks up the equipment string through the UseOfProps component on RIC; every caller needs at
     /// least four characters back, and the Put methods need ten.
     /// </summary>
-    private string EquipmentDataById(int a)
+    private string EquipmentDataById(int number)
     {
-        string ID = RIC.GetComponent<UseOfProps>().EquipmentDataById(a);
-
-        return ID;
+        return RIC.GetComponent<UseOfProps>().EquipmentDataById(number);
 
 
     }
@@ -176,27 +174,26 @@ public  class Armours : MonoBehaviour
     /// <summary>
     /// 装备帽子
     /// </summary>
-    /// <param name="a"></param>
-    public void PutHelmet(int a)
+    /// <param name="number"></param>
+    public void PutHelmet(int number)
     {
 
 
-        string ID = EquipmentDataById(a);
+        string equipment = EquipmentDataById(number);
         // The item is only equipped when its type code matches this slot, so items of other kinds
         // are silently ignored.
-        string t = ID.Substring(0, 4);
 
-        switch (t)
+        switch (equipment.Substring(0, 4))
         {
             case "0001":
                 E1.SetActive(true);
-                Data.Helmet = a;
+                Data.Helmet = number;
                 GameObject.Find("ImageHelmet").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0001", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageHelmet").GetComponent<Image>().color = Color.white;
                 GameObject.Find("TextHelmet").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0001");
                 // Characters 6 to 9 hold the bonus; parsing drops leading zeros, so "0012" is
                 // shown as +12.
-                GameObject.Find("TextHelmetC").GetComponent<Text>().text ="+"+int.Parse(ID.Substring(6,4));
+                GameObject.Find("TextHelmetC").GetComponent<Text>().text ="+"+int.Parse(equipment.Substring(6,4));
                 break;
         }
 
@@ -207,23 +204,22 @@ public  class Armours : MonoBehaviour
     /// <summary>
     /// 装备胸甲
     /// </summary>
-    /// <param name="a"></param>
-    public  void PutBreastplate(int a)
+    /// <param name="number"></param>
+    public  void PutBreastplate(int number)
     {
 
 
-        string ID = EquipmentDataById(a);
-        string t = ID.Substring(0, 4);
+        string equipment = EquipmentDataById(number);
 
-        switch (t)
+        switch (equipment.Substring(0, 4))
         {
             case "0002":
                 E2.SetActive(true);
-                Data.Breastplate = a;
+                Data.Breastplate = number;
                 GameObject.Find("ImageBreastplate").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0002", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageBreastplate").GetComponent<Image>().color = Color.white;
                 GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0002");
-                GameObject.Find("TextBreastplateC").GetComponent<Text>().text = "+" + int.Parse(ID.Substring(6, 4));
+                GameObject.Find("TextBreastplateC").GetComponent<Text>().text = "+" + int.Parse(equipment.Substring(6, 4));
                 break;
         }
 
@@ -235,26 +231,25 @@ public  class Armours : MonoBehaviour
     /// <summary>
     /// 装备腿甲
     /// </summary>
-    /// <param name="a"></param>
-    public void PutLegarmour(int a)
+    /// <param name="number"></param>
+    public void PutLegarmour(int number)
     {
 
 
-        string ID = EquipmentDataById(a);
-        string t = ID.Substring(0, 4);
+        string equipment = EquipmentDataById(number);
 
-        switch (t)
+        switch (equipment.Substring(0, 4))
         {
             case "0003":
                 E3a.SetActive(true);
                 E3b.SetActive(true);
-                Data.Legarmour = a;
+                Data.Legarmour = number;
                 // The slot sprite is loaded by type code from Resources each time an item is
                 // equipped.
                 GameObject.Find("ImageLegarmour").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0003", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageLegarmour").GetComponent<Image>().color = Color.white;
                 GameObject.Find("TextLegarmour").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0003");
-                GameObject.Find("TextLegarmourC").GetComponent<Text>().text = "+" + int.Parse(ID.Substring(6, 4));
+                GameObject.Find("TextLegarmourC").GetComponent<Text>().text = "+" + int.Parse(equipment.Substring(6, 4));
                 break;
         }
 
@@ -266,26 +261,25 @@ public  class Armours : MonoBehaviour
     /// <summary>
     /// 鞋子
     /// </summary>
-    /// <param name="a"></param>
-    public void PutShose(int a)
+    /// <param name="number"></param>
+    public void PutShose(int number)
     {
      
 
-        string ID = EquipmentDataById(a);
-        string t = ID.Substring(0, 4);
+        string equipment = EquipmentDataById(number);
 
-        switch (t)
+        switch (equipment.Substring(0, 4))
         {
             case "0004":
                 E4a.SetActive(true);
                 E4b.SetActive(true);
                 // The slot stores the item id, not the type code, so it can be looked up again
                 // when removed.
-                Data.Shose = a;
+                Data.Shose = number;
                 GameObject.Find("ImageShose").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0004", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageShose").GetComponent<Image>().color = Color.white;
                 GameObject.Find("TextShose").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0004");
-                GameObject.Find("TextShoseC").GetComponent<Text>().text = "+" + int.Parse(ID.Substring(6, 4));
+                GameObject.Find("TextShoseC").GetComponent<Text>().text = "+" + int.Parse(equipment.Substring(6, 4));
                 break;
         }
 
