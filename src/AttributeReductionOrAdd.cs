@@ -7,10 +7,10 @@ public class AttributeReductionOrAdd : TextMessage
     /// <summary>
     /// Static, so the immunity window is shared by every instance of this component.
     /// </summary>
-    private static int LiC;
+    private static int immunitySteps;
     void Start()
     {
-        LiC = 0;
+        immunitySteps = 0;
     }
 
     /// <summary>
@@ -19,36 +19,36 @@ public class AttributeReductionOrAdd : TextMessage
     /// </summary>
     void FixedUpdate()
     {
-        if (LiC > 0)
+        if (immunitySteps > 0)
         {
-             LiC--;
+             immunitySteps--;
         }
         else
         {
-            if (LiC<0)
+            if (immunitySteps<0)
             {
-                LiC = 0;
+                immunitySteps = 0;
             }
         }
     }
-    public void LifeReduction(int i)
+    public void LifeReduction(int damage)
     {
         // Damage is ignored while the shared counter is above zero, giving about ten fixed steps
         // of immunity after a hit.
-        if (LiC==0)
+        if (immunitySteps==0)
         {
-            DE_Li = i;
-            LiC = 10;
-            GameObject.Find("人物动作一套").GetComponent<PlayerA>().WhenPlayerHit(i);
+            DE_Li = damage;
+            immunitySteps = 10;
+            GameObject.Find("人物动作一套").GetComponent<PlayerA>().WhenPlayerHit(damage);
             
         }
 
        
 
     }
-    public void ExperienceAdd(int i)
+    public void ExperienceAdd(int amount)
     {
-        Experience += i;
+        Experience += amount;
     }
 
 }
