@@ -1412,8 +1412,8 @@ public class BagGoods : Languages {
 							// Example: for entry "1000690037", the icon is loaded from
 							// Images/Items/B0006, the name comes from key "MB0006", and the count
 							// text is "37". int.Parse removes the leading zeros.
-							Sprite spritt = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
-							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
+							Sprite sprite = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
+							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
 							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring(i * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
 						}
@@ -1425,8 +1425,8 @@ public class BagGoods : Languages {
 					{
 						for (int i = 0; i < 25; i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
-							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
+							Sprite sprite = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
+							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
 							GameObject.Find("Text" + i + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring(i * 10 + 1, 4));
 							GameObject.Find("Text" + i + "C").GetComponent<Text>().text = int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
 						}
@@ -1443,8 +1443,8 @@ public class BagGoods : Languages {
 					{
 						for (int i = 0; i < (BagCount - 25); i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
-							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
+							Sprite sprite = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
+							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
 							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring((i + 25) * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = int.Parse(BagII.Substring((i + 25) * 10 + 6, 4)).ToString();
 						}
@@ -1469,8 +1469,8 @@ public class BagGoods : Languages {
 					{
 						for (int i = 0; i < BagCount; i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
-							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
+							Sprite sprite = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
+							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
 							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring(i * 10 + 1, 4));
 							// Example: entry "1001290003" shows the icon E0012, the name key
 							// "ME0012" and the text "+3".
@@ -1486,8 +1486,8 @@ public class BagGoods : Languages {
 
 						for (int i = 0; i < 25; i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
-							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
+							Sprite sprite = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
+							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
 							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring(i * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
 
@@ -1503,8 +1503,8 @@ public class BagGoods : Languages {
 					{
 						for (int i = 0; i < (BagCount - 25); i++)
 						{
-							Sprite spritt = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
-							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = spritt;
+							Sprite sprite = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
+							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
 							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring((i + 25) * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring((i + 25) * 10 + 6, 4)).ToString();
 						}
@@ -1535,13 +1535,13 @@ public class BagGoods : Languages {
 		return false;
 	}
 	/// <summary>
-	/// Subtracts Count from the stock named by Type. Type must be a zero-padded four-digit id from
+	/// Subtracts Count from the stock named by itemId. itemId must be a zero-padded four-digit id from
 	/// "0001" to "0123", the same form as the id in the packed entries. Any other string changes no
 	/// stock. No lower bound is applied, so the result can go below zero.
 	/// </summary>
-	public void BagGoodsReduce(string Type, int Count)
+	public void BagGoodsReduce(string itemId, int Count)
 	{
-		switch (Type)
+		switch (itemId)
 		{
 			case "0001":
 				Coconut -= Count;
@@ -1913,18 +1913,18 @@ public class BagGoods : Languages {
 				B123-= Count;
 				break;
 		}
-		// Runs for every call, including an unknown Type, so the category buttons are refreshed
+		// Runs for every call, including an unknown itemId, so the category buttons are refreshed
 		// after each change attempt. This requires a "Scroll View" object that has BagTypeAndPage.
 		GameObject.Find("Scroll View").GetComponent<BagTypeAndPage>().ButtonColourChange();
 	}
 	/// <summary>
-	/// Adds Count to the stock named by Type, using the same id table as BagGoodsReduce. Totals
+	/// Adds Count to the stock named by itemId, using the same id table as BagGoodsReduce. Totals
 	/// above 9999 no longer fit the four-digit count field that the Sort methods pack.
 	/// </summary>
-	public void BagGoodsIncrease(string Type, int Count) 
+	public void BagGoodsIncrease(string itemId, int Count) 
 	{
 
-		switch (Type)
+		switch (itemId)
         {
             case "0001":
                 Coconut += Count;
