@@ -29,10 +29,10 @@ public class BagProcess : BagGoods
     /// </summary>
     private static string ProcessOut;
     /// <summary>
-    /// ProcessValue counts the progress bar's fixed steps from 0 to 100. ProcessValueC is the forge
+    /// ProcessValue counts the progress bar's fixed steps from 0 to 100. ProcessState is the forge
     /// state: 0 idle, 1 running, 2 finished and waiting to apply the recipe.
     /// </summary>
-    private static int ProcessValue, ProcessValueC;
+    private static int ProcessValue, ProcessState;
 
 
     // Start is called before the first frame update
@@ -297,11 +297,11 @@ public class BagProcess : BagGoods
     /// </summary>
     public void ProcessGenerateUp()
     {
-        if (ProcessValueC == 0)
+        if (ProcessState == 0)
         {
             // Switching to state 1 makes FixedUpdate start advancing the bar on the next fixed
             // step.
-            ProcessValueC = 1;
+            ProcessState = 1;
             {
                 int[] ProcessNew = new int[10];
                 // Copies all ten slots; empty ones are 0.
@@ -334,11 +334,11 @@ public class BagProcess : BagGoods
             }
         }
         else
-        if (ProcessValueC == 2)
+        if (ProcessState == 2)
         {
             // Goes back to idle before the recipe is applied, so a new cycle can start whether or
             // not the key matched.
-            ProcessValueC = 0;
+            ProcessState = 0;
             {
                 // Keys are sorted id lists joined together. A key that matches no case leaves the
                 // slots and the bag unchanged.
@@ -559,7 +559,7 @@ public class BagProcess : BagGoods
     {
         // Runs only while the forge is in state 1, so the bar advances once per physics step and
         // is independent of frame rate.
-        if (ProcessValueC == 1)
+        if (ProcessState == 1)
         {
             ProcessValue = ProcessValue + 1;
             // 100 steps fill the bar. At Unity's default 0.02 s fixed timestep that takes about 2
@@ -569,7 +569,7 @@ public class BagProcess : BagGoods
             {
                 // Resets the bar to empty, then calls ProcessGenerateUp in state 2 so the recipe
                 // is applied in the same step.
-                ProcessValueC = 2;
+                ProcessState = 2;
                 ProcessValue = 0;
                 GameObject.Find("ScrollbarProcessDown").GetComponent<Scrollbar>().size = ProcessValue / 100f;
                 ProcessGenerateUp();
