@@ -316,22 +316,22 @@ public class Data : MonoBehaviour
         {
             // Counts the armour slots that are filled. The piece's own value is ignored and only
             // whether it is non-zero matters.
-            int de = 0;
+            int armourPieces = 0;
             if (Helmet != 0)
-                de++;
+                armourPieces++;
             if (Breastplate != 0)
-                de++;
+                armourPieces++;
             if (Legarmour != 0)
-                de++;
+                armourPieces++;
             if (Shose != 0)
-                de++;
-            // Example: DE 5 with two armour pieces gives Ide 7. A value of 20 costs 13 life, and
+                armourPieces++;
+            // Example: DE 5 with two armour pieces gives defence 7. A value of 20 costs 13 life, and
             // a value of 6 takes 1 off life.
-            int Ide = DE + de;
+            int defence = DE + armourPieces;
             // When the value is above defence, life is reduced by the difference.
-            if (value > Ide)
+            if (value > defence)
             {
-                li -= value - Ide;
+                li -= value - defence;
             }
             else
             {
