@@ -3333,13 +3333,13 @@ public class Data : MonoBehaviour
     {
         try
         {
-            StreamWriter sequipment = new StreamWriter(//创建武器文书档案
+            StreamWriter writer = new StreamWriter(//创建武器文书档案
               new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Create));
-            sequipment.Write(information);//将装备的信息放到Weapon写文件的缓冲区
-            sequipment.Close();
+            writer.Write(information);//将装备的信息放到Weapon写文件的缓冲区
+            writer.Close();
 
 
-            sequipment.Dispose();//清除用到的资源
+            writer.Dispose();//清除用到的资源
 
 
         }
@@ -3353,14 +3353,14 @@ public class Data : MonoBehaviour
     {
         if (File.Exists(Application.persistentDataPath + "/Data/" + path))
         {
-            StreamReader streader = new StreamReader(
+            StreamReader reader = new StreamReader(
              new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Open));
-            String strings = streader.ReadLine();
-            streader.Close();
+            String line = reader.ReadLine();
+            reader.Close();
 
-            streader.Dispose();//清除用到的资源
+            reader.Dispose();//清除用到的资源
 
-            return strings;
+            return line;
         }
         else
         {
@@ -3373,13 +3373,13 @@ public class Data : MonoBehaviour
     {
         try
         {
-            StreamWriter sequipment = new StreamWriter(//创建武器文书档案
+            StreamWriter writer = new StreamWriter(//创建武器文书档案
               new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Create));
-            sequipment.Write(information);//将装备的信息放到Weapon写文件的缓冲区
-            sequipment.Close();
+            writer.Write(information);//将装备的信息放到Weapon写文件的缓冲区
+            writer.Close();
 
 
-            sequipment.Dispose();//清除用到的资源
+            writer.Dispose();//清除用到的资源
 
 
         }
@@ -3393,14 +3393,14 @@ public class Data : MonoBehaviour
     {
         if (File.Exists(Application.persistentDataPath + "/Data/" + path))
         {
-            StreamReader streader = new StreamReader(
+            StreamReader reader = new StreamReader(
              new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Open));
-            String strings = streader.ReadLine();
-            streader.Close();
+            String line = reader.ReadLine();
+            reader.Close();
 
-            streader.Dispose();//清除用到的资源
+            reader.Dispose();//清除用到的资源
 
-            return strings;
+            return line;
         }
         else
         {
