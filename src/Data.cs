@@ -2820,7 +2820,7 @@ public class Data : MonoBehaviour
     /// </summary>
     void Start()
     {
-        CreateFloder("Data");  //创建Assets————Data文件（不存在的话
+        CreateFolder("Data");  //创建Assets————Data文件（不存在的话
         // This must be exactly five digits. Every file is checked with Substring(0, 5) against
         // this string, and the default texts assume the same width.
         VersionNumber = 10001; //版本号需与txt内一致的信息，可以作为版本控制关键字
@@ -3108,14 +3108,14 @@ public class Data : MonoBehaviour
         }
         //文字处理
         int equipmentId = 0;
-        string equipmentStrings=null;
+        string equipmentChar=null;
         string equipmentString = null;
         // Each '/' also skips the next character, so a "//" pair works as one separator. A single
         // '/' followed by data would lose the first character of the next entry.
         for (int i = 0; i < equipmentData.Length; i++)
         {
-            equipmentStrings = equipmentData.Substring(i, 1);
-            if ((equipmentStrings == "/"))//是否为分隔符
+            equipmentChar = equipmentData.Substring(i, 1);
+            if ((equipmentChar == "/"))//是否为分隔符
             {
                 // Segment 0 is the version header and is thrown away. Segments 1 to 50 go to E1 to
                 // E50 in order, and later ones are dropped.
@@ -3139,14 +3139,14 @@ public class Data : MonoBehaviour
                 // next separator.
                 if (equipmentString.Length<100)
                 {
-                    equipmentString += equipmentStrings;
+                    equipmentString += equipmentChar;
                 }
             }
             else if (equipmentString == null)
             {
                 // The first character of a segment starts the string, because adding to a null
                 // string in C# treats null as empty.
-                equipmentString += equipmentStrings;
+                equipmentString += equipmentChar;
             }
             else
             {
@@ -3318,7 +3318,7 @@ public class Data : MonoBehaviour
     }
 
     //创建文件夹  
-    public void CreateFloder(string path)     
+    public void CreateFolder(string path)     
     {
         // Calling this more than once is harmless, because an existing folder is left as it is.
         if (Directory.Exists(Application.persistentDataPath + "/" + path))
@@ -3464,8 +3464,8 @@ public class Data : MonoBehaviour
     private int ExperienceIncrease(int Ex)
     {
         // LV is used before the increase, so the threshold applies to the current level.
-        int evx = (1 + LV + LV) * LV;//计算升级经验
-        if (Ex >= evx)//是否升级
+        int levelUpExperience = (1 + LV + LV) * LV;//计算升级经验
+        if (Ex >= levelUpExperience)//是否升级
         {
             LV += 1;//升级
             return 0;

@@ -189,7 +189,7 @@ public class DataSet:Data//继承数据类
     void Start()
     {
         // The folder must exist before SaveSet writes into it.
-        CreateFloder("Data");//创建保存数据的文件夹
+        CreateFolder("Data");//创建保存数据的文件夹
         Debug.Log("版本号："+ Data.VersionNumber);
         try
         {
@@ -411,7 +411,7 @@ public class DataSet:Data//继承数据类
             return "0000090709060";
         }
     }
-    void CreateFloder(string path)//创建文件夹
+    void CreateFolder(string path)//创建文件夹
     {
         if (Directory.Exists(Application.persistentDataPath + "/" + path))  //如果文件夹存在就退出
         {
