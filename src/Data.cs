@@ -3085,8 +3085,7 @@ public class Data : MonoBehaviour
     public void EquipmentData()
     {
         
-        String equipmentData = null;
-        equipmentData = Read("EquipmentData.txt").Replace(" ", "");
+        String equipmentData = Read("EquipmentData.txt").Replace(" ", "");
         Debug.Log(equipmentData);
         //初始化
         if (equipmentData.Substring(0, 5) != VersionNumber.ToString())
@@ -3409,13 +3408,13 @@ public class Data : MonoBehaviour
     }
 
     //读地图块 返回状态布尔值
-    public static bool MapBlock_Read(string b)
+    public static bool MapBlock_Read(string block)
     {
         for (int i = 0; i < TextMapData.Length; i++)//记载
         {
-            if (TextMapData.Substring(i, 1) == b)
+            if (TextMapData.Substring(i, 1) == block)
             {
-                // If b is the last character, Substring(i + 1, 1) throws, because there is nothing
+                // If block is the last character, Substring(i + 1, 1) throws, because there is nothing
                 // after it.
                 if (TextMapData.Substring(i + 1, 1) == "T")//第二位为T
                 {
@@ -3431,19 +3430,19 @@ public class Data : MonoBehaviour
         return false;//不存在
     }
     //存地图块
-    public static void MapBlock_Save(string b, string t)
+    public static void MapBlock_Save(string block, string state)
     {
         try
         {
             for (int i = 0; i < TextMapData.Length; i++)//记载
             {
-                // Every match saves from the unchanged TextMapData. When b appears more than once,
+                // Every match saves from the unchanged TextMapData. When block appears more than once,
                 // only the change at the last match is left in the file. The new state replaces
-                // the T or F states that follow b (a block with none, as D at the end, gets one).
-                if (TextMapData.Substring(i, 1) == b)
+                // the T or F states that follow block (a block with none, as D at the end, gets one).
+                if (TextMapData.Substring(i, 1) == block)
                 {
                     //根据不同的需要改变头部信息 数据如 头部信息1T……1F……
-                    Save_Static("TextMapData.txt", TextMapData.Substring(0, i + 1) + t + TextMapData.Substring(i + 1).TrimStart('T', 'F'));
+                    Save_Static("TextMapData.txt", TextMapData.Substring(0, i + 1) + state + TextMapData.Substring(i + 1).TrimStart('T', 'F'));
                 }
             }
             // Reloads the text so that later reads and saves work on the line just written.
