@@ -287,12 +287,12 @@ public class DataSet:Data//继承数据类
     {
         // Each field is written as 9000 plus the value, so 70 is stored as "9070". This keeps the
         // fixed positions Start reads.
-        SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + fPs)).ToString() + (9000 + LanguageC));
+        SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + fPs)) + (9000 + LanguageC));
     }
     static public void Static_SetSave()//保存设置数据
     {
         // Static copy of SetSave, usable without an instance. It writes the same format.
-        Static_SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + fPs)).ToString() + (9000 + LanguageC));
+        Static_SaveSet("SetData.txt", (Data.VersionNumber.ToString() + (9000 + AudioC) + (9000 + SoundC) + (9000 + fPs)) + (9000 + LanguageC));
     }
     public void NetSetSave()//保存网络设置数据,如果是单机就不读取Port和IP
     {
@@ -329,8 +329,8 @@ public class DataSet:Data//继承数据类
         }
         // Adding 900000 gives six digits for any valid port, for example 10629 becomes "910629".
         // The port then sits at indices 8-12, where Start reads it.
-        string port_ = (900000 + Port).ToString();
-        SaveSet("NetSetData.txt", Data.VersionNumber.ToString()+"X"+ NetState + port_.Substring(0, 6) + "KS" + IP);
+        string paddedPort = (900000 + Port).ToString();
+        SaveSet("NetSetData.txt", Data.VersionNumber.ToString()+"X"+ NetState + paddedPort.Substring(0, 6) + "KS" + IP);
         try
         {
             if (GameObject.Find("InputFieldMultiplePlayerAccount") && GameObject.Find("InputFieldMultiplePlayerPassword") && GameObject.Find("InputFieldMultiplePlayerUserName"))
@@ -358,49 +358,49 @@ public class DataSet:Data//继承数据类
         // Pads with tabs, then cuts to 13 and 18 characters to keep the fixed positions. Longer
         // names or passwords are truncated. Adding 90000000000 and dropping the first digit gives
         // a zero-padded 10-digit account: 42 becomes "0000000042".
-        string showSetData = LoginMethod + "X" + ((UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13)) + "XY" + ((Password+ "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18)) + "KS" + (Account + 90000000000L).ToString().Substring(1, 10);
-        SaveSet("NetClientData.txt", showSetData);
+        string clientData = LoginMethod + "X" + ((UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13)) + "XY" + ((Password+ "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18)) + "KS" + (Account + 90000000000L).ToString().Substring(1, 10);
+        SaveSet("NetClientData.txt", clientData);
         Debug.Log(LoginMethod + "X" + UserName + "KS" + Account);
     }
-    void SaveSet(string Path, string information)//存储数据设置数据
+    void SaveSet(string fileName, string information)//存储数据设置数据
     {
         try
         {
             // The false argument overwrites the file instead of appending. Only
             // FileNotFoundException is caught, so other IO errors reach the caller.
-            StreamWriter stream1 = new StreamWriter(Application.persistentDataPath + "/Data/" + Path, false);
-            stream1.Write(information);
-            stream1.Close();
-            stream1.Dispose();
+            StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/Data/" + fileName, false);
+            writer.Write(information);
+            writer.Close();
+            writer.Dispose();
         }
         catch (FileNotFoundException e)
         {
             Debug.Log(e);
         }
     }
-    static void Static_SaveSet(string Path, string information)//存储数据设置数据
+    static void Static_SaveSet(string fileName, string information)//存储数据设置数据
     {
         try
         {
-            StreamWriter stream1 = new StreamWriter(Application.persistentDataPath + "/Data/" + Path, false);
-            stream1.Write(information);
-            stream1.Close();
-            stream1.Dispose();
+            StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/Data/" + fileName, false);
+            writer.Write(information);
+            writer.Close();
+            writer.Dispose();
         }
         catch (FileNotFoundException e)
         {
             Debug.Log(e);
         }
     }
-    string ReadSet(string Path) //读取数据设置数据
+    string ReadSet(string fileName) //读取数据设置数据
     {
         // Only the first line is returned, so every format must fit on one line.
-        if (File.Exists(Application.persistentDataPath + "/Data/" + Path))
+        if (File.Exists(Application.persistentDataPath + "/Data/" + fileName))
         {
-            StreamReader sr = new StreamReader(Application.persistentDataPath + "/Data/" + Path);
-            string line = sr.ReadLine();
-            sr.Close();
-            sr.Dispose();
+            StreamReader reader = new StreamReader(Application.persistentDataPath + "/Data/" + fileName);
+            string line = reader.ReadLine();
+            reader.Close();
+            reader.Dispose();
             return line;
         }
         else
