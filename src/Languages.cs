@@ -11,9 +11,9 @@ public class Languages : DataSet
     /// <summary>
     /// Values other than 0, 1 and 2 are ignored, and the current language is kept.
     /// </summary>
-    public void GetLanguagesVlaue(int v)
+    public void GetLanguagesVlaue(int language)
     {
-        switch (v)
+        switch (language)
         {
             default:
                 return;

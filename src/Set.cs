@@ -47,8 +47,8 @@ public class Set : Languages
     /// </summary>
     public bool GameObjectEnable()
     {
-    	GameObject PPP = GameObject.Find ("PanelMultiplePlayer");
-		 if (PPP != null)
+    	GameObject multiplayerPanel = GameObject.Find ("PanelMultiplePlayer");
+		 if (multiplayerPanel != null)
 		 {
 		 	 return true;
 		 }
@@ -94,14 +94,14 @@ public class Set : Languages
     public void ButtonConfirm()
     {
     	// Slider values are rounded to whole percentages; for example 0.456 gives 46.
-    	string pp = Mathf.RoundToInt(GameObject.Find("ScrollbarBackgroundMusic").GetComponent<Scrollbar>().value * 100).ToString();
-    	Debug.Log(pp);
-		DataSet.AudioC = int.Parse(pp);
-		DataSet.SoundC = int.Parse(Mathf.RoundToInt(GameObject.Find("ScrollbarSoundOfObject").GetComponent<Scrollbar>().value * 100).ToString());
+    	string musicVolume = Mathf.RoundToInt(GameObject.Find("ScrollbarBackgroundMusic").GetComponent<Scrollbar>().value * 100).ToString();
+    	Debug.Log(musicVolume);
+		DataSet.AudioC = int.Parse(musicVolume);
+		DataSet.SoundC = Mathf.RoundToInt(GameObject.Find("ScrollbarSoundOfObject").GetComponent<Scrollbar>().value * 100);
 		// A frame slider value of 0.5 becomes round(50 + 30) = 80 fps.
-		string p = Mathf.RoundToInt(GameObject.Find("ScrollbarFPs").GetComponent<Scrollbar>().value * 100 + 30).ToString();
-    	Debug.Log(p);
-		DataSet.FPs = int.Parse(p);
+		string frameRate = Mathf.RoundToInt(GameObject.Find("ScrollbarFPs").GetComponent<Scrollbar>().value * 100 + 30).ToString();
+    	Debug.Log(frameRate);
+		DataSet.FPs = int.Parse(frameRate);
 		// Applies the frame rate before saving so the new rate takes effect immediately.
 		FPsSet();
     	SetSave();
