@@ -316,22 +316,22 @@ public class Data : MonoBehaviour
         {
             // Counts the armour slots that are filled. The piece's own value is ignored and only
             // whether it is non-zero matters.
-            int de = 0;
+            int armourPieces = 0;
             if (Helmet != 0)
-                de++;
+                armourPieces++;
             if (Breastplate != 0)
-                de++;
+                armourPieces++;
             if (Legarmour != 0)
-                de++;
+                armourPieces++;
             if (Shose != 0)
-                de++;
-            // Example: DE 5 with two armour pieces gives Ide 7. A value of 20 costs 13 life, and
+                armourPieces++;
+            // Example: DE 5 with two armour pieces gives defence 7. A value of 20 costs 13 life, and
             // a value of 6 takes 1 off life.
-            int Ide = DE + de;
+            int defence = DE + armourPieces;
             // When the value is above defence, life is reduced by the difference.
-            if (value > Ide)
+            if (value > defence)
             {
-                li -= value - Ide;
+                li -= value - defence;
             }
             else
             {
@@ -2820,7 +2820,7 @@ public class Data : MonoBehaviour
     /// </summary>
     void Start()
     {
-        CreateFloder("Data");  //创建Assets————Data文件（不存在的话
+        CreateFolder("Data");  //创建Assets————Data文件（不存在的话
         // This must be exactly five digits. Every file is checked with Substring(0, 5) against
         // this string, and the default texts assume the same width.
         VersionNumber = 10001; //版本号需与txt内一致的信息，可以作为版本控制关键字
@@ -3085,8 +3085,7 @@ public class Data : MonoBehaviour
     public void EquipmentData()
     {
         
-        String equipmentData = null;
-        equipmentData = Read("EquipmentData.txt").Replace(" ", "");
+        String equipmentData = Read("EquipmentData.txt").Replace(" ", "");
         Debug.Log(equipmentData);
         //初始化
         if (equipmentData.Substring(0, 5) != VersionNumber.ToString())
@@ -3108,14 +3107,14 @@ public class Data : MonoBehaviour
         }
         //文字处理
         int equipmentId = 0;
-        string equipmentStrings=null;
+        string equipmentChar=null;
         string equipmentString = null;
         // Each '/' also skips the next character, so a "//" pair works as one separator. A single
         // '/' followed by data would lose the first character of the next entry.
         for (int i = 0; i < equipmentData.Length; i++)
         {
-            equipmentStrings = equipmentData.Substring(i, 1);
-            if ((equipmentStrings == "/"))//是否为分隔符
+            equipmentChar = equipmentData.Substring(i, 1);
+            if ((equipmentChar == "/"))//是否为分隔符
             {
                 // Segment 0 is the version header and is thrown away. Segments 1 to 50 go to E1 to
                 // E50 in order, and later ones are dropped.
@@ -3139,14 +3138,14 @@ public class Data : MonoBehaviour
                 // next separator.
                 if (equipmentString.Length<100)
                 {
-                    equipmentString += equipmentStrings;
+                    equipmentString += equipmentChar;
                 }
             }
             else if (equipmentString == null)
             {
                 // The first character of a segment starts the string, because adding to a null
                 // string in C# treats null as empty.
-                equipmentString += equipmentStrings;
+                equipmentString += equipmentChar;
             }
             else
             {
@@ -3318,7 +3317,7 @@ public class Data : MonoBehaviour
     }
 
     //创建文件夹  
-    public void CreateFloder(string path)     
+    public void CreateFolder(string path)     
     {
         // Calling this more than once is harmless, because an existing folder is left as it is.
         if (Directory.Exists(Application.persistentDataPath + "/" + path))
@@ -3333,13 +3332,13 @@ public class Data : MonoBehaviour
     {
         try
         {
-            StreamWriter sequipment = new StreamWriter(//创建武器文书档案
+            StreamWriter writer = new StreamWriter(//创建武器文书档案
               new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Create));
-            sequipment.Write(information);//将装备的信息放到Weapon写文件的缓冲区
-            sequipment.Close();
+            writer.Write(information);//将装备的信息放到Weapon写文件的缓冲区
+            writer.Close();
 
 
-            sequipment.Dispose();//清除用到的资源
+            writer.Dispose();//清除用到的资源
 
 
         }
@@ -3353,14 +3352,14 @@ public class Data : MonoBehaviour
     {
         if (File.Exists(Application.persistentDataPath + "/Data/" + path))
         {
-            StreamReader streader = new StreamReader(
+            StreamReader reader = new StreamReader(
              new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Open));
-            String strings = streader.ReadLine();
-            streader.Close();
+            String line = reader.ReadLine();
+            reader.Close();
 
-            streader.Dispose();//清除用到的资源
+            reader.Dispose();//清除用到的资源
 
-            return strings;
+            return line;
         }
         else
         {
@@ -3373,13 +3372,13 @@ public class Data : MonoBehaviour
     {
         try
         {
-            StreamWriter sequipment = new StreamWriter(//创建武器文书档案
+            StreamWriter writer = new StreamWriter(//创建武器文书档案
               new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Create));
-            sequipment.Write(information);//将装备的信息放到Weapon写文件的缓冲区
-            sequipment.Close();
+            writer.Write(information);//将装备的信息放到Weapon写文件的缓冲区
+            writer.Close();
 
 
-            sequipment.Dispose();//清除用到的资源
+            writer.Dispose();//清除用到的资源
 
 
         }
@@ -3393,14 +3392,14 @@ public class Data : MonoBehaviour
     {
         if (File.Exists(Application.persistentDataPath + "/Data/" + path))
         {
-            StreamReader streader = new StreamReader(
+            StreamReader reader = new StreamReader(
              new FileStream(Application.persistentDataPath + "/Data/" + path, FileMode.Open));
-            String strings = streader.ReadLine();
-            streader.Close();
+            String line = reader.ReadLine();
+            reader.Close();
 
-            streader.Dispose();//清除用到的资源
+            reader.Dispose();//清除用到的资源
 
-            return strings;
+            return line;
         }
         else
         {
@@ -3409,13 +3408,13 @@ public class Data : MonoBehaviour
     }
 
     //读地图块 返回状态布尔值
-    public static bool MapBlock_Read(string b)
+    public static bool MapBlock_Read(string block)
     {
         for (int i = 0; i < TextMapData.Length; i++)//记载
         {
-            if (TextMapData.Substring(i, 1) == b)
+            if (TextMapData.Substring(i, 1) == block)
             {
-                // If b is the last character, Substring(i + 1, 1) throws, because there is nothing
+                // If block is the last character, Substring(i + 1, 1) throws, because there is nothing
                 // after it.
                 if (TextMapData.Substring(i + 1, 1) == "T")//第二位为T
                 {
@@ -3431,19 +3430,19 @@ public class Data : MonoBehaviour
         return false;//不存在
     }
     //存地图块
-    public static void MapBlock_Save(string b, string t)
+    public static void MapBlock_Save(string block, string state)
     {
         try
         {
             for (int i = 0; i < TextMapData.Length; i++)//记载
             {
-                // Every match saves from the unchanged TextMapData. When b appears more than once,
+                // Every match saves from the unchanged TextMapData. When block appears more than once,
                 // only the change at the last match is left in the file. The new state replaces
-                // the T or F states that follow b (a block with none, as D at the end, gets one).
-                if (TextMapData.Substring(i, 1) == b)
+                // the T or F states that follow block (a block with none, as D at the end, gets one).
+                if (TextMapData.Substring(i, 1) == block)
                 {
                     //根据不同的需要改变头部信息 数据如 头部信息1T……1F……
-                    Save_Static("TextMapData.txt", TextMapData.Substring(0, i + 1) + t + TextMapData.Substring(i + 1).TrimStart('T', 'F'));
+                    Save_Static("TextMapData.txt", TextMapData.Substring(0, i + 1) + state + TextMapData.Substring(i + 1).TrimStart('T', 'F'));
                 }
             }
             // Reloads the text so that later reads and saves work on the line just written.
@@ -3464,8 +3463,8 @@ public class Data : MonoBehaviour
     private int ExperienceIncrease(int Ex)
     {
         // LV is used before the increase, so the threshold applies to the current level.
-        int evx = (1 + LV + LV) * LV;//计算升级经验
-        if (Ex >= evx)//是否升级
+        int levelUpExperience = (1 + LV + LV) * LV;//计算升级经验
+        if (Ex >= levelUpExperience)//是否升级
         {
             LV += 1;//升级
             return 0;
