@@ -12,7 +12,7 @@ public class GameNetWork : MonoBehaviour
 
     static Socket tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
     static Thread threadclient = null;
-    static Thread threadclient1 = null;
+    static Thread sendThread = null;
 
     public static Thread ThreadClient { get => threadclient; set => threadclient = value; }
 
@@ -48,7 +48,7 @@ public class GameNetWork : MonoBehaviour
         try
         {
             ThreadClient.Abort();
-            threadclient1.Abort();
+            sendThread.Abort();
             PlayerData.Clear();
             Mess.Clear();
             MyMessage.Clear();
@@ -94,17 +94,17 @@ public class GameNetWork : MonoBehaviour
             {
                 Debug.Log("连接失败\r\n");
             }
-            threadclient1 = new Thread(ClientSendMsg);//先启动发送线程: 接收线程失败时要中止它
-            threadclient1.IsBackground = true;
-            threadclient1.Start();
+            sendThread = new Thread(ClientSendMsg);//先启动发送线程: 接收线程失败时要中止它
+            sendThread.IsBackground = true;
+            sendThread.Start();
             threadclient = new Thread(recv);//启动线程侦听
             threadclient.IsBackground = true;//关闭游戏时设置线程自关闭,防止游戏无法关闭
             threadclient.Start();
             try
             {
-                string S = DataSet.LoginMethod + "X" + (DataSet.UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13) + "XY" + (DataSet.Password + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18) + "KS" +(DataSet.Account+90000000000).ToString().Substring(1, 10) ?? "";
+                string login = DataSet.LoginMethod + "X" + (DataSet.UserName + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 13) + "XY" + (DataSet.Password + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t").Substring(0, 18) + "KS" +(DataSet.Account+90000000000).ToString().Substring(1, 10) ?? "";
 
-                lock (MyTextMessage) MyTextMessage.Add(S);
+                lock (MyTextMessage) MyTextMessage.Add(login);
             
 
             }
@@ -150,7 +150,7 @@ public class GameNetWork : MonoBehaviour
             {
                 try
                 {
-                    threadclient1.Abort();
+                    sendThread.Abort();
                     netLose = true;
                     break;
                 }
@@ -166,16 +166,16 @@ public class GameNetWork : MonoBehaviour
                 int num = tcpClient.Receive(buffer);
                 if (num == 0) throw new SocketException((int)SocketError.ConnectionReset);
                 char[] chars = new char[num];
-                string DateServer = new string(chars, 0, decoder.GetChars(buffer, 0, num, chars, 0));
-                for (int i = 0; i < DateServer.Length;)
+                string received = new string(chars, 0, decoder.GetChars(buffer, 0, num, chars, 0));
+                for (int i = 0; i < received.Length;)
                 {
-                    if (DateServer.Substring(i, 1) != "\r")
+                    if (received.Substring(i, 1) != "\r")
                     {
                         if (i > 1024)
                         {
                             break;
                         }
-                        if (DateServer.Substring(i, 1) != "\n") sb.Append(DateServer.Substring(i, 1));//"\r\n"被分在两次读取时跳过"\n"
+                        if (received.Substring(i, 1) != "\n") sb.Append(received.Substring(i, 1));//"\r\n"被分在两次读取时跳过"\n"
                         i++;
                     }
                     else
@@ -186,68 +186,67 @@ public class GameNetWork : MonoBehaviour
                             i += 2;
                             continue;
                         }
-                        string StringRec = sb.ToString();
+                        string line = sb.ToString();
                         sb.Clear();
 
-                        if (StringRec.Substring(0, 2) == "Hi")//截取到Hi信息
+                        if (line.Substring(0, 2) == "Hi")//截取到Hi信息
                         {
-                            string StringRec2 = StringRec.Substring(2).Replace(" ", "");
+                            string chatText = line.Substring(2).Replace(" ", "");
                             Debug.Log("截取到Hi信息");
                             lock (Mess)
                             if (Mess.Count < 1)
                             {
                                 Mess.Add("连接成功XyKs");
                             }
-                            lock (Mess) Mess.Add(StringRec2);
+                            lock (Mess) Mess.Add(chatText);
 
                         }
                         else
                         {
-                            if (StringRec.Substring(0, 2) == "PS")
+                            if (line.Substring(0, 2) == "PS")
                             {
                                 try
                                 {
                                     lock (PlayerData)
-                                    if (PlayerData.ContainsKey(StringRec.Substring(2, 13)))
+                                    if (PlayerData.ContainsKey(line.Substring(2, 13)))
                                     {
-                                        PlayerData[StringRec.Substring(2, 13)] = StringRec.Substring(16);
+                                        PlayerData[line.Substring(2, 13)] = line.Substring(16);
                                     }
                                     else
                                     {
-                                        PlayerData.Add(StringRec.Substring(2, 13), StringRec.Substring(16));
+                                        PlayerData.Add(line.Substring(2, 13), line.Substring(16));
                                     }
-                                    string a = StringRec.Substring(2, 13) + StringRec.Substring(16);
                                 }
                                 catch
                                 {
 
                                 }
                             }
-                            else if (StringRec.Substring(0, 2) == "TF")
+                            else if (line.Substring(0, 2) == "TF")
                             {
                                 try
                                 {
-                                    DataSet.MaxSendMessageICount = int.Parse(StringRec.Substring(2));
+                                    DataSet.MaxSendMessageICount = int.Parse(line.Substring(2));
                                 }
                                 catch
                                 {
                                     Debug.Log("发送频率设置失败");
                                 }
                             }
-                            else if (StringRec.Substring(0, 2) == "MS")
+                            else if (line.Substring(0, 2) == "MS")
                             {
                                 try
                                 {
-                                    lock (MessageBox) MessageBox.Add(StringRec.Substring(2));//传入系统伤害信息
+                                    lock (MessageBox) MessageBox.Add(line.Substring(2));//传入系统伤害信息
                                 }
                                 catch
                                 {
 
                                 }
                             }
-                            else if (StringRec.Substring(0, 2) == "EN")
+                            else if (line.Substring(0, 2) == "EN")
                             {
-                                Players.EndPlayer.Add(StringRec.Substring(2));
+                                Players.EndPlayer.Add(line.Substring(2));
                             }
 
 
@@ -265,7 +264,7 @@ public class GameNetWork : MonoBehaviour
             catch
             {
 
-                threadclient1.Abort();
+                sendThread.Abort();
                 netLose = true;
                 break;
             }
