@@ -8,7 +8,7 @@ using UnityEngine;
 */
 public class PlayerMore : MonoBehaviour
 {
-    private static string message1;        // 收到的玩家消息
+    private static string message;        // 收到的玩家消息
 
     private static string oldMessage;
 
@@ -22,7 +22,7 @@ public class PlayerMore : MonoBehaviour
 
     public GameObject PLife;
 
-    private Animator ani;
+    private Animator animator;
 
     private static int i = 0;
 
@@ -42,13 +42,13 @@ public class PlayerMore : MonoBehaviour
 
     public static int A = 0;
 
-    private static float MoveSpead = 1f;
+    private static float MoveSpeed = 1f;
 
     //消息
     public static string Message
     {
-        get { return message1; }
-        set { message1 = value; }
+        get { return message; }
+        set { message = value; }
     }
 
     //第一段站立状态
@@ -112,7 +112,7 @@ public class PlayerMore : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        ani = this.GetComponent<Animator>();
+        animator = this.GetComponent<Animator>();
         // A value no real message equals, so the first stale check does not destroy the player at
         // once.
         oldMessage = "X123";
@@ -141,12 +141,12 @@ public class PlayerMore : MonoBehaviour
     {
         // Fixed 0.02 units per call, not scaled by deltaTime. This relies on FixedUpdate running
         // at a steady rate.
-        PlayerContainer.transform.Translate(Vector3.left * (MoveSpead/50), Space.World);                  
+        PlayerContainer.transform.Translate(Vector3.left * (MoveSpeed/50), Space.World);                  
         return true;
     }
     private bool RightMove()
     {
-        PlayerContainer.transform.Translate(Vector3.right * (MoveSpead/50), Space.World);
+        PlayerContainer.transform.Translate(Vector3.right * (MoveSpeed/50), Space.World);
         return true;
     }
 
@@ -176,7 +176,7 @@ public class PlayerMore : MonoBehaviour
             this.transform.Rotate(0, 180, 0);
         }
 
-        Vector3 vector1 = new Vector3(this.transform.position.x,
+        Vector3 rayOrigin = new Vector3(this.transform.position.x,
                                       this.transform.position.y + 0.2f,
                                       this.transform.position.z);
 
@@ -185,25 +185,25 @@ public class PlayerMore : MonoBehaviour
             case 0:                     //站立                      
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("起跳");
+                    animator.Play("起跳");
                 }
                 else
                 if (Ju == 2 && MI == 0)
                 {
-                    ani.Play("下落");
+                    animator.Play("下落");
                 }//滑行掉落
                 else
                 if (MI == 0)
                 {
                     RaycastHit hit;//射线对象
-                    if (Physics.Raycast(vector1, Vector3.down,
+                    if (Physics.Raycast(rayOrigin, Vector3.down,
                                         out hit, 0.5f))
                     {
-                        ani.Play("站立");
+                        animator.Play("站立");
                     }
                     else
                     {
-                        ani.Play("下落");
+                        animator.Play("下落");
                     }
                 }
                 break;
@@ -213,86 +213,86 @@ public class PlayerMore : MonoBehaviour
             case 1:                     //行走   移动状态下的动画播放                       
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("跑跳");
+                    animator.Play("跑跳");
                 }
                 else
                 if (Ju == 2 && MI == 0)
                 {
                     //射线原点、射线方向、射线标志、射线距离
                     RaycastHit hit;     //射线对象
-                    if (Physics.Raycast(vector1, 
+                    if (Physics.Raycast(rayOrigin, 
                                         Vector3.down,
                                         out hit,
                                         0.5f))
                     {
-                        ani.Play("跑跳下落");
+                        animator.Play("跑跳下落");
                     }
                     else
                     {
-                        ani.Play("跑跳中");
+                        animator.Play("跑跳中");
                     }
                 }
                 else
                 if (MI == 0)
                 {
-                    ani.Play("走路");
+                    animator.Play("走路");
                 }
                 break;
 
             case 2:                     //行走   移动状态下的动画播放                       
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("跑跳");
+                    animator.Play("跑跳");
                 }
                 else
                 if (Ju == 2 && MI == 0)
                 {
-                    RaycastHit PAOTIAO_ZHONG_OUT;
-                    if (Physics.Raycast(vector1,
+                    RaycastHit hit;
+                    if (Physics.Raycast(rayOrigin,
                                         Vector3.down,
-                                        out PAOTIAO_ZHONG_OUT,
+                                        out hit,
                                         0.5f))
                     {
-                        ani.Play("跑跳下落");
+                        animator.Play("跑跳下落");
                     }
                     else
                     {
-                        ani.Play("跑跳中");
+                        animator.Play("跑跳中");
                     }
                 }
                 else
                 if (MI == 0)
                 {
-                    ani.Play("跑步");
+                    animator.Play("跑步");
                 }
                 break;
 
             case 3:                     //行走   移动状态下的动画播放                       
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("跑跳");
+                    animator.Play("跑跳");
                 }
                 else
                 if (Ju == 2 && MI == 0)
                 {
-                    RaycastHit PAOTIAO_ZHONG_OUT;
+                    RaycastHit hit;
 
-                    if (Physics.Raycast(vector1,
+                    if (Physics.Raycast(rayOrigin,
                                         Vector3.down,
-                                        out PAOTIAO_ZHONG_OUT,
+                                        out hit,
                                         0.5f))
                     {
-                        ani.Play("跑跳下落");
+                        animator.Play("跑跳下落");
                     }
                     else
                     {
-                        ani.Play("跑跳中");
+                        animator.Play("跑跳中");
                     }
                 }
                 else
                 if (MI == 0)
                 {
-                    ani.Play("慢跑");
+                    animator.Play("慢跑");
                 }
                 break;
         }
@@ -300,29 +300,29 @@ public class PlayerMore : MonoBehaviour
         {
             if (I == 1 || I == 2)
             {
-                ani.Play("突刺");//突刺
+                animator.Play("突刺");//突刺
             }
             else
             if (I == 9)
             {
-                ani.Play("攻击");//攻击
+                animator.Play("攻击");//攻击
             }
             else
             if (I == 8)
             {
-                ani.Play("攻击二段");//攻击二段
+                animator.Play("攻击二段");//攻击二段
             }
             else
             if (I == 7)
             {
-                ani.Play("攻击三段");//攻击三段
+                animator.Play("攻击三段");//攻击三段
             }
 
 
         }
         if (MI == 4)//弹状态
         {
-            ani.Play("普通攻击");//普通攻击
+            animator.Play("普通攻击");//普通攻击
         }
         /************ 以上 动画状态切换规则 *************/
 
@@ -354,101 +354,100 @@ public class PlayerMore : MonoBehaviour
         {
             count = 0;
             //玩家数据更新                           
-            String Message0 = null;//     收到的消息
+            String received = null;//     收到的消息
             try             // 玩家消息更新 【"PlayerData.TryGetValue" 非实物化问题抛出的异常；但这种方法有效】
             {
                 lock (GameNetWork.PlayerData)
                 GameNetWork.PlayerData.TryGetValue(PlayerContainer.name.Substring
                                                     (0,
                                                      13), 
-                                                    out Message0);          //从 PlayerData 中获取指定 Item 名称的值
-                Message = Message0;//     控制对象使用时避免null错误，且赋值到本地                                                 
+                                                    out received);          //从 PlayerData 中获取指定 Item 名称的值
+                Message = received;//     控制对象使用时避免null错误，且赋值到本地                                                 
             }
             catch
             {
             }
             //空消息规避
-            String theMessage = Message0;
-            if (theMessage != null)
+            if (received != null)
             {                         
                 // Each letter ends the field before it. Between X and Y are the four state digits.
                 // Before K is x, before S is y, before A is z, all ×100. Before E is the A value.
                 // Life is the 4 characters before X.
-                int numShift = 0;
-                for(int g1 = 0; g1< theMessage.Length; g1++)
+                int fieldStart = 0;
+                for(int pos = 0; pos< received.Length; pos++)
                 {
-                    if (theMessage.Substring(g1,1) == "X")
+                    if (received.Substring(pos,1) == "X")
                     {
                         int liValue;
-                        if (g1 >= 4 &&
-                            int.TryParse(theMessage.Substring
-                                         (g1 - 4, 
+                        if (pos >= 4 &&
+                            int.TryParse(received.Substring
+                                         (pos - 4, 
                                           4), out liValue))
                         {
                             Li = liValue;
                         }
                         //用增加值进行移位操作
-                        numShift = g1 + 1;
+                        fieldStart = pos + 1;
                     }
                     else
-                    if (theMessage.Substring(g1, 1) == "Y")
+                    if (received.Substring(pos, 1) == "Y")
                     {
-                        string a = theMessage.Substring(numShift, g1 - numShift);
+                        string states = received.Substring(fieldStart, pos - fieldStart);
                         int iValue, mIValue, juValue, rOValue;
-                        if (a.Length >= 4 &&
-                            Int32.TryParse(a.Substring(0, 1), out iValue) &&
-                            Int32.TryParse(a.Substring(1, 1), out mIValue) &&
-                            Int32.TryParse(a.Substring(2, 1), out juValue) &&
-                            Int32.TryParse(a.Substring(3, 1), out rOValue))
+                        if (states.Length >= 4 &&
+                            Int32.TryParse(states.Substring(0, 1), out iValue) &&
+                            Int32.TryParse(states.Substring(1, 1), out mIValue) &&
+                            Int32.TryParse(states.Substring(2, 1), out juValue) &&
+                            Int32.TryParse(states.Substring(3, 1), out rOValue))
                         {
                             I = iValue;
                             MI = mIValue;
                             Ju = juValue;
                             RO = rOValue;
                         }
-                        numShift = g1 + 1;
+                        fieldStart = pos + 1;
                     }
                     else
-                    if (theMessage.Substring(g1, 1) == "K")
+                    if (received.Substring(pos, 1) == "K")
                     {
                         float xValue;
-                        if (float.TryParse(theMessage.Substring(numShift, g1 - numShift), out xValue))
+                        if (float.TryParse(received.Substring(fieldStart, pos - fieldStart), out xValue))
                         {
                             X = xValue / 100;
                         }
-                        numShift = g1 + 1;
+                        fieldStart = pos + 1;
                     }
                     else
-                    if (theMessage.Substring(g1,1) == "S")
+                    if (received.Substring(pos,1) == "S")
                     {
                         float yValue;
-                        if (float.TryParse(theMessage.Substring(numShift, g1 - numShift), out yValue))
+                        if (float.TryParse(received.Substring(fieldStart, pos - fieldStart), out yValue))
                         {
                             Y = yValue / 100;
                         }
-                        numShift = g1 + 1;
+                        fieldStart = pos + 1;
                     }
                     else
-                    if (theMessage.Substring(g1,1) == "A")
+                    if (received.Substring(pos,1) == "A")
                     {
                         float zValue;
-                        if (float.TryParse(theMessage.Substring(numShift, 
-                                                                g1 - numShift), out zValue))
+                        if (float.TryParse(received.Substring(fieldStart, 
+                                                                pos - fieldStart), out zValue))
                         {
                             Z = zValue / 100;
                         }
-                        numShift = g1 + 1;
+                        fieldStart = pos + 1;
                     }
                     else
-                    if (theMessage.Substring(g1,1) == "E")
+                    if (received.Substring(pos,1) == "E")
                     {
                         int aValue;
-                        if (int.TryParse(theMessage.Substring(numShift,
-                                                              g1 - numShift), out aValue))
+                        if (int.TryParse(received.Substring(fieldStart,
+                                                              pos - fieldStart), out aValue))
                         {
                             A = aValue;
                         }
-                        numShift = g1 + 1;
+                        fieldStart = pos + 1;
                         break;
                     }
                 }
@@ -472,7 +471,7 @@ public class PlayerMore : MonoBehaviour
             // Every 3001 physics steps the stored message is compared with the last snapshot. If
             // no new message arrived in that time, the player entry is removed and the object
             // destroyed. The counters are static, so one check covers all remote players.
-            if (object.ReferenceEquals(oldMessage, message1))//对比没有变化: 每条收到的消息都是新的字符串, 内容相同也算新消息
+            if (object.ReferenceEquals(oldMessage, message))//对比没有变化: 每条收到的消息都是新的字符串, 内容相同也算新消息
             {
                 //如果存在数据则在数据管理中摧毁该玩家
                 lock (GameNetWork.PlayerData)
@@ -484,7 +483,7 @@ public class PlayerMore : MonoBehaviour
                 }
                 Destroy(PlayerContainer);
             }
-            oldMessage = message1;//赋值给检测
+            oldMessage = message;//赋值给检测
         }
         else if (countOld == 3000 || countOld > 3000)
         {
