@@ -37,19 +37,17 @@ public class Players : MonoBehaviour
             lock (GameNetWork.PlayerData)
             if (GameNetWork.PlayerData.Count > 0)
             {
-                Dictionary<string, string>.KeyCollection PlayerDataKey = GameNetWork.PlayerData.Keys;
-                
                 try
                 {
                     // Every name without a "<name>Player" object, other than the local user, gets
                     // an avatar.
-                    foreach (string i in PlayerDataKey)
+                    foreach (string playerName in GameNetWork.PlayerData.Keys)
                     {
-                        if (GameObject.Find(i + "Player") == null && i != DataSet.UserName)
+                        if (GameObject.Find(playerName + "Player") == null && playerName != DataSet.UserName)
                         {
-                            Debug.Log(i);
+                            Debug.Log(playerName);
                             GameObject newPlayerMore = Instantiate(PlayerMore, gameObject.transform.position, gameObject.transform.rotation);
-                            newPlayerMore.SetActive(true); newPlayerMore.name = i + "Player";
+                            newPlayerMore.SetActive(true); newPlayerMore.name = playerName + "Player";
                         }
                     }
                 }
