@@ -37,18 +37,18 @@ public class TextMessage : Languages
 	        {
 	            // Index 0 of each queue is never shown; items from index 2 onward are read while
 	            // index 1 is removed.
-	            for(int mess = 1; mess + 1 < GameNetWork.Mess.Count;mess++)
+	            for(int index = 1; index + 1 < GameNetWork.Mess.Count;index++)
 	            {
-	            	MessageUpdate(GameNetWork.Mess[mess+1].ToString());
+	            	MessageUpdate(GameNetWork.Mess[index+1].ToString());
 	                GameNetWork.Mess.RemoveRange(1,1);
 	            }
 	        }
 	    	lock (GameLocalNet.LocalMess)//接收线程也在加入
 	    	if (GameLocalNet.LocalMess.Count > 1)
 	        {
-	            for(int mess = 1; mess + 1 < GameLocalNet.LocalMess.Count; mess++)
+	            for(int index = 1; index + 1 < GameLocalNet.LocalMess.Count; index++)
 	            {
-	            	MessageUpdate(GameLocalNet.LocalMess[mess+1].ToString());
+	            	MessageUpdate(GameLocalNet.LocalMess[index+1].ToString());
 	                GameLocalNet.LocalMess.RemoveRange(1,1);
 	            } 
 	        }
@@ -67,36 +67,36 @@ public class TextMessage : Languages
 		Mess = mess ;
     }
 
-    public void Get(int mess, int x)
+    public void Get(int item, int count)
     {
-    	string Me = " ";
-    	switch(mess)
+    	string itemName = " ";
+    	switch(item)
     	{
-    	    case 1:  Me = LanguagesTest("MB0001");break;
-    	    case 2:  Me = LanguagesTest("MB0002");break;
-    	    case 3:  Me = LanguagesTest("MB0003");break;
-    	    case 4:  Me = LanguagesTest("MB0004");break;
-    	    case 5:  Me = LanguagesTest("MB0005");break;
+    	    case 1:  itemName = LanguagesTest("MB0001");break;
+    	    case 2:  itemName = LanguagesTest("MB0002");break;
+    	    case 3:  itemName = LanguagesTest("MB0003");break;
+    	    case 4:  itemName = LanguagesTest("MB0004");break;
+    	    case 5:  itemName = LanguagesTest("MB0005");break;
     	}
     	// Builds a four-digit key, for example 7 gives "MB0007" and 42 gives "MB0042"; 1000 or
     	// more gives an empty name.
-    	if(mess<10)
+    	if(item<10)
     	{
-    		Me = LanguagesTest("MB000" + mess.ToString());
+    		itemName = LanguagesTest("MB000" + item.ToString());
     	}
-    	else if(mess<100)
+    	else if(item<100)
     	{
-    		Me = LanguagesTest("MB00" + mess.ToString());
+    		itemName = LanguagesTest("MB00" + item.ToString());
     	}
-    	else if(mess<1000)
+    	else if(item<1000)
     	{
-    		Me = LanguagesTest("MB0" + mess.ToString());
+    		itemName = LanguagesTest("MB0" + item.ToString());
     	}
     	else
     	{
-    		Me = "";
+    		itemName = "";
     	}
-		MessageUpdate(("Get " + Me + "*"+x ).ToString());      //LanguagesTest()不能够放在switch里面，switch要求参数为常量
+		MessageUpdate("Get " + itemName + "*"+count);      //LanguagesTest()不能够放在switch里面，switch要求参数为常量
     }
     
     public void TextMessageSubmit(string mess)
@@ -107,9 +107,9 @@ public class TextMessage : Languages
     /// <summary>
     /// 0 reports a win, 1 a death; other values do nothing.
     /// </summary>
-    public void GameOver(int a)
+    public void GameOver(int result)
     {
-    	switch(a){
+    	switch(result){
     		case 0:  MessageUpdate(LanguagesTest("YouWin"));
     				GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesTest("YouWin"));break;
 			case 1:  MessageUpdate(LanguagesTest("YouDead"));
