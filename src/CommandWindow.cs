@@ -43,8 +43,8 @@ public class CommandWindow : MonoBehaviour
         // with its space.
         if (strInput.Substring(0,1) == "/")//是否是指令
         {
-            string InputString = strInput.Substring(1);//截取指令  不要第一个 /
-            switch (InputString)
+            string command = strInput.Substring(1);//截取指令  不要第一个 /
+            switch (command)
             {
                 case "reset"://和数据一样的指令
                 case "Reset"://和数据一样的指令
@@ -101,12 +101,12 @@ public class CommandWindow : MonoBehaviour
     /// <summary>
     /// Overwrites the file under persistentDataPath/Data; the Data folder must already exist.
     /// </summary>
-    public void Save(string Path, string information)
+    public void Save(string fileName, string information)
     {
         try
         {
             //保存玩家数据
-            StreamWriter sw = new StreamWriter(new System.IO.FileStream(Application.persistentDataPath + "/Data/" + Path, System.IO.FileMode.Create));
+            StreamWriter sw = new StreamWriter(new System.IO.FileStream(Application.persistentDataPath + "/Data/" + fileName, System.IO.FileMode.Create));
             sw.Write(information);
             sw.Close();
             sw.Dispose();
