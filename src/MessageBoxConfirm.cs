@@ -20,8 +20,8 @@ public class MessageBoxConfirm : MonoBehaviour
     {
         Destroy(this.gameObject);
     }
-    public void messageUpdate(string a)
+    public void messageUpdate(string text)
     {
-        MessageBoxText.GetComponent<Text>().text = a;
+        MessageBoxText.GetComponent<Text>().text = text;
     }
 }

@@ -21,12 +21,12 @@ public class MessageBoxCopy : MonoBehaviour
             MessageBoxC.RemoveRange(1, 1);
         }
     }
-    public void CopyMessageBoxPlane(string a)
+    public void CopyMessageBoxPlane(string text)
     {
         // Each call overwrites messageBox, so only the latest clone is referenced here.
         messageBox = Instantiate(MessageBoxPlane);
         messageBox.SetActive(true);
-        messageBox.GetComponent<MessageBoxConfirm>().messageUpdate(a);
+        messageBox.GetComponent<MessageBoxConfirm>().messageUpdate(text);
     }
     public static ArrayList MessageBoxC
     {
