@@ -522,7 +522,7 @@ public class GameLocalNet : MonoBehaviour
                             }
                             else if (str.Substring(0, 2) == "MS")
                             {
-                                MonsterMesV(str.Substring(2));
+                                StoreMonsterState(str.Substring(2));
                             }
                         }
                         catch (System.Exception ex)
@@ -551,7 +551,7 @@ public class GameLocalNet : MonoBehaviour
         return remote != null && IPAddress.TryParse(ip, out expected) && remote.Address.Equals(expected);
     }
 
-    static void MonsterMesV(string str)
+    static void StoreMonsterState(string str)
     {
 
         lock (MonsterLocal)//主线程同时在遍历和移除
@@ -578,8 +578,8 @@ public class GameLocalNet : MonoBehaviour
         IPAddress address = IPAddress.Parse(strServer);
 
         byte[] buffer = Encoding.UTF8.GetBytes(message);
-        IPEndPoint LocalIp = new IPEndPoint(address, 10631);
-        SocketGameLocal.SendTo(buffer, LocalIp);
+        IPEndPoint remote = new IPEndPoint(address, 10631);
+        SocketGameLocal.SendTo(buffer, remote);
     }
     public void SendAllPlayer(string message)
     {
