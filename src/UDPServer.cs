@@ -132,16 +132,16 @@ public class UDPServer : MonoBehaviour
     private static void StartUDPServer()
     {
         byte[] data = new byte[1024];
-        IPEndPoint sendObj = new IPEndPoint(IPAddress.Parse(CurrentIP.GetCurrentIP()), 10630);//本机端口和IP
+        IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Parse(CurrentIP.GetCurrentIP()), 10630);//本机端口和IP
         Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         try
         {
-            socket.Bind(sendObj);
+            socket.Bind(localEndPoint);
             NetSocket = socket;
         }
         catch (Exception e)
         {
-            Debug.Log("Socket绑定:" + sendObj+e);
+            Debug.Log("Socket绑定:" + localEndPoint+e);
             socket.Close();
             socket = NetSocket;//上次的监听仍绑着这个端口，沿用它
         }
@@ -160,9 +160,9 @@ public class UDPServer : MonoBehaviour
                 socket.ReceiveFrom(data, ref epSender); //接收数据
                 IPAddress ipAddressS = ((IPEndPoint)epSender).Address; //发送IP Address 端口
 
-                IPEndPoint sendObjS = new IPEndPoint(ipAddressS, 10630);
+                IPEndPoint senderEndPoint = new IPEndPoint(ipAddressS, 10630);
                 string message = Encoding.UTF8.GetString(data);
-                Debug.Log(epSender + sendObjS.ToString() + ":" + message);
+                Debug.Log(epSender + senderEndPoint.ToString() + ":" + message);
                 lock (RoomPlayerState)//主线程同时在发送和重置
                 if (RoomState == 1)//大厅作为服务端
                 {
@@ -190,14 +190,14 @@ public class UDPServer : MonoBehaviour
                             }
                             string Message = "RoomPlayer" + RoomPlayer;
                             RoomPlayerState.Add(RoomPlayer, ipAddressS.ToString());
-                            socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, sendObjS);
-                            socket.SendTo(Encoding.UTF8.GetBytes("StateP1" + LocalData.IPP1 + "\r\nP2" + LocalData.IPP2 + "\r\nP3" + LocalData.IPP3 + "\r\nP4" + LocalData.IPP4 + "\r\n"), 0, sendObjS);
+                            socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, senderEndPoint);
+                            socket.SendTo(Encoding.UTF8.GetBytes("StateP1" + LocalData.IPP1 + "\r\nP2" + LocalData.IPP2 + "\r\nP3" + LocalData.IPP3 + "\r\nP4" + LocalData.IPP4 + "\r\n"), 0, senderEndPoint);
                             Debug.Log(ipAddressS + "加入服务器");
                         }
                         else //房间满员
                         {
                             string Message = "ROOM人数已满";
-                            socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, sendObjS);
+                            socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, senderEndPoint);
                             Debug.Log(ipAddressS + "请求加入房间失败，人数已满");
                         }
                     }
@@ -226,14 +226,14 @@ public class UDPServer : MonoBehaviour
                                 }
                                 string Message = "RoomPlayer" + RoomPlayer;
                                 RoomPlayerState.Add(RoomPlayer, ipAddressS.ToString());
-                                socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, sendObjS);
-                                socket.SendTo(Encoding.UTF8.GetBytes("StateP1" + LocalData.IPP1 + "\r\nP2" + LocalData.IPP2 + "\r\nP3" + LocalData.IPP3 + "\r\nP4" + LocalData.IPP4 + "\r\n"), 0, sendObjS);
+                                socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, senderEndPoint);
+                                socket.SendTo(Encoding.UTF8.GetBytes("StateP1" + LocalData.IPP1 + "\r\nP2" + LocalData.IPP2 + "\r\nP3" + LocalData.IPP3 + "\r\nP4" + LocalData.IPP4 + "\r\n"), 0, senderEndPoint);
                                 Debug.Log(ipAddressS);
                             }
                             else //房间满员
                             {
                                 string Message = "ROOM人数已满";
-                                socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, sendObjS);
+                                socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, senderEndPoint);
                                 Debug.Log(ipAddressS + "请求加入房间失败，人数已满");
                             }
                         }
@@ -271,7 +271,7 @@ public class UDPServer : MonoBehaviour
                         {
                             Debug.Log("SIW请求");
                             string Message = "SIWR" + RoomName + "X" + RoomIP + "Y" + RoomPlayerState.Count + "KSE";//RoomPlayerState.Count ,集合元素的个数
-                            socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, sendObjS);
+                            socket.SendTo(Encoding.UTF8.GetBytes(Message), 0, senderEndPoint);
                         }
 
                     }
@@ -350,12 +350,12 @@ public class UDPServer : MonoBehaviour
         {
             if (strServer == IPAddress.Broadcast.ToString())//如果发送的IP地址是广播地址，则USE默认进行广播尝试
             {
-                UdpClient udpC = new UdpClient(new IPEndPoint(IPAddress.Any, 0));//定义一个udp实例，由系统分配端口
+                UdpClient udpClient = new UdpClient(new IPEndPoint(IPAddress.Any, 0));//定义一个udp实例，由系统分配端口
 
-                IPEndPoint udpS2 = new IPEndPoint(IPAddress.Parse(IPAddress.Broadcast.ToString()), 10630);///广播地址
+                IPEndPoint broadcastEndPoint = new IPEndPoint(IPAddress.Broadcast, 10630);///广播地址
                 byte[] bytes = Encoding.UTF8.GetBytes(message);
-                udpC.Send(bytes, bytes.Length, udpS2);//通过该udpC实例向指定地址发送广播消息
-                udpC.Close();
+                udpClient.Send(bytes, bytes.Length, broadcastEndPoint);//通过该udpClient实例向指定地址发送广播消息
+                udpClient.Close();
             }
             else
             {
@@ -523,56 +523,56 @@ public class UDPServer : MonoBehaviour
     /// 添加玩家在玩家状态的房间中
     /// </summary>
     /// <param name="i">第i个玩家</param>
-    /// <param name="mes">信息</param>
-    private void AddPlayer(int i, string mes)
+    /// <param name="ip">信息</param>
+    private void AddPlayer(int i, string ip)
     {
         if (i == 1)
         {
-            LocalData.IPP1 = mes;
+            LocalData.IPP1 = ip;
             if (RoomPlayerState.ContainsKey(1))
             {
-                RoomPlayerState[1] = mes;
+                RoomPlayerState[1] = ip;
             }
             else
             {
-                RoomPlayerState.Add(1, mes);
+                RoomPlayerState.Add(1, ip);
             }
 
         }
         else if (i == 2)
         {
-            LocalData.IPP2 = mes;
+            LocalData.IPP2 = ip;
             if (RoomPlayerState.ContainsKey(2))
             {
-                RoomPlayerState[2] = mes;
+                RoomPlayerState[2] = ip;
             }
             else
             {
-                RoomPlayerState.Add(2, mes);
+                RoomPlayerState.Add(2, ip);
             }
         }
         else if (i == 3)
         {
-            LocalData.IPP3 = mes;
+            LocalData.IPP3 = ip;
             if (RoomPlayerState.ContainsKey(3))
             {
-                RoomPlayerState[3] = mes;
+                RoomPlayerState[3] = ip;
             }
             else
             {
-                RoomPlayerState.Add(3, mes);
+                RoomPlayerState.Add(3, ip);
             }
         }
         else if (i == 4)
         {
-            LocalData.IPP4 = mes;
+            LocalData.IPP4 = ip;
             if (RoomPlayerState.ContainsKey(4))
             {
-                RoomPlayerState[4] = mes;
+                RoomPlayerState[4] = ip;
             }
             else
             {
-                RoomPlayerState.Add(4, mes);
+                RoomPlayerState.Add(4, ip);
             }
         }
     }
