@@ -22,14 +22,14 @@ public class LocalNetPlayers : MonoBehaviour
     public int A = 0;
     private int Count = 0;
     private string message = null;
-    private static string message1;
+    private static string receivedMessage;
     /// <summary>
     /// 接收网络信息
     /// </summary>
     public static string Message 
     {
-        get { return message1; }
-        set { message1 = value; }
+        get { return receivedMessage; }
+        set { receivedMessage = value; }
     }
     /// <summary>
     /// 状态记录器，记录玩家身体状态
@@ -66,28 +66,28 @@ public class LocalNetPlayers : MonoBehaviour
     public GameObject PlayerContainer;//本体
     public GameObject PName;
     public GameObject PLife;
-    private Animator ani;
-    private static float MoveSpead = 1f;
+    private Animator animator;
+    private static float MoveSpeed = 1f;
 
 
     void Start()
     {
-        ani = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         I = 0;
         MI = 0;
         Ju = 0;
         RO = 0;
-        PlayerJianCe();
-        Debug.Log((PlayerContainer.gameObject).name);
+        CheckPlayerSlot();
+        Debug.Log(PlayerContainer.name);
         if (DataSet.NetState == "Y" || DataSet.NetState == "y")
         {
             DestroyThisP();
             Debug.Log("销毁对象" + DataSet.NetState);
         }
     }
-    void PlayerJianCe()
+    void CheckPlayerSlot()
     {
-        if ((PlayerContainer.gameObject).name == "P1")
+        if (PlayerContainer.name == "P1")
         {
             if (LocalData.IIP == LocalData.IPP1 || LocalData.IPP1=="")
             {
@@ -95,7 +95,7 @@ public class LocalNetPlayers : MonoBehaviour
                 Debug.Log("销毁对象P1");
             }
         }
-        else if ((PlayerContainer.gameObject).name == "P2")
+        else if (PlayerContainer.name == "P2")
         {
             if (LocalData.IIP == LocalData.IPP2 || LocalData.IPP2 == "")
             {
@@ -103,7 +103,7 @@ public class LocalNetPlayers : MonoBehaviour
                 Debug.Log("销毁对象P2");
             }
         }
-        else if ((PlayerContainer.gameObject).name == "P3")
+        else if (PlayerContainer.name == "P3")
         {
             if (LocalData.IIP == LocalData.IPP3 || LocalData.IPP3 == "")
             {
@@ -111,7 +111,7 @@ public class LocalNetPlayers : MonoBehaviour
                 Debug.Log("销毁对象P3");
             }
         }
-        else if ((PlayerContainer.gameObject).name == "P4")
+        else if (PlayerContainer.name == "P4")
         {
             if (LocalData.IIP == LocalData.IPP4 || LocalData.IPP4 == "")
             {
@@ -137,92 +137,92 @@ public class LocalNetPlayers : MonoBehaviour
         {
             transform.Rotate(0, 180, 0);
         }
-        Vector3 st = new Vector3(transform.position.x, transform.position.y + 0.2f, transform.position.z);
+        Vector3 rayStart = new Vector3(transform.position.x, transform.position.y + 0.2f, transform.position.z);
 
         switch (I)
         {
             case 0:
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("起跳");
+                    animator.Play("起跳");
                 }
                 else if (Ju == 2 && MI == 0)
                 {
-                    ani.Play("下落");
+                    animator.Play("下落");
                 }
                 else if (MI == 0)
                 {
-                    if (Physics.Raycast(st, Vector3.down, out RaycastHit skill, 0.5f))
+                    if (Physics.Raycast(rayStart, Vector3.down, out RaycastHit hit, 0.5f))
                     {
-                        ani.Play("站立");
+                        animator.Play("站立");
                     }
                     else
                     {
-                        ani.Play("下落");
+                        animator.Play("下落");
                     }
                 }
                 break;
             case 1:
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("跑跳");
+                    animator.Play("跑跳");
                 }
                 else if (Ju == 2 && MI == 0)
                 {
-                    if (Physics.Raycast(st, Vector3.down, out RaycastHit skill, 0.5f))
+                    if (Physics.Raycast(rayStart, Vector3.down, out RaycastHit hit, 0.5f))
                     {
-                        ani.Play("跑跳下落");
+                        animator.Play("跑跳下落");
                     }
                     else
                     {
-                        ani.Play("跑跳中");
+                        animator.Play("跑跳中");
                     }
                 }
                 else if (MI == 0)
                 {
-                    ani.Play("走路");
+                    animator.Play("走路");
                 }
                 break;
             case 2:
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("跑跳");
+                    animator.Play("跑跳");
                 }
                 else if (Ju == 2 && MI == 0)
                 {
-                    if (Physics.Raycast(st, Vector3.down, out RaycastHit skill, 0.5f))
+                    if (Physics.Raycast(rayStart, Vector3.down, out RaycastHit hit, 0.5f))
                     {
-                        ani.Play("跑跳下落");
+                        animator.Play("跑跳下落");
                     }
                     else
                     {
-                        ani.Play("跑跳中");
+                        animator.Play("跑跳中");
                     }
                 }
                 else if (MI == 0)
                 {
-                    ani.Play("跑步");
+                    animator.Play("跑步");
                 }
                 break;
             case 3:
                 if (Ju == 1 && MI == 0)
                 {
-                    ani.Play("跑跳");
+                    animator.Play("跑跳");
                 }
                 else if (Ju == 2 && MI == 0)
                 {
-                    if (Physics.Raycast(st, Vector3.down, out RaycastHit skill, 0.5f))
+                    if (Physics.Raycast(rayStart, Vector3.down, out RaycastHit hit, 0.5f))
                     {
-                        ani.Play("跑跳下落");
+                        animator.Play("跑跳下落");
                     }
                     else
                     {
-                        ani.Play("跑跳中");
+                        animator.Play("跑跳中");
                     }
                 }
                 else if (MI == 0)
                 {
-                    ani.Play("慢跑");
+                    animator.Play("慢跑");
                 }
                 break;
             default:
@@ -233,25 +233,25 @@ public class LocalNetPlayers : MonoBehaviour
         {
             if (I == 1 || I == 2)
             {
-                ani.Play("突刺");
+                animator.Play("突刺");
             }
             else if (I == 9)
             {
-                ani.Play("攻击");
+                animator.Play("攻击");
             }
             else if (I == 8)
             {
-                ani.Play("攻击二段");
+                animator.Play("攻击二段");
             }
             else if (I == 7)
             {
-                ani.Play("攻击三段");
+                animator.Play("攻击三段");
             }
         }
 
         if (MI == 4)//普通攻击
         {
-            ani.Play("普通攻击");
+            animator.Play("普通攻击");
         }
 
         switch (I)
@@ -273,19 +273,19 @@ public class LocalNetPlayers : MonoBehaviour
         }
         try
         {
-            if ((PlayerContainer.gameObject).name == "P1")
+            if (PlayerContainer.name == "P1")
             {
                 message = GameLocalNet.PlayerLocal["P1"];
             }
-            else if ((PlayerContainer.gameObject).name == "P2")
+            else if (PlayerContainer.name == "P2")
             {
                 message = GameLocalNet.PlayerLocal["P2"];
             }
-            else if ((PlayerContainer.gameObject).name == "P3")
+            else if (PlayerContainer.name == "P3")
             {
                 message = GameLocalNet.PlayerLocal["P3"];
             }
-            else if ((PlayerContainer.gameObject).name == "P4")
+            else if (PlayerContainer.name == "P4")
             {
                 message = GameLocalNet.PlayerLocal["P4"];
             }
@@ -309,11 +309,11 @@ public class LocalNetPlayers : MonoBehaviour
                 }
                 else if (message.Substring(i, 1) == "Y")
                 {
-                    string SS = message.Substring(index, i - index);
-                    I = int.Parse(SS.Substring(0, 1));
-                    MI = int.Parse(SS.Substring(1, 1));
-                    Ju = int.Parse(SS.Substring(2, 1));
-                    RO = int.Parse(SS.Substring(3, 1));
+                    string states = message.Substring(index, i - index);
+                    I = int.Parse(states.Substring(0, 1));
+                    MI = int.Parse(states.Substring(1, 1));
+                    Ju = int.Parse(states.Substring(2, 1));
+                    RO = int.Parse(states.Substring(3, 1));
                     index = i + 1;
                 }
                 else if (message.Substring(i, 1) == "K")
@@ -368,12 +368,12 @@ public class LocalNetPlayers : MonoBehaviour
 
     private bool LeftMove()//左移动
     {
-        PlayerContainer.transform.Translate(Vector3.left * MoveSpead * (1f / 50f), 0);
+        PlayerContainer.transform.Translate(Vector3.left * MoveSpeed * (1f / 50f), 0);
         return true;
     }
     private bool RightMove()//右移动
     {
-        PlayerContainer.transform.Translate(Vector3.right * MoveSpead * (1f / 50f), 0);
+        PlayerContainer.transform.Translate(Vector3.right * MoveSpeed * (1f / 50f), 0);
         return true;
     }
 }
