@@ -19,22 +19,22 @@ public class LocalData : MonoBehaviour
         {
             if (DataSet.NetState == "l" || DataSet.NetState == "L")
             {
-                string str1;
-                str1 = ReadLocalSet("LocalNetData.txt");
+                string settings;
+                settings = ReadLocalSet("LocalNetData.txt");
                 // A file whose first five characters are not the "10000" header is replaced with
                 // defaults. A missing file also lands here, since its fallback string fails this
                 // check.
-                if (str1.Substring(0, 5) != "10000")
+                if (settings.Substring(0, 5) != "10000")
                 {
                     SaveLocalSet("LocalNetData.txt", "10000\r\n127.0.0.1\r\n\r\n\r\n\r\n");
-                    str1 = ReadLocalSet("LocalNetData.txt");
+                    settings = ReadLocalSet("LocalNetData.txt");
                 }
                 // Count 0 means the header line is skipped. The next four lines fill IPP1..IPP4
                 // and the sixth fills IIP. A value is only taken when its "\r" is found.
                 int start = 0, Count = 0;
-                for (int i = 0; i < str1.Length; i++)
+                for (int i = 0; i < settings.Length; i++)
                 {
-                    if (str1.Substring(i, 1) == "\r")
+                    if (settings.Substring(i, 1) == "\r")
                     {
                         if (Count == 0)
                         {
@@ -43,28 +43,28 @@ public class LocalData : MonoBehaviour
                         else if (Count == 1)
                         {
                             Count = 2;
-                            IPP1 = str1.Substring(start, i - start);
+                            IPP1 = settings.Substring(start, i - start);
 
                         }
                         else if (Count == 2)
                         {
                             Count = 3;
-                            IPP2 = str1.Substring(start, i - start);
+                            IPP2 = settings.Substring(start, i - start);
                         }
                         else if (Count == 3)
                         {
                             Count = 4;
-                            IPP3 = str1.Substring(start, i - start);
+                            IPP3 = settings.Substring(start, i - start);
                         }
                         else if (Count == 4)
                         {
                             Count = 5;
-                            IPP4 = str1.Substring(start, i - start);
+                            IPP4 = settings.Substring(start, i - start);
                         }
                         else if (Count == 5)
                         {
                             Count = 6;
-                            IIP = str1.Substring(start, i - start);
+                            IIP = settings.Substring(start, i - start);
                         }
                         start = i + 2;
                     }
@@ -114,14 +114,14 @@ public class LocalData : MonoBehaviour
         // it.
         SaveLocalSet("LocalNetData.txt", "10000\r\n" + IPP1 + "\r\n" + IPP2 + "\r\n" + IPP3 + "\r\n" + IPP4 + "\r\n" + IIP + "\r\n");
     }
-    private void SaveLocalSet(String Path, String information)
+    private void SaveLocalSet(String fileName, String information)
     {
 
         try
         {
             // Files live in a Data folder under persistentDataPath. Only FileNotFoundException is
             // caught, so other IO errors propagate.
-            StreamWriter StreamW = new StreamWriter(new FileStream(Application.persistentDataPath + "/Data/" + Path, FileMode.Create));
+            StreamWriter StreamW = new StreamWriter(new FileStream(Application.persistentDataPath + "/Data/" + fileName, FileMode.Create));
             StreamW.Write(information);
             StreamW.Close();
             StreamW.Dispose();
@@ -133,12 +133,12 @@ public class LocalData : MonoBehaviour
 
     }
 
-    private String ReadLocalSet(String Path)
+    private String ReadLocalSet(String fileName)
     {
-        if (File.Exists(Application.persistentDataPath + "//Data/" + Path))
+        if (File.Exists(Application.persistentDataPath + "//Data/" + fileName))
         {
             // 创建一个 StreamReader
-            StreamReader StreamR = new StreamReader(new FileStream(Application.persistentDataPath + "/Data/" + Path, FileMode.Open));
+            StreamReader StreamR = new StreamReader(new FileStream(Application.persistentDataPath + "/Data/" + fileName, FileMode.Open));
             // 读取文件信息
             string tempstr = StreamR.ReadToEnd();
             StreamR.Close();
