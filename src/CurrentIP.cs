@@ -19,23 +19,23 @@ public class CurrentIP : MonoBehaviour
         if (!string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable("GAME_LAN_IP"))) return System.Environment.GetEnvironmentVariable("GAME_LAN_IP");
         try
         {
-            var adrList = Dns.GetHostEntry(Dns.GetHostName());
-            for (int i = 0; i < adrList.AddressList.Length; i++)
+            var hostEntry = Dns.GetHostEntry(Dns.GetHostName());
+            for (int i = 0; i < hostEntry.AddressList.Length; i++)
             {
                 // An IPv4 entry at index 0 is skipped at first; from index 1 on, or at once when it is
                 // the only entry, the inner loop rescans from 0, so any IPv4 address still gets returned.
-                if (adrList.AddressList[i].AddressFamily == AddressFamily.InterNetwork && i != 0)
+                if (hostEntry.AddressList[i].AddressFamily == AddressFamily.InterNetwork && i != 0)
                 {
-                    return adrList.AddressList[i].ToString();
+                    return hostEntry.AddressList[i].ToString();
                 }
 
-                if (i > 0 || adrList.AddressList.Length == 1)
+                if (i > 0 || hostEntry.AddressList.Length == 1)
                 {
-                    for (int k = 0; k < adrList.AddressList.Length; k++)
+                    for (int k = 0; k < hostEntry.AddressList.Length; k++)
                     {
-                        if (adrList.AddressList[k].AddressFamily == AddressFamily.InterNetwork)
+                        if (hostEntry.AddressList[k].AddressFamily == AddressFamily.InterNetwork)
                         {
-                            return adrList.AddressList[k].ToString();
+                            return hostEntry.AddressList[k].ToString();
                         }
                     }
                 }

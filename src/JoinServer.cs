@@ -57,17 +57,17 @@ public class JoinServer : MonoBehaviour
     {
         string localPassword = GameObject.Find("InputFieldLocalPassword").GetComponent<InputField>().text;
 
-        GameObject.Find("ButtonMultiplePlayer2").GetComponent<UDPServer>().SendVerifyMessage(RoomNumberTest(), "SIWJOIN" + localPassword);
-        UDPServer.RoomIP = RoomNumberTest();
-        Debug.Log(RoomNumberTest() + "当前选中服务端的IP地址：" + "SIWJOIN");
+        GameObject.Find("ButtonMultiplePlayer2").GetComponent<UDPServer>().SendVerifyMessage(SelectedRoomIP(), "SIWJOIN" + localPassword);
+        UDPServer.RoomIP = SelectedRoomIP();
+        Debug.Log(SelectedRoomIP() + "当前选中服务端的IP地址：" + "SIWJOIN");
 
-        GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(RoomNumberTest() + "当前选中服务端的IP地址：" + "SIWJOIN");
+        GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(SelectedRoomIP() + "当前选中服务端的IP地址：" + "SIWJOIN");
     }
     /// <summary>
     /// Room 0 means the manually typed IP; 1 to 10 read the matching list row; any other number
     /// yields null.
     /// </summary>
-    private string RoomNumberTest()
+    private string SelectedRoomIP()
     {
         switch (LocalData.RoomNumber)
         {

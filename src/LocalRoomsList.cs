@@ -44,7 +44,7 @@ public class LocalRoomsList : MonoBehaviour
                 // here.
                 if (message.Substring(0, 4) == "SIWR")
                 {
-                    if (MessageTransfrom(message)) LocalHouseOpen();
+                    if (ParseRoomMessage(message)) LocalHouseOpen();
                 }
             }
             // Drops everything after the placeholder so each batch is shown once.
@@ -55,7 +55,7 @@ public class LocalRoomsList : MonoBehaviour
     /// Splits a message into room name, IP and player count using the letters X, Y and K as field
     /// ends; S, A and E only move the start position.
     /// </summary>
-    bool MessageTransfrom(string message)//消息转义
+    bool ParseRoomMessage(string message)//消息转义
     {
         int place = 0;
         for (int i = 0; i < message.Length; i++)
