@@ -13,10 +13,10 @@ public class ImageLocalHouse : MonoBehaviour
     {
         
     }
-    public void DisplayLocalMessage(string Name, string IP, string Count)
+    public void DisplayLocalMessage(string roomName, string ip, string playerCount)
     {
-        TName.GetComponent<Text>().text = Name;
-        TIP.GetComponent<Text>().text = IP;
-        TCount.GetComponent<Text>().text = Count;
+        TName.GetComponent<Text>().text = roomName;
+        TIP.GetComponent<Text>().text = ip;
+        TCount.GetComponent<Text>().text = playerCount;
     }
 }

@@ -20,9 +20,9 @@ public class PanelMultiplePlayerLanguage : MonoBehaviour
     /// <summary>
     /// Only tab 1 has labels to fill; any other value does nothing.
     /// </summary>
-    public void LanguagesUpdate(int i)
+    public void LanguagesUpdate(int tab)
     {
-        if (i == 1)
+        if (tab == 1)
         {
             // Every label is looked up by name, so all of them must be active when this runs or
             // Find returns null and this throws.

@@ -27,11 +27,11 @@ public class StartServer : MonoBehaviour
             UDPServer.RoomIP = IPText.GetComponent<InputField>().text;
             UDPServer.MyRoomIP = IPText.GetComponent<InputField>().text;
             // Port 10630 is fixed; an unparsable IP throws before the try block.
-            IPEndPoint ipe = new IPEndPoint(IPAddress.Parse(UDPServer.RoomIP), 10630);
+            IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(UDPServer.RoomIP), 10630);
             try
             {
                 // A bind failure, such as a second call on an already bound socket, is swallowed.
-                UDPServer.NetSocket.Bind(ipe);//绑定IP和端口
+                UDPServer.NetSocket.Bind(endPoint);//绑定IP和端口
             }
             catch { }
         }
