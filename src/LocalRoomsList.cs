@@ -25,7 +25,7 @@ public class LocalRoomsList : MonoBehaviour
     static ArrayList roomList = new ArrayList() { };
     static string roomName = "";
     static string ip = "";
-    static string count = "";
+    static string playerCount = "";
 
     void Start()
     {
@@ -74,7 +74,7 @@ public class LocalRoomsList : MonoBehaviour
             }
             else if (message.Substring(i, 1) == "K")
             {
-                count = message.Substring(place, i - place);
+                playerCount = message.Substring(place, i - place);
                 place = i + 1;
             }
             else if (message.Substring(i, 1) == "S")
@@ -139,52 +139,52 @@ public class LocalRoomsList : MonoBehaviour
         if(LocalHouse1.activeInHierarchy==false)
         {
             LocalHouse1.SetActive(true);
-            LocalHouse1.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip,count);
+            LocalHouse1.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip,playerCount);
         }
         else if (LocalHouse2.activeInHierarchy == false)
         {
             LocalHouse2.SetActive(true);
-            LocalHouse2.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse2.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse3.activeInHierarchy == false)
         {
             LocalHouse3.SetActive(true);
-            LocalHouse3.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse3.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse4.activeInHierarchy == false)
         {
             LocalHouse4.SetActive(true);
-            LocalHouse4.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse4.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse5.activeInHierarchy == false)
         {
             LocalHouse5.SetActive(true);
-            LocalHouse5.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse5.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse6.activeInHierarchy == false)
         {
             LocalHouse6.SetActive(true);
-            LocalHouse6.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse6.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse7.activeInHierarchy == false)
         {
             LocalHouse7.SetActive(true);
-            LocalHouse7.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse7.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse8.activeInHierarchy == false)
         {
             LocalHouse8.SetActive(true);
-            LocalHouse8.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse8.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse9.activeInHierarchy == false)
         {
             LocalHouse9.SetActive(true);
-            LocalHouse9.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse9.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
         else if (LocalHouse10.activeInHierarchy == false)
         {
             LocalHouse10.SetActive(true);
-            LocalHouse10.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, count);
+            LocalHouse10.GetComponent<ImageLocalHouse>().DisplayLocalMessage(roomName, ip, playerCount);
         }
     }
 }
