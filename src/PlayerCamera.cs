@@ -10,108 +10,108 @@ public class PlayerCamera : MonoBehaviour
     /// <summary>
     /// Static, so every PlayerCamera shares one shake state.
     /// </summary>
-    static int LR,X,i,iC,UD,XX,ii,iiC;
+    static int directionLR,shakingLR,phaseLR,ticksLR,directionUD,shakingUD,phaseUD,ticksUD;
 
 
-    static float shakeI,shakeII;
+    static float stepLR,stepUD;
     // Start is called before the first frame update
     void Start()
     {
-        X = 0; i = 0;iC = 0;shakeI = 0.02f;
-        XX = 0; ii = 0; iiC = 0; shakeII = 0.02f;
+        shakingLR = 0; phaseLR = 0;ticksLR = 0;stepLR = 0.02f;
+        shakingUD = 0; phaseUD = 0; ticksUD = 0; stepUD = 0.02f;
     }
 
     // Update is called once per frame
     void FixedUpdate()
     {
-        // Six-tick cycle: two steps out, two back and two at rest, then X and LR clear. At 0.02
+        // Six-tick cycle: two steps out, two back and two at rest, then shakingLR and directionLR clear. At 0.02
         // that is 0.04 out and 0.04 back, so the camera ends where it started.
-        if (X == 1)//左右移动
+        if (shakingLR == 1)//左右移动
         {
-            if (LR == 1)
+            if (directionLR == 1)
             {
-                if (i == 0)
+                if (phaseLR == 0)
                 {
-                    iC++;
-                    transform.Translate(Vector3.right * shakeI);
-                    if (iC == 2) { i = 1; }
+                    ticksLR++;
+                    transform.Translate(Vector3.right * stepLR);
+                    if (ticksLR == 2) { phaseLR = 1; }
                 }
-                else if (i == 1)
+                else if (phaseLR == 1)
                 {
-                    iC++;
-                    transform.Translate(Vector3.left * shakeI);
+                    ticksLR++;
+                    transform.Translate(Vector3.left * stepLR);
                     // The step returns to 0.02 only after the return leg, so out and back always
                     // use the same amount.
-                    if (iC == 4) { i = 2;shakeI = 0.02f; }
+                    if (ticksLR == 4) { phaseLR = 2;stepLR = 0.02f; }
                 }
-                else if (i == 2)
+                else if (phaseLR == 2)
                 {
-                    iC++;
-                    if (iC == 6) { i = 0; iC = 0; X = 0;LR = 0;}
+                    ticksLR++;
+                    if (ticksLR == 6) { phaseLR = 0; ticksLR = 0; shakingLR = 0;directionLR = 0;}
                 }
             }
-            else if(LR == 2)
+            else if(directionLR == 2)
             {
-                if (i == 0)
+                if (phaseLR == 0)
                 {
-                    iC++;
-                    transform.Translate(Vector3.left * shakeI);
-                    if (iC == 2) { i = 1; }
+                    ticksLR++;
+                    transform.Translate(Vector3.left * stepLR);
+                    if (ticksLR == 2) { phaseLR = 1; }
                 }
-                else if (i == 1)
+                else if (phaseLR == 1)
                 {
-                    iC++;
-                    transform.Translate(Vector3.right * shakeI);
-                    if (iC == 4) { i = 2; shakeI = 0.02f; }
+                    ticksLR++;
+                    transform.Translate(Vector3.right * stepLR);
+                    if (ticksLR == 4) { phaseLR = 2; stepLR = 0.02f; }
                 }
-                else if (i == 2)
+                else if (phaseLR == 2)
                 {
-                    iC++;
-                    if (iC == 6) { i = 0; iC = 0; X = 0; LR = 0; }
+                    ticksLR++;
+                    if (ticksLR == 6) { phaseLR = 0; ticksLR = 0; shakingLR = 0; directionLR = 0; }
                 }
             }
         }
 
-        if (XX == 1)//左右移动
+        if (shakingUD == 1)//左右移动
         {
-            if (UD == 1)
+            if (directionUD == 1)
             {
-                if (ii == 0)
+                if (phaseUD == 0)
                 {
-                    iiC++;
-                    transform.Translate(Vector3.right * shakeII);
-                    if (iiC == 2) { ii = 1; }
+                    ticksUD++;
+                    transform.Translate(Vector3.right * stepUD);
+                    if (ticksUD == 2) { phaseUD = 1; }
                 }
-                else if (ii == 1)
+                else if (phaseUD == 1)
                 {
-                    iiC++;
-                    transform.Translate(Vector3.left * shakeII);
-                    if (iiC == 4) { ii = 2; shakeII = 0.02f; }
+                    ticksUD++;
+                    transform.Translate(Vector3.left * stepUD);
+                    if (ticksUD == 4) { phaseUD = 2; stepUD = 0.02f; }
                 }
-                else if (ii == 2)
+                else if (phaseUD == 2)
                 {
-                    iiC++;
-                    if (iiC == 6) { ii = 0; iiC = 0; XX = 0; UD = 0;}
+                    ticksUD++;
+                    if (ticksUD == 6) { phaseUD = 0; ticksUD = 0; shakingUD = 0; directionUD = 0;}
                 }
             }
-            else if (UD == 2)
+            else if (directionUD == 2)
             {
-                if (ii == 0)
+                if (phaseUD == 0)
                 {
-                    iiC++;
-                    transform.Translate(Vector3.left * shakeII);
-                    if (iiC == 2) { ii = 1; }
+                    ticksUD++;
+                    transform.Translate(Vector3.left * stepUD);
+                    if (ticksUD == 2) { phaseUD = 1; }
                 }
-                else if (ii == 1)
+                else if (phaseUD == 1)
                 {
-                    iiC++;
-                    transform.Translate(Vector3.right * shakeII);
-                    if (iiC == 4) { ii = 2; shakeII = 0.02f; }
+                    ticksUD++;
+                    transform.Translate(Vector3.right * stepUD);
+                    if (ticksUD == 4) { phaseUD = 2; stepUD = 0.02f; }
                 }
-                else if (ii == 2)
+                else if (phaseUD == 2)
                 {
-                    iiC++;
-                    if (iiC == 6) { ii = 0; iiC = 0; XX = 0; UD = 0; }
+                    ticksUD++;
+                    if (ticksUD == 6) { phaseUD = 0; ticksUD = 0; shakingUD = 0; directionUD = 0; }
                 }
             }
         }
@@ -125,16 +125,16 @@ public class PlayerCamera : MonoBehaviour
     public void CameraShakeLR(int x)
     {
  
-        X = 1;
+        shakingLR = 1;
         // A call during a running shake keeps the current direction. Any x other than 1 or 2
-        // leaves LR at 0, so nothing moves.
-        if(LR==0)
+        // leaves directionLR at 0, so nothing moves.
+        if(directionLR==0)
         {
-            if (x == 1 || x == 2) { LR = x; }
+            if (x == 1 || x == 2) { directionLR = x; }
         } 
         // A hit during the rest phase adds 0.01 to the step of the next shake, not the current
         // one.
-        if (i == 2) { shakeI = shakeI + 0.01f; }
+        if (phaseLR == 2) { stepLR = stepLR + 0.01f; }
     }
 
     /// <summary>
@@ -143,12 +143,12 @@ public class PlayerCamera : MonoBehaviour
     /// <param name="x">1向上抖动，2向下抖动</param>
     public void CameraShakeUD(int x)
     {
-        XX = 1;
-        if (UD == 0)
+        shakingUD = 1;
+        if (directionUD == 0)
         {
-            if (x == 1 || x == 2) { UD = x; }
+            if (x == 1 || x == 2) { directionUD = x; }
         }
-        if (ii == 2) { shakeII = shakeII + 0.01f; }
+        if (phaseUD == 2) { stepUD = stepUD + 0.01f; }
     }
 
 }
