@@ -7,8 +7,8 @@ using UnityEngine;
 /// </summary>
 public class PlayerA : Data
 {
-    private Animator ani;                                                   //动画器
-    public Animator Ani { get { return ani; } set { ani = value; } }        
+    private Animator animator;                                                   //动画器
+    public Animator Ani { get { return animator; } set { animator = value; } }        
 
     public GameObject player0;
     public GameObject playerSkin;
@@ -37,7 +37,7 @@ public class PlayerA : Data
 
         // Ground rays start 0.2 above the pivot and reach 0.5 down, so they find ground up to 0.3
         // below the pivot.
-        Vector3 vector1 = new Vector3(this.transform.position.x, this.transform.position.y + 0.2f, this.transform.position.z);
+        Vector3 rayOrigin = new Vector3(this.transform.position.x, this.transform.position.y + 0.2f, this.transform.position.z);
 
         switch (I)
         {
@@ -55,7 +55,7 @@ public class PlayerA : Data
                 if (MI == 0)
                 {
                     RaycastHit hit;
-                    if (Physics.Raycast(vector1, Vector3.down , out hit, 0.5f))
+                    if (Physics.Raycast(rayOrigin, Vector3.down , out hit, 0.5f))
                     {
                         Ani.Play("站立");
                     }
@@ -76,7 +76,7 @@ public class PlayerA : Data
                 {
                     //射线原点、射线方向、射线标志、射线距离
                     RaycastHit hit;     //射线对象
-                    if (Physics.Raycast(vector1, Vector3.down, out hit, 0.5f))
+                    if (Physics.Raycast(rayOrigin, Vector3.down, out hit, 0.5f))
                     {
                         Ani.Play("跑跳下落");
                     }
@@ -99,8 +99,8 @@ public class PlayerA : Data
                 else
                 if (Ju == 2 && MI == 0)
                 {
-                    RaycastHit PAOTIAO_ZHONG_OUT;
-                    if (Physics.Raycast(vector1, Vector3.down, out PAOTIAO_ZHONG_OUT, 0.5f))
+                    RaycastHit hit;
+                    if (Physics.Raycast(rayOrigin, Vector3.down, out hit, 0.5f))
                     {
                         Ani.Play("跑跳下落");
                     }
@@ -158,17 +158,17 @@ public class PlayerA : Data
     //update为图象设置，fixedupdate 为物理设置
 
 
-    public void WhenPlayerHit(float v) //v作为应受的伤害，进入计算
+    public void WhenPlayerHit(float damage) //damage作为应受的伤害，进入计算
     {
-        Quaternion Wei = Quaternion.identity;
+        Quaternion rotation = Quaternion.identity;
         Vector3 PlayerPosition = new Vector3(this.transform.position.x,
                                              this.transform.position.y + 1.5f,
                                              this.transform.position.z);
         // The template is looked up by name on every hit. If no object named TextAttackValue
         // exists, Find returns null and Instantiate throws.
-        GameObject Aa1 = (GameObject)Instantiate(GameObject.Find("TextAttackValue")
-            , PlayerPosition, Wei);
-        Aa1.GetComponent<AttackValue>().WhenHit(v);
+        GameObject attackText = Instantiate(GameObject.Find("TextAttackValue")
+            , PlayerPosition, rotation);
+        attackText.GetComponent<AttackValue>().WhenHit(damage);
         GameObject.Find("Main Camera").GetComponent<PlayerCamera>().CameraShakeLR(1);
 
         RendererColorChange(1);
@@ -228,14 +228,14 @@ public class PlayerA : Data
                     MoveI = I;
                 }
                 //发送文本
-                string a = "PS" + (90000 + Data.Li_Static).ToString().Substring(1) +
+                string message = "PS" + (90000 + Data.Li_Static).ToString().Substring(1) +
                            "X" + MoveI.ToString() + MI.ToString() + Ju.ToString() + RO.ToString() +
                            "Y" + (Math.Round(X1, 2) * 100).ToString() +
                            "K" + (Math.Round(Y1, 2) * 100).ToString() +
                            "S" + (Math.Round(Z1, 2) * 100).ToString() +
                            "A" + (90000 + PW).ToString().Substring(1) +
                            "E";//用于显示的一条消息
-                lock (GameNetWork.MyMessage) GameNetWork.MyMessage.Add(a);
+                lock (GameNetWork.MyMessage) GameNetWork.MyMessage.Add(message);
             }
             SendMessageICount++;
         }
@@ -254,14 +254,14 @@ public class PlayerA : Data
                 MoveI = I;
             }
             //发送文本
-            string a = "PS" + (90000 + Data.Li_Static).ToString().Substring(1) +
+            string message = "PS" + (90000 + Data.Li_Static).ToString().Substring(1) +
                        "X" + MoveI.ToString() + MI.ToString() + Ju.ToString() + RO.ToString() +
                        "Y" + (Math.Round(X1, 2) * 100).ToString() +
                        "K" + (Math.Round(Y1, 2) * 100).ToString() +
                        "S" + (Math.Round(Z1, 2) * 100).ToString() +
                        "A" + (90000 + PW).ToString().Substring(1) +
                        "E";//用于显示的一条消息
-            GameLocalNet.MyLocalMessage.Add(a);
+            GameLocalNet.MyLocalMessage.Add(message);
         }
     }
 }
