@@ -9,20 +9,20 @@ public class PlayerAudio : MonoBehaviour
     /// Static list shared by all instances; index 0 is kept as the template and clones are removed
     /// from index 1 onward.
     /// </summary>
-    private static ArrayList O = new ArrayList();
+    private static ArrayList clones = new ArrayList();
     // Start is called before the first frame update
     void Start()
     {
         // The object named TextGameTMP is not registered, so it never occupies index 0.
         if (SSS.name != "TextGameTMP")
         {
-            O.Clear();
-            O.Add(SSS);
+            clones.Clear();
+            clones.Add(SSS);
 
         }
         
         
-        SSS.GetComponent<AudioSource>().volume = (float)DataSet.SoundC*0.01f;
+        SSS.GetComponent<AudioSource>().volume = DataSet.SoundC*0.01f;
         
 
 
@@ -33,11 +33,11 @@ public class PlayerAudio : MonoBehaviour
         // Pan is set on the template before cloning so the clone inherits it; this also resets any
         // pan left by the stereo overload.
         SSS.GetComponent<AudioSource>().panStereo = 0;
-        GameObject SSD=Instantiate(SSS);//克隆物体
-        SSD.SetActive(true);
-        AudioClip TG = Resources.Load("Audios/SoundEffects/挥剑", typeof(AudioClip)) as AudioClip;//读取音频文件
-        SSD.GetComponent<AudioSource>().PlayOneShot(TG);//播放
-        O.Add(SSD);
+        GameObject clone=Instantiate(SSS);//克隆物体
+        clone.SetActive(true);
+        AudioClip clip = Resources.Load("Audios/SoundEffects/挥剑", typeof(AudioClip)) as AudioClip;//读取音频文件
+        clone.GetComponent<AudioSource>().PlayOneShot(clip);//播放
+        clones.Add(clone);
         Invoke("DestroyObject",3);//延时销毁
       
         
@@ -60,9 +60,9 @@ public class PlayerAudio : MonoBehaviour
         }
 
 
-        GameObject SSD = Instantiate(SSS);//克隆SSD
-        SSD.SetActive(true);
-        O.Add(SSD);
+        GameObject clone = Instantiate(SSS);//克隆clone
+        clone.SetActive(true);
+        clones.Add(clone);
         Invoke("DestroyObject", 3);//延时销毁
 
     }
@@ -73,17 +73,17 @@ public class PlayerAudio : MonoBehaviour
         Debug.Log("Des");
         // Each call removes the oldest clone, and removes one more when more than ten remain, so a
         // backlog shrinks over time.
-        if (O.Count>1)
+        if (clones.Count>1)
         {
-            Object pr =O[1] as GameObject;
-            Debug.Log(pr.name);
-            Destroy(pr);
-            O.RemoveAt(1);
-            if (O.Count>10)
+            Object oldest =clones[1] as GameObject;
+            Debug.Log(oldest.name);
+            Destroy(oldest);
+            clones.RemoveAt(1);
+            if (clones.Count>10)
             {
-                Object pr1 = O[1] as GameObject;
-                Destroy(pr1);
-                O.RemoveAt(1);
+                Object nextOldest = clones[1] as GameObject;
+                Destroy(nextOldest);
+                clones.RemoveAt(1);
             }
         }
         
