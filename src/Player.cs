@@ -205,16 +205,16 @@ public class Player : Data
 
         //射线触碰是否指向物体
         //射线长度
-        float CTag_Distance = 2f;
+        float rayDistance = 2f;
         //射线
         RaycastHit hit;
         //射线方向
-        Vector3 RayDirection = Vector3.forward;
+        Vector3 rayDirection = Vector3.forward;
         //射线Layer
         int layerMask = 1 << 8;
         // Only colliders on layer 8 within 2 units straight ahead are checked. Any tag other than
         // Untagged shows the interact button.
-        if (Physics.Raycast(transform.position, RayDirection, out hit, CTag_Distance, layerMask))
+        if (Physics.Raycast(transform.position, rayDirection, out hit, rayDistance, layerMask))
         {
             //射线命中的物体
             CTagGameObject = hit.collider.gameObject;
@@ -269,11 +269,11 @@ public class Player : Data
             PlayerStateI = 0;
             // The template is cloned at its own transform and then activated, so the template
             // object itself can stay inactive in the scene.
-            GameObject thetext = (GameObject)Instantiate(TopTextMessage, TopTextMessage.transform.position, TopTextMessage.transform.rotation);
-            thetext.transform.position = TopTextMessage.transform.position;
-            thetext.SetActive(true);
-            thetext.GetComponent<TopTextMessageDisplay>().
-                              Display(thetext.GetComponent<TopTextMessageDisplay>().WhatPosition(transform.position), 1);
+            GameObject banner = Instantiate(TopTextMessage, TopTextMessage.transform.position, TopTextMessage.transform.rotation);
+            banner.transform.position = TopTextMessage.transform.position;
+            banner.SetActive(true);
+            banner.GetComponent<TopTextMessageDisplay>().
+                              Display(banner.GetComponent<TopTextMessageDisplay>().WhatPosition(transform.position), 1);
         }
         else
         {
@@ -891,16 +891,16 @@ public class Player : Data
     /************** 以上 UI控制 **************/
 
     /************** 以下 行走数值控制 **************/
-    private bool LeftMove(float a)
+    private bool LeftMove(float pace)
     {
-        // Step = deltaTime × Move × a / SP in world space. The same a moves faster in sprint mode
+        // Step = deltaTime × Move × pace / SP in world space. The same pace moves faster in sprint mode
         // and slower as SP grows.
-        transform.Translate(Vector3.left * Time.deltaTime * Move * (a / SP), Space.World);        //镜头左移动 
+        transform.Translate(Vector3.left * Time.deltaTime * Move * (pace / SP), Space.World);        //镜头左移动 
         return true;
     }
-    private bool RightMove(float a)
+    private bool RightMove(float pace)
     {
-        transform.Translate(Vector3.right * Time.deltaTime * Move * (a / SP), Space.World);       //镜头右移动
+        transform.Translate(Vector3.right * Time.deltaTime * Move * (pace / SP), Space.World);       //镜头右移动
         return true;
     }
     /************** 以上 行走数值控制 **************/
