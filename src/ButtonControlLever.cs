@@ -13,15 +13,15 @@ public class ButtonControlLever : MonoBehaviour
     }
     public GameObject ControlCircle;
     public GameObject ButtonMove;
-    private static Vector3 Bxy = new Vector3(0, 0, 0);
+    private static Vector3 touchPoint = new Vector3(0, 0, 0);
     public GameObject PlayerSelf;
-    bool C = false;
+    bool leverHeld = false;
     bool B = false;
     public static XY ControlCircleXY;
     public static XY ButtonMoveXY;
     void Start()
     {
-        C = B = false;
+        leverHeld = B = false;
     }
     static float TriangleW = 0;//左右的宽
     static float TriangleH = 0;//上下的高
@@ -35,68 +35,68 @@ public class ButtonControlLever : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // C is set by ControlCircleDown and cleared by ControlCircleUp, so the lever only acts
+        // leverHeld is set by ControlCircleDown and cleared by ControlCircleUp, so the lever only acts
         // between a press and its release.
-        if (C)//摇杆按下
+        if (leverHeld)//摇杆按下
         {
             ControlCircle.SetActive(true);//打开摇杆
             ButtonMove.SetActive(true);//打开活动圈
             //玩家摇杆圆心坐标
-            Vector3 XYci = ControlCircle.GetComponent<Transform>().localPosition;
+            Vector3 circleCentre = ControlCircle.GetComponent<Transform>().localPosition;
             if (Player.TouchMod == 1)
             {
                 // Maps screen pixels to a 1920 by 826 canvas, then shifts by 930 and 380 into the
                 // local frame; on a 960 by 413 screen, pixel (480, 206) becomes about (30, 32).
-                Bxy = new Vector3((Input.mousePosition.x / Screen.width) * 1920 - 930, (Input.mousePosition.y / Screen.height) * 826 - 380);
+                touchPoint = new Vector3((Input.mousePosition.x / Screen.width) * 1920 - 930, (Input.mousePosition.y / Screen.height) * 826 - 380);
             }
             else
             {
                 // In touch mode the finger is chosen by screen region, since other fingers may be
                 // on buttons.
                 touch = GetMoveTouch();
-                Bxy = new Vector3((touch.position.x / Screen.width) * 1920 - 930, (touch.position.y / Screen.height) * 826 - 380);
+                touchPoint = new Vector3((touch.position.x / Screen.width) * 1920 - 930, (touch.position.y / Screen.height) * 826 - 380);
             }
-            float CCdistance = Vector3.Distance(XYci, Bxy);//圆心距离按触的点
-            float TriangleBilv;//三角形比例xyx
-            Vector3 xyxyxy;
+            float pullDistance = Vector3.Distance(circleCentre, touchPoint);//圆心距离按触的点
+            float triangleRatio;//三角形比例xyx
+            Vector3 knobPosition;
             // Inside radius 135 the knob sits under the finger; beyond it the knob is clamped to
             // the ring.
-            if (CCdistance < 135)
+            if (pullDistance < 135)
             {
-                ButtonMove.GetComponent<Transform>().localPosition = Bxy;
+                ButtonMove.GetComponent<Transform>().localPosition = touchPoint;
             }
             else
             {
-                TriangleW = Bxy.x - XYci.x;//左右边
-                TriangleH = Bxy.y - XYci.y;//上下边
+                TriangleW = touchPoint.x - circleCentre.x;//左右边
+                TriangleH = touchPoint.y - circleCentre.y;//上下边
                 // hypotenuse is computed but not read afterwards.
-                float hypotenuse = Mathf.Sqrt(Mathf.Pow(ButtonMove.transform.localPosition.x - XYci.x, 2) + Mathf.Pow(ButtonMove.transform.localPosition.y - XYci.y, 2));//勾股定理
+                float hypotenuse = Mathf.Sqrt(Mathf.Pow(ButtonMove.transform.localPosition.x - circleCentre.x, 2) + Mathf.Pow(ButtonMove.transform.localPosition.y - circleCentre.y, 2));//勾股定理
                 // Scales the finger offset to length 140, so a finger 280 units right of the
                 // centre puts the knob 140 units right.
-                TriangleBilv = 140 / CCdistance;
-                xyxyxy = new Vector3(TriangleW * TriangleBilv + XYci.x, TriangleH * TriangleBilv + XYci.y, 0);
-                ButtonMove.transform.localPosition = xyxyxy;//摇杆跟随手指
+                triangleRatio = 140 / pullDistance;
+                knobPosition = new Vector3(TriangleW * triangleRatio + circleCentre.x, TriangleH * triangleRatio + circleCentre.y, 0);
+                ButtonMove.transform.localPosition = knobPosition;//摇杆跟随手指
             }
-            float Angle = GetAngle(XYci, Bxy);
+            float angle = GetAngle(circleCentre, touchPoint);
             // Past 100 units the player speeds up; at or under 100 the speed-up is released, so
             // the state is set every frame.
-            if (CCdistance > 100)//角色提速
+            if (pullDistance > 100)//角色提速
             {
                 PlayerSelf.GetComponent<Player>().SpeedUpUpButtonDown();
             }
-            else if (CCdistance <= 100)
+            else if (pullDistance <= 100)
             {
                 PlayerSelf.GetComponent<Player>().SpeedUpUpButtonUp();
             }
             //上
-            if (Angle > -25 && Angle < 25)//攻击
+            if (angle > -25 && angle < 25)//攻击
             {
                 if (PlayerSelf.GetComponent<Player>().Button1 != 0)
                 {
                     PlayerSelf.GetComponent<Player>().Button1 = 0;
                 }
             }
-            else if (Angle >= -155 && Angle <= -25)//左
+            else if (angle >= -155 && angle <= -25)//左
             {
                 // The direction press is sent only while Button0 is 0, then Button0 is cleared, so
                 // the call repeats each frame the pull stays in the sector.
@@ -109,7 +109,7 @@ public class ButtonControlLever : MonoBehaviour
                     PlayerSelf.GetComponent<Player>().Button0 = 0;
                 }
             }
-            else if (Angle >= 25 && Angle <= 155)//右
+            else if (angle >= 25 && angle <= 155)//右
             {
                 if (PlayerSelf.GetComponent<Player>().Button0 == 0)
                 {
@@ -234,7 +234,7 @@ public class ButtonControlLever : MonoBehaviour
     /// </summary>
     public void ControlCircleDown()//开始
     {
-        C = true;
+        leverHeld = true;
         // The static XY copies hold the press in unshifted canvas units and the knob in shifted
         // local units.
         ControlCircleXY.x = (Input.mousePosition.x / Screen.width) * 1920;
@@ -251,7 +251,7 @@ public class ButtonControlLever : MonoBehaviour
     #region 移动按键松开
     public void ControlCircleUp()//结束
     {
-        C = false;
+        leverHeld = false;
     }
     #endregion
 
@@ -274,13 +274,13 @@ public class ButtonControlLever : MonoBehaviour
     {
         end.x -= start.x;
         end.y -= start.y;
-        float x = 0;
+        float offset = 0;
         if (end.x == 0 && end.y == 0)
         { return 0; }
         //第一象限。右上角 
         if (end.x > 0 && end.y > 0)
         {
-            x = 0;
+            offset = 0;
         }
         //正右方
         else if (end.x > 0 && end.y == 0)
@@ -292,7 +292,7 @@ public class ButtonControlLever : MonoBehaviour
         {
             // Below the centre Atan folds into -90 to 90, so 180 or -180 is added to land in the
             // lower half; right-down (1, -1) gives -45 + 180 = 135.
-            x = 180;
+            offset = 180;
         }
         //正下方
         else if (end.x == 0 && end.y < 0)
@@ -302,7 +302,7 @@ public class ButtonControlLever : MonoBehaviour
         //第三象限。左下角
         else if (end.x < 0 && end.y < 0)
         {
-            x = -180;
+            offset = -180;
         }
         //正左方
         else if (end.x < 0 && end.y == 0)
@@ -312,10 +312,10 @@ public class ButtonControlLever : MonoBehaviour
         //第二象限。左上角
         else if (end.x < 0 && end.y > 0)
         {
-            x = 0;
+            offset = 0;
         }
         // end.y is nonzero here, since every y == 0 case returned earlier.
-        return Mathf.Atan(end.x / end.y) * Mathf.Rad2Deg + x;//正切=度
+        return Mathf.Atan(end.x / end.y) * Mathf.Rad2Deg + offset;//正切=度
     }
 
 }
