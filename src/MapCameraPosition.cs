@@ -14,9 +14,9 @@ public class MapCameraPosition : MonoBehaviour
     /// rather than a drag.
     /// </summary>
     static int Count;
-    private Vector3 vector3Start = new Vector3(0, 0, 0);
-    private Vector3 vector3Last = new Vector3(0, 0, 0);
-    private Vector3 vector3Camera = new Vector3(0, 0, 0);
+    private Vector3 pressPosition = new Vector3(0, 0, 0);
+    private Vector3 pointerPosition = new Vector3(0, 0, 0);
+    private Vector3 panOffset = new Vector3(0, 0, 0);
 
     public GameObject CanvasMap;
 
@@ -43,9 +43,9 @@ public class MapCameraPosition : MonoBehaviour
     {
         if (StartDown == 1)
         {
-            vector3Last = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
-            vector3Camera = new Vector3(-(vector3Last.x - vector3Start.x), -(vector3Last.y - vector3Start.y), 0);
-            vector3Camera = new Vector3(-(vector3Last.x - vector3Start.x), -(vector3Last.y - vector3Start.y), 0);
+            pointerPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
+            panOffset = new Vector3(-(pointerPosition.x - pressPosition.x), -(pointerPosition.y - pressPosition.y), 0);
+            panOffset = new Vector3(-(pointerPosition.x - pressPosition.x), -(pointerPosition.y - pressPosition.y), 0);
         }
     }
     private void FixedUpdate()
@@ -53,13 +53,13 @@ public class MapCameraPosition : MonoBehaviour
         if (StartDown == 1)
         {
             // A moving pointer counts here, a still one below, so each held step counts once.
-            if (Count < MaxCount && PositionStatic(vector3Last, PreviousMousePosition, 20))
+            if (Count < MaxCount && PositionMoved(pointerPosition, PreviousMousePosition, 20))
             {
                 Count++;
             }
-            // PositionStatic returns true when the points differ by 20 or more on any axis, so
+            // PositionMoved returns true when the points differ by 20 or more on any axis, so
             // this branch runs while the pointer is still.
-            if (PositionStatic(vector3Last, PreviousMousePosition, 20) == false)
+            if (PositionMoved(pointerPosition, PreviousMousePosition, 20) == false)
             {
                 // The 1.5 factor lets a still pointer keep panning for up to 10 extra steps past
                 // MaxCount (20 to 30) before it stops.
@@ -68,7 +68,7 @@ public class MapCameraPosition : MonoBehaviour
                     Count++;
                     // Pan speed scales with zoom: at orthographicSize 20 a 10-pixel drag moves the
                     // camera 40 units per step.
-                    MapCamera.transform.localPosition += vector3Camera * CameraMap.GetComponent<Camera>().orthographicSize*0.2f;
+                    MapCamera.transform.localPosition += panOffset * CameraMap.GetComponent<Camera>().orthographicSize*0.2f;
                 }
             }
             else
@@ -79,9 +79,9 @@ public class MapCameraPosition : MonoBehaviour
                 {
                     Count = MaxCount;
                 }
-                MapCamera.transform.localPosition += vector3Camera * CameraMap.GetComponent<Camera>().orthographicSize * 0.2f;
+                MapCamera.transform.localPosition += panOffset * CameraMap.GetComponent<Camera>().orthographicSize * 0.2f;
             }
-            PreviousMousePosition = vector3Last;
+            PreviousMousePosition = pointerPosition;
             // Any panning cancels the current spawn-point choice.
             MapPointBox.GetComponent<MapPointSelected>().PointChoiceRelease();
         }
@@ -89,7 +89,7 @@ public class MapCameraPosition : MonoBehaviour
         {
             // A tap needs at least one held step, fewer than MaxCount steps, and a drag under 20
             // pixels; anything longer counts as a pan and is ignored.
-            if (Count < MaxCount && Count != 0 && PositionStatic(vector3Start, vector3Last, 20) == false)
+            if (Count < MaxCount && Count != 0 && PositionMoved(pressPosition, pointerPosition, 20) == false)
             {
                 RaycastHit hit;
                 // Only layer 9 within 100 units is tested; a tap that hits nothing closes the map.
@@ -132,27 +132,27 @@ public class MapCameraPosition : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns false when all three axes lie strictly within c of each other, true otherwise.
+    /// Returns false when all three axes lie strictly within tolerance of each other, true otherwise.
     /// </summary>
-    bool PositionStatic(Vector3 a, Vector3 b, float c)
+    bool PositionMoved(Vector3 a, Vector3 b, float tolerance)
     {
-        if (a.x < b.x + c && a.x > b.x - c && a.y < b.y + c && a.y > b.y - c && a.z < b.z + c && a.z > b.z - c)
+        if (a.x < b.x + tolerance && a.x > b.x - tolerance && a.y < b.y + tolerance && a.y > b.y - tolerance && a.z < b.z + tolerance && a.z > b.z - tolerance)
         {
             return false;
         }
         return true;
     }
-    Vector3 MouseDownPositionOfScreen(Vector3 Start)
+    Vector3 MouseDownPositionOfScreen(Vector3 screenPosition)
     {
         // Maps screen pixels onto a 1920 by 826 layout offset by 930 and 380.
-        return new Vector3(Start.x / Screen.width * 1920 - 930, Start.y / Screen.height * 826 - 380, 0);
+        return new Vector3(screenPosition.x / Screen.width * 1920 - 930, screenPosition.y / Screen.height * 826 - 380, 0);
     }
     /// <summary>
     /// Called on press; records the drag origin that Update measures against.
     /// </summary>
     public void MapMaskDown()
     {
-        vector3Start = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
+        pressPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
         StartDown = 1;
     }
 

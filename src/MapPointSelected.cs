@@ -13,33 +13,33 @@ public class MapPointSelected : MonoBehaviour
     /// <summary>
     /// Shows the prompt box at the picked map point and stores it as the delivery destination.
     /// </summary>
-    public void PointChoice(string name, Vector3 vec)
+    public void PointChoice(string pointId, Vector3 point)
     {
-        string Mname = null;
-        // Unlisted names leave Mname null, so the text starts with the colon.
-        switch (name)
+        string areaName = null;
+        // Unlisted ids leave areaName null, so the text starts with the colon.
+        switch (pointId)
         {
             case "0000x0":
-                Mname = "新手村--起源";
+                areaName = "新手村--起源";
                 break;
             case "0000x1":
-                Mname = "炼狱场--SG";
+                areaName = "炼狱场--SG";
                 break;
             case "0000x2":
-                Mname = "新世界--海洋";
+                areaName = "新世界--海洋";
                 break;
             case "0000x3":
-                Mname = "新世界--荒芜";
+                areaName = "新世界--荒芜";
                 break;
             case "0000x4":
-                Mname = "新世界--沙漠";
+                areaName = "新世界--沙漠";
                 break;
         }
         // z is dropped so the destination stays on the 2D plane.
-        ChoiceDeliveryPoint = new Vector3 (vec.x, vec.y, 0);//将传过来的地点赋给配送地点
+        ChoiceDeliveryPoint = new Vector3 (point.x, point.y, 0);//将传过来的地点赋给配送地点
         PointBox.SetActive(true);//显示选择提示框
-        PointBox.transform.position = vec;//选择提示框坐标
-        PointBoxText.GetComponent<Text>().text = Mname + "：" + vec.x.ToString() + "," + vec.y.ToString();//选择提示框文字
+        PointBox.transform.position = point;//选择提示框坐标
+        PointBoxText.GetComponent<Text>().text = areaName + "：" + point.x.ToString() + "," + point.y.ToString();//选择提示框文字
         // Must run after the box is moved, as it reads this object's position to pick the layout.
         this.gameObject.GetComponent<MapPointSelectedEx>().ExPositionCalibartion();
     }

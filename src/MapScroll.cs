@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MapScroll : MonoBehaviour
 {
-    private static float mapSize;
+    private static float lastScrollValue;
 
     public GameObject PlayerMe;
     public GameObject EmptyCamera;
@@ -24,7 +24,7 @@ public class MapScroll : MonoBehaviour
     void Update()
     {
         // Only writes the camera size when the scrollbar value changed since last frame.
-        if (mapSize != MapScrollbar.GetComponent<Scrollbar>().value)
+        if (lastScrollValue != MapScrollbar.GetComponent<Scrollbar>().value)
         {
             if (MapScrollbar.GetComponent<Scrollbar>().value > 0.01f)
             {
@@ -37,7 +37,7 @@ public class MapScroll : MonoBehaviour
                 Camera.GetComponent<Camera>().orthographicSize = 1;
             }
         }
-        mapSize = MapScrollbar.GetComponent<Scrollbar>().value;
+        lastScrollValue = MapScrollbar.GetComponent<Scrollbar>().value;
     }
     public void ButtonADown()
     {
