@@ -45,7 +45,6 @@ public class MapCameraPosition : MonoBehaviour
         {
             pointerPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
             panOffset = new Vector3(-(pointerPosition.x - pressPosition.x), -(pointerPosition.y - pressPosition.y), 0);
-            panOffset = new Vector3(-(pointerPosition.x - pressPosition.x), -(pointerPosition.y - pressPosition.y), 0);
         }
     }
     private void FixedUpdate()
