@@ -24,15 +24,15 @@ public class AttackValue : MonoBehaviour
     /// Shows the damage as a negative number and removes this text after 0.5 s. WhenHitEx keeps it
     /// for 1 s.
     /// </summary>
-    public void WhenHit(float v)
+    public void WhenHit(float damage)
     {
-        gameObject.GetComponent<TMP_Text>().text = (-1f * v).ToString();
+        gameObject.GetComponent<TMP_Text>().text = (-1f * damage).ToString();
         Invoke("DesT", 0.5f);
     }
 
-    public void WhenHitEx(float v)
+    public void WhenHitEx(float damage)
     {
-        gameObject.GetComponent<TMP_Text>().text = (-1f * v).ToString();
+        gameObject.GetComponent<TMP_Text>().text = (-1f * damage).ToString();
         Invoke("DesT", 1);
     }
 

@@ -78,11 +78,11 @@ public class TopTextMessageDisplay : MonoBehaviour
     /// Setting the state to 1 starts the fade sequence, removed after tick 200; other values leave
     /// the banner idle until the 120-tick removal.
     /// </summary>
-    public void Display(string t, int i)
+    public void Display(string text, int newState)
     {
-    	TextT.GetComponent<Text>().text = t;
+    	TextT.GetComponent<Text>().text = text;
 		RawImageD.GetComponent<RawImage>().color = color;
-		state = i;
+		state = newState;
     }
 
     /// <summary>
@@ -91,14 +91,14 @@ public class TopTextMessageDisplay : MonoBehaviour
     /// </summary>
     public string WhatPosition(Vector3 vec)
     {
-    	float xx = vec.x;
-		float yy = vec.y;
+    	float x = vec.x;
+		float y = vec.y;
 
-		if (xx > -100 && xx<100 && yy > -1 && yy < 50)
+		if (x > -100 && x<100 && y > -1 && y < 50)
 		{
 			return "新手村--起源";
 		}
-		else if (xx > -100 && xx<100 && yy > -55 && yy < -3)
+		else if (x > -100 && x<100 && y > -55 && y < -3)
 		{
 			return "炼狱场--SG";
 		}

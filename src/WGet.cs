@@ -24,11 +24,11 @@ public class WGet : MonoBehaviour
             case "Coral": WGMaxCount = 4000; break;
             case "Kelp": WGMaxCount = 5000; break;
             case "Chest":WGMaxCount = 10;
-                string contentArray = Data.Read_Static("TextMapData.txt");
+                string mapData = Data.Read_Static("TextMapData.txt");
                 
                 // This throws if the map file has fewer than 8 characters. Anything but "1" at
                 // index 7 marks the chest gathered.
-                if (contentArray.Substring(7, 1) != "1")
+                if (mapData.Substring(7, 1) != "1")
                     gameObject.tag = "Untagged";
                 break;
             default: WGMaxCount = 6000; break;

@@ -9,13 +9,13 @@ public class WTag : MonoBehaviour
     /// Each WTag counts its own building's closed ticks.
     /// </summary>
     int WCount;
-    float i;
+    float startX;
     // Start is called before the first frame update
     void Start()
     {
         WCount = 0;
         // The position is captured once, so the highlight range does not follow later movement.
-        i = transform.position.x;
+        startX = transform.position.x;
         meshRenderer = GetComponent<MeshRenderer>();
     }
 
@@ -24,7 +24,7 @@ public class WTag : MonoBehaviour
     {
         // Highlighted only while Player0 is within 0.5 units on x and both this object and
         // WGameObject are still tagged.
-        if (GameObject.Find("Player0").transform.position.x < i + 0.5 && GameObject.Find("Player0").transform.position.x > i - 0.5)
+        if (GameObject.Find("Player0").transform.position.x < startX + 0.5 && GameObject.Find("Player0").transform.position.x > startX - 0.5)
         {
             if(WGameObject.tag!="Untagged")
             {
