@@ -82,7 +82,7 @@ public  class Armours : MonoBehaviour
         GameObject.Find("ImageHelmet").GetComponent<Image>().sprite = null;
         // Restores the grey empty-slot tint after the sprite is cleared.
         GameObject.Find("ImageHelmet").GetComponent<Image>().color = Color.HSVToRGB(0, 0, 0.8706f);
-        GameObject.Find("TextHelmet").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M5");
+        GameObject.Find("TextHelmet").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M5");
         // An empty slot always shows a bonus of +0.
         GameObject.Find("TextHelmetC").GetComponent<Text>().text = "+0";
 
@@ -96,7 +96,7 @@ public  class Armours : MonoBehaviour
         Data.Breastplate = 0;
         GameObject.Find("ImageBreastplate").GetComponent<Image>().sprite = null;
         GameObject.Find("ImageBreastplate").GetComponent<Image>().color = Color.HSVToRGB(0, 0, 0.8706f);
-        GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M6");
+        GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M6");
         GameObject.Find("TextBreastplateC").GetComponent<Text>().text = "+0";
 
 
@@ -110,7 +110,7 @@ public  class Armours : MonoBehaviour
 
         GameObject.Find("ImageLegarmour").GetComponent<Image>().sprite = null;
         GameObject.Find("ImageLegarmour").GetComponent<Image>().color = Color.HSVToRGB(0, 0, 0.8706f);
-        GameObject.Find("TextLegarmour").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M7");
+        GameObject.Find("TextLegarmour").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M7");
         GameObject.Find("TextLegarmourC").GetComponent<Text>().text = "+0";
 
 
@@ -123,7 +123,7 @@ public  class Armours : MonoBehaviour
         Data.Shose = 0;
         GameObject.Find("ImageShose").GetComponent<Image>().sprite = null;
         GameObject.Find("ImageShose").GetComponent<Image>().color = Color.HSVToRGB(0, 0, 0.8706f);
-        GameObject.Find("TextShose").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M8");
+        GameObject.Find("TextShose").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M8");
         GameObject.Find("TextShoseC").GetComponent<Text>().text = "+0";
 
 
@@ -190,7 +190,7 @@ public  class Armours : MonoBehaviour
                 Data.Helmet = number;
                 GameObject.Find("ImageHelmet").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0001", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageHelmet").GetComponent<Image>().color = Color.white;
-                GameObject.Find("TextHelmet").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0001");
+                GameObject.Find("TextHelmet").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("ME0001");
                 // Characters 6 to 9 hold the bonus; parsing drops leading zeros, so "0012" is
                 // shown as +12.
                 GameObject.Find("TextHelmetC").GetComponent<Text>().text ="+"+int.Parse(equipment.Substring(6,4));
@@ -218,7 +218,7 @@ public  class Armours : MonoBehaviour
                 Data.Breastplate = number;
                 GameObject.Find("ImageBreastplate").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0002", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageBreastplate").GetComponent<Image>().color = Color.white;
-                GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0002");
+                GameObject.Find("TextBreastplate").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("ME0002");
                 GameObject.Find("TextBreastplateC").GetComponent<Text>().text = "+" + int.Parse(equipment.Substring(6, 4));
                 break;
         }
@@ -248,7 +248,7 @@ public  class Armours : MonoBehaviour
                 // equipped.
                 GameObject.Find("ImageLegarmour").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0003", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageLegarmour").GetComponent<Image>().color = Color.white;
-                GameObject.Find("TextLegarmour").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0003");
+                GameObject.Find("TextLegarmour").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("ME0003");
                 GameObject.Find("TextLegarmourC").GetComponent<Text>().text = "+" + int.Parse(equipment.Substring(6, 4));
                 break;
         }
@@ -278,7 +278,7 @@ public  class Armours : MonoBehaviour
                 Data.Shose = number;
                 GameObject.Find("ImageShose").GetComponent<Image>().sprite = Resources.Load("Images/Equipments/E0004", typeof(Sprite)) as Sprite;
                 GameObject.Find("ImageShose").GetComponent<Image>().color = Color.white;
-                GameObject.Find("TextShose").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0004");
+                GameObject.Find("TextShose").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("ME0004");
                 GameObject.Find("TextShoseC").GetComponent<Text>().text = "+" + int.Parse(equipment.Substring(6, 4));
                 break;
         }

@@ -1414,7 +1414,7 @@ public class BagGoods : Languages {
 							// text is "37". int.Parse removes the leading zeros.
 							Sprite sprite = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring(i * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesText("MB" + BagII.Substring(i * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
 						}
 					}
@@ -1427,7 +1427,7 @@ public class BagGoods : Languages {
 						{
 							Sprite sprite = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
-							GameObject.Find("Text" + i + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring(i * 10 + 1, 4));
+							GameObject.Find("Text" + i + "N").GetComponent<Text>().text = LanguagesText("MB" + BagII.Substring(i * 10 + 1, 4));
 							GameObject.Find("Text" + i + "C").GetComponent<Text>().text = int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
 						}
 					}
@@ -1445,7 +1445,7 @@ public class BagGoods : Languages {
 						{
 							Sprite sprite = (Sprite)Resources.Load("Images/Items/B" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("MB" + BagII.Substring((i + 25) * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesText("MB" + BagII.Substring((i + 25) * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = int.Parse(BagII.Substring((i + 25) * 10 + 6, 4)).ToString();
 						}
 					}
@@ -1471,7 +1471,7 @@ public class BagGoods : Languages {
 						{
 							Sprite sprite = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring(i * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesText("ME" + BagII.Substring(i * 10 + 1, 4));
 							// Example: entry "1001290003" shows the icon E0012, the name key
 							// "ME0012" and the text "+3".
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
@@ -1488,7 +1488,7 @@ public class BagGoods : Languages {
 						{
 							Sprite sprite = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring(i * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring(i * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesText("ME" + BagII.Substring(i * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring(i * 10 + 6, 4)).ToString();
 
 						}
@@ -1505,7 +1505,7 @@ public class BagGoods : Languages {
 						{
 							Sprite sprite = (Sprite)Resources.Load("Images/Equipments/E" + BagII.Substring((i + 25) * 10 + 1, 4), typeof(Sprite));
 							GameObject.Find("Image" + (i).ToString() + "B").GetComponent<Image>().sprite = sprite;
-							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesTest("ME" + BagII.Substring((i + 25) * 10 + 1, 4));
+							GameObject.Find("Text" + (i).ToString() + "N").GetComponent<Text>().text = LanguagesText("ME" + BagII.Substring((i + 25) * 10 + 1, 4));
 							GameObject.Find("Text" + (i).ToString() + "C").GetComponent<Text>().text = "+" + int.Parse(BagII.Substring((i + 25) * 10 + 6, 4)).ToString();
 						}
 					}

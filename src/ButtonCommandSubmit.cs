@@ -8,6 +8,6 @@ public class ButtonCommandSubmit : MonoBehaviour
     void Start()
     {
         // Needs an object named exactly "GameObject" carrying Languages in the scene.
-        TextCommandSubmit.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M21");
+        TextCommandSubmit.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M21");
     }
 }

@@ -12,9 +12,9 @@ public class CanvasTopLanguage : MonoBehaviour
 	void Start () 
 	{
 		// Reads the four header labels from localization keys M22 to M25.
-		T1.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M22");
-		T2.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M23");
-		T3.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M24");
-		T4.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M25");
+		T1.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M22");
+		T2.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M23");
+		T3.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M24");
+		T4.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M25");
 	}
 }

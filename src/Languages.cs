@@ -28,7 +28,7 @@ public class Languages : DataSet
                 break;//日
         }
     }
-    public string LanguagesTest(string key)//把目标转换为当前语言的字符
+    public string LanguagesText(string key)//把目标转换为当前语言的字符
     {
         // 0 selects English, while 1 and 2 both use the Chinese table. Any other value returns an
         // empty string, so labels go blank.

@@ -14,7 +14,7 @@ public class MessageBoxConfirm : MonoBehaviour
     void Start()
     {
         // Needs an object named "GameObject" carrying Languages in the scene, or Start throws.
-        ConfirmText.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("S4");
+        ConfirmText.GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("S4");
     }
     public void ButtonConfirm()
     {

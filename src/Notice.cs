@@ -7,7 +7,7 @@ public class Notice : MonoBehaviour
     {
         // The object's own name is replaced by the localized text for key "M25", so any later
         // lookup by its scene name must use that text.
-        gameObject.name = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("M25");
+        gameObject.name = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("M25");
     }
     public void ButtonDownNotice()
     {

@@ -26,13 +26,13 @@ public class PanelMultiplePlayerLanguage : MonoBehaviour
         {
             // Every label is looked up by name, so all of them must be active when this runs or
             // Find returns null and this throws.
-            GameObject.Find("TextMultiplePlayerBack").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS0");
-            GameObject.Find("TextMultiplePlayerIP").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS1");
-            GameObject.Find("TextMultiplePlayerPort").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS2");
-            GameObject.Find("TextMultiplePlayerAccountNumber").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS3");
-            GameObject.Find("TextMultiplePlayerPassword").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS4");
-            GameObject.Find("TextMultiplePlayerUserName").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS5");
-            GameObject.Find("TextMultiplePlayerStart").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesTest("MPS6");
+            GameObject.Find("TextMultiplePlayerBack").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS0");
+            GameObject.Find("TextMultiplePlayerIP").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS1");
+            GameObject.Find("TextMultiplePlayerPort").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS2");
+            GameObject.Find("TextMultiplePlayerAccountNumber").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS3");
+            GameObject.Find("TextMultiplePlayerPassword").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS4");
+            GameObject.Find("TextMultiplePlayerUserName").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS5");
+            GameObject.Find("TextMultiplePlayerStart").GetComponent<Text>().text = GameObject.Find("GameObject").GetComponent<Languages>().LanguagesText("MPS6");
         }
         else
         {

@@ -19,15 +19,15 @@ public class PanelSetLanguage : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		CurrentSet.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("CurrentSet");
-		DownWhite.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("DownWhite");
-		PictureQuality.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("PictureQuality");
-		FPS.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("FPS");
-		ButtonModel.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("ButtonModel");
+		CurrentSet.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("CurrentSet");
+		DownWhite.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("DownWhite");
+		PictureQuality.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("PictureQuality");
+		FPS.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("FPS");
+		ButtonModel.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("ButtonModel");
 		// The label key "AudioSize" differs from the field name Audio.
-		Audio.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("AudioSize");
-		Audio1.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("BackgroundMusic");
-		Audio2.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("SoundOfObject");
-		Audio3.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesTest("VoiceEffects");
+		Audio.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("AudioSize");
+		Audio1.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("BackgroundMusic");
+		Audio2.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("SoundOfObject");
+		Audio3.GetComponent<Text>().text = GOMain.GetComponent<Languages>().LanguagesText("VoiceEffects");
 	}
 }

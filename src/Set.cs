@@ -33,11 +33,11 @@ public class Set : Languages
 		switch(DataSet.LanguageC){
 			default:break;
 			case 1:
-				GameObject.Find("ButtonBackText").GetComponent<Text>().text = LanguagesTest("S0");
-				GameObject.Find("ButtonSet1Text").GetComponent<Text>().text = LanguagesTest("S1");
-				GameObject.Find("Text (TMP)Set1").GetComponent<Text>().text = LanguagesTest("S2");
-				GameObject.Find("Text (TMP)Set2").GetComponent<Text>().text = LanguagesTest("S3");
-				GameObject.Find("ButtonConfirmText").GetComponent<Text>().text = LanguagesTest("S4");
+				GameObject.Find("ButtonBackText").GetComponent<Text>().text = LanguagesText("S0");
+				GameObject.Find("ButtonSet1Text").GetComponent<Text>().text = LanguagesText("S1");
+				GameObject.Find("Text (TMP)Set1").GetComponent<Text>().text = LanguagesText("S2");
+				GameObject.Find("Text (TMP)Set2").GetComponent<Text>().text = LanguagesText("S3");
+				GameObject.Find("ButtonConfirmText").GetComponent<Text>().text = LanguagesText("S4");
 				break;
 		}
     }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Pause screen; on start it plays the main camera's audio and fills every label with text from
-/// LanguagesTest.
+/// LanguagesText.
 /// </summary>
 public class SuSpend : Languages
 {
@@ -73,35 +73,35 @@ public class SuSpend : Languages
     /// </summary>
     public void SuSpendLanguagesUpDate()
     {
-        // Keys M0 to M20 are shared with LanguagesTest; changing a key here shows that key's text
+        // Keys M0 to M20 are shared with LanguagesText; changing a key here shows that key's text
         // instead.
-        AttackText.GetComponent<Text>().text = LanguagesTest("M0");
-        SpeedUpText.GetComponent<Text>().text = LanguagesTest("M1");
-        ExitText.GetComponent<Text>().text = LanguagesTest("M2");
-        SaveText.GetComponent<Text>().text = LanguagesTest("M3");
-        ContinueText.GetComponent<Text>().text = LanguagesTest("M4");
-        TextHelmet.GetComponent<Text>().text = LanguagesTest("M5");
-        TextBreastplate.GetComponent<Text>().text = LanguagesTest("M6");
-        TextShin.GetComponent<Text>().text = LanguagesTest("M7");
-        TextShose.GetComponent<Text>().text = LanguagesTest("M8");
-        TextWeapon.GetComponent<Text>().text = LanguagesTest("M9");
-        TextWoodenSword.GetComponent<Text>().text = LanguagesTest("M9x1");
-        TextBronzeSword.GetComponent<Text>().text = LanguagesTest("M9x2");
-        TextIronSword.GetComponent<Text>().text = LanguagesTest("M9x3");
-        TextSilverSword.GetComponent<Text>().text = LanguagesTest("M9x4");
-        TextGoldenSword.GetComponent<Text>().text = LanguagesTest("M9x5");
-        TextPlatinumSword.GetComponent<Text>().text = LanguagesTest("M9x6");
-        TextWorldSword.GetComponent<Text>().text = LanguagesTest("M9x7");
-        TextStone.GetComponent<Text>().text = LanguagesTest("M12");
-        TextBotany.GetComponent<Text>().text = LanguagesTest("M13");
-        TextFood.GetComponent<Text>().text = LanguagesTest("M14");
-        TextDye.GetComponent<Text>().text = LanguagesTest("M15");
-        TextMineral.GetComponent<Text>().text = LanguagesTest("M16");
-        TextOther.GetComponent<Text>().text = LanguagesTest("M17");
-        Text0.GetComponent<Text>().text = LanguagesTest("M10");
-        Text1.GetComponent<Text>().text = LanguagesTest("M11");
-        TextUse.GetComponent<Text>().text = LanguagesTest("M18");
-        TextProcess.GetComponent<Text>().text = LanguagesTest("M19");
-        TextDiscard.GetComponent<Text>().text = LanguagesTest("M20");
+        AttackText.GetComponent<Text>().text = LanguagesText("M0");
+        SpeedUpText.GetComponent<Text>().text = LanguagesText("M1");
+        ExitText.GetComponent<Text>().text = LanguagesText("M2");
+        SaveText.GetComponent<Text>().text = LanguagesText("M3");
+        ContinueText.GetComponent<Text>().text = LanguagesText("M4");
+        TextHelmet.GetComponent<Text>().text = LanguagesText("M5");
+        TextBreastplate.GetComponent<Text>().text = LanguagesText("M6");
+        TextShin.GetComponent<Text>().text = LanguagesText("M7");
+        TextShose.GetComponent<Text>().text = LanguagesText("M8");
+        TextWeapon.GetComponent<Text>().text = LanguagesText("M9");
+        TextWoodenSword.GetComponent<Text>().text = LanguagesText("M9x1");
+        TextBronzeSword.GetComponent<Text>().text = LanguagesText("M9x2");
+        TextIronSword.GetComponent<Text>().text = LanguagesText("M9x3");
+        TextSilverSword.GetComponent<Text>().text = LanguagesText("M9x4");
+        TextGoldenSword.GetComponent<Text>().text = LanguagesText("M9x5");
+        TextPlatinumSword.GetComponent<Text>().text = LanguagesText("M9x6");
+        TextWorldSword.GetComponent<Text>().text = LanguagesText("M9x7");
+        TextStone.GetComponent<Text>().text = LanguagesText("M12");
+        TextBotany.GetComponent<Text>().text = LanguagesText("M13");
+        TextFood.GetComponent<Text>().text = LanguagesText("M14");
+        TextDye.GetComponent<Text>().text = LanguagesText("M15");
+        TextMineral.GetComponent<Text>().text = LanguagesText("M16");
+        TextOther.GetComponent<Text>().text = LanguagesText("M17");
+        Text0.GetComponent<Text>().text = LanguagesText("M10");
+        Text1.GetComponent<Text>().text = LanguagesText("M11");
+        TextUse.GetComponent<Text>().text = LanguagesText("M18");
+        TextProcess.GetComponent<Text>().text = LanguagesText("M19");
+        TextDiscard.GetComponent<Text>().text = LanguagesText("M20");
     }
 }

@@ -23,7 +23,7 @@ public class TextMessage : Languages
 		{
 			default:break;
 			case 0:gameObject.GetComponent<Text>().text = "Welcome to Sword is World!";break;
-			case 1:gameObject.GetComponent<Text>().text = LanguagesTest("M0x0");break;
+			case 1:gameObject.GetComponent<Text>().text = LanguagesText("M0x0");break;
 			case 2:gameObject.GetComponent<Text>().text = "欢迎来到剑与世界";break;
 		}
     }
@@ -72,31 +72,31 @@ public class TextMessage : Languages
     	string itemName = " ";
     	switch(item)
     	{
-    	    case 1:  itemName = LanguagesTest("MB0001");break;
-    	    case 2:  itemName = LanguagesTest("MB0002");break;
-    	    case 3:  itemName = LanguagesTest("MB0003");break;
-    	    case 4:  itemName = LanguagesTest("MB0004");break;
-    	    case 5:  itemName = LanguagesTest("MB0005");break;
+    	    case 1:  itemName = LanguagesText("MB0001");break;
+    	    case 2:  itemName = LanguagesText("MB0002");break;
+    	    case 3:  itemName = LanguagesText("MB0003");break;
+    	    case 4:  itemName = LanguagesText("MB0004");break;
+    	    case 5:  itemName = LanguagesText("MB0005");break;
     	}
     	// Builds a four-digit key, for example 7 gives "MB0007" and 42 gives "MB0042"; 1000 or
     	// more gives an empty name.
     	if(item<10)
     	{
-    		itemName = LanguagesTest("MB000" + item.ToString());
+    		itemName = LanguagesText("MB000" + item.ToString());
     	}
     	else if(item<100)
     	{
-    		itemName = LanguagesTest("MB00" + item.ToString());
+    		itemName = LanguagesText("MB00" + item.ToString());
     	}
     	else if(item<1000)
     	{
-    		itemName = LanguagesTest("MB0" + item.ToString());
+    		itemName = LanguagesText("MB0" + item.ToString());
     	}
     	else
     	{
     		itemName = "";
     	}
-		MessageUpdate("Get " + itemName + "*"+count);      //LanguagesTest()不能够放在switch里面，switch要求参数为常量
+		MessageUpdate("Get " + itemName + "*"+count);      //LanguagesText()不能够放在switch里面，switch要求参数为常量
     }
     
     public void TextMessageSubmit(string mess)
@@ -110,10 +110,10 @@ public class TextMessage : Languages
     public void GameOver(int result)
     {
     	switch(result){
-    		case 0:  MessageUpdate(LanguagesTest("YouWin"));
-    				GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesTest("YouWin"));break;
-			case 1:  MessageUpdate(LanguagesTest("YouDead"));
-					GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesTest("YouDead"));break;
+    		case 0:  MessageUpdate(LanguagesText("YouWin"));
+    				GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesText("YouWin"));break;
+			case 1:  MessageUpdate(LanguagesText("YouDead"));
+					GameObject.Find("CanvasGameObject").GetComponent<MessageBoxCopy>().CopyMessageBoxPlane(LanguagesText("YouDead"));break;
     	}
     }
 }

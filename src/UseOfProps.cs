@@ -176,10 +176,10 @@ public class UseOfProps : BagProcess
                 string typeCode = EquipmentDataById(EquipmentC).Substring(0, 4);
                 switch (typeCode)
                 {
-                    case "0001": ShowInformation(LanguagesTest("ME0001"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
-                    case "0002": ShowInformation(LanguagesTest("ME0002"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
-                    case "0003": ShowInformation(LanguagesTest("ME0003"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
-                    case "0004": ShowInformation(LanguagesTest("ME0004"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
+                    case "0001": ShowInformation(LanguagesText("ME0001"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
+                    case "0002": ShowInformation(LanguagesText("ME0002"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
+                    case "0003": ShowInformation(LanguagesText("ME0003"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
+                    case "0004": ShowInformation(LanguagesText("ME0004"), "保护好自己！！！\r\n\r\n    护甲+1"); break;
                 }
             }
             else
@@ -188,20 +188,20 @@ public class UseOfProps : BagProcess
                 // each record's first character. For example, slot 3 reads characters 21 to 24.
                 switch (BagII.Substring((SelectedEntry - 1) * 10 + 1, 4))
                 {
-                    case "0001":ShowInformation(LanguagesTest("MB0001"), "回复一定生命值\r\n\r\n     生命+10"); break;
-                    case "0002": ShowInformation(LanguagesTest("MB0002"), "可用于强化木质武器/装备"); break;
-                    case "0003": ShowInformation(LanguagesTest("MB0003"), "可用于强化铜质武器/装备"); break;
-                    case "0004": ShowInformation(LanguagesTest("MB0004"), "增加你的经验值\r\n\r\n     经验+1"); break;
-                    case "0005": ShowInformation(LanguagesTest("MB0005"), "回复一定生命值\r\n\r\n     生命+5"); break;
-                    case "0053": ShowInformation(LanguagesTest("MB0053"), "可用于强化铁质武器/装备"); break;
-                    case "0054": ShowInformation(LanguagesTest("MB0054"), "可用于强化银质武器/装备"); break;
-                    case "0055": ShowInformation(LanguagesTest("MB0055"), "可用于强化金质武器/装备"); break;
-                    case "0056": ShowInformation(LanguagesTest("MB0056"), "可用于强化铂金质武器/装备"); break;
-                    case "0083": ShowInformation(LanguagesTest("MB0083"), "如果你不怕刺的话，可以直接食用"); break;
-                    case "0081": ShowInformation(LanguagesTest("MB0081"), "回复少许生命\r\n\r\n     生命+5"); break;
-                    case "0082": ShowInformation(LanguagesTest("MB0082"), "嗯~不错的美味，或许还可以放点盐\r\n\r\n     生命+10"); break;
+                    case "0001":ShowInformation(LanguagesText("MB0001"), "回复一定生命值\r\n\r\n     生命+10"); break;
+                    case "0002": ShowInformation(LanguagesText("MB0002"), "可用于强化木质武器/装备"); break;
+                    case "0003": ShowInformation(LanguagesText("MB0003"), "可用于强化铜质武器/装备"); break;
+                    case "0004": ShowInformation(LanguagesText("MB0004"), "增加你的经验值\r\n\r\n     经验+1"); break;
+                    case "0005": ShowInformation(LanguagesText("MB0005"), "回复一定生命值\r\n\r\n     生命+5"); break;
+                    case "0053": ShowInformation(LanguagesText("MB0053"), "可用于强化铁质武器/装备"); break;
+                    case "0054": ShowInformation(LanguagesText("MB0054"), "可用于强化银质武器/装备"); break;
+                    case "0055": ShowInformation(LanguagesText("MB0055"), "可用于强化金质武器/装备"); break;
+                    case "0056": ShowInformation(LanguagesText("MB0056"), "可用于强化铂金质武器/装备"); break;
+                    case "0083": ShowInformation(LanguagesText("MB0083"), "如果你不怕刺的话，可以直接食用"); break;
+                    case "0081": ShowInformation(LanguagesText("MB0081"), "回复少许生命\r\n\r\n     生命+5"); break;
+                    case "0082": ShowInformation(LanguagesText("MB0082"), "嗯~不错的美味，或许还可以放点盐\r\n\r\n     生命+10"); break;
                     // Unknown codes still open the panel, with placeholder text.
-                    default: ShowInformation(LanguagesTest("???"), "???"); break;
+                    default: ShowInformation(LanguagesText("???"), "???"); break;
                 }
             }
         }

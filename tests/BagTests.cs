@@ -5,7 +5,7 @@ namespace Tests
     public class BagTests
     {
         static Data Hero(Play p) => p.Find("GameObject").GetComponent<Data>();
-        static string Name(Play p, string key) => p.Find("GameObject").GetComponent<Languages>().LanguagesTest(key);
+        static string Name(Play p, string key) => p.Find("GameObject").GetComponent<Languages>().LanguagesText(key);
         static string Sprite(Play p, string name) => p.Find(name).GetComponent<UnityEngine.UI.Image>().sprite.name;
 
         [Fact]

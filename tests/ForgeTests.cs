@@ -61,7 +61,7 @@ namespace Tests
             Assert.Equal("+2", p.Text("Text0C"));
             p.Run("click Image1B", "click ButtonUse");
             Assert.Equal(2, Data.Breastplate);
-            Assert.Equal(p.Find("GameObject").GetComponent<Languages>().LanguagesTest("ME0002"), p.Text("TextBreastplate"));
+            Assert.Equal(p.Find("GameObject").GetComponent<Languages>().LanguagesText("ME0002"), p.Text("TextBreastplate"));
         }
 
         [Fact]
